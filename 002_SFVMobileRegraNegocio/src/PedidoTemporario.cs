@@ -1,0 +1,505 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.IO;
+using System.Reflection;
+
+namespace SFVMobile.RegraNegocio
+{
+    /// <summary>
+    /// Keeps the pending order in pp0.tmp: line 1 holds header field names, line 2 their values,
+    /// each following line one item, all fields separated by '|'. Every change rereads and rewrites
+    /// the whole file.
+    /// </summary>
+    public class PedidoTemporario
+    {
+
+        private static string pathfile0 = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\pp0.tmp";
+
+        //Separador para Divisão dos Arquivos
+        private static Char Separador = '|';
+
+        #region Classe Interna
+        private class DadosArquivo
+        {
+
+            private string c;
+            public string ColunaCabecalho
+            {
+                get { return c; }
+                set { c = value; }
+            }
+
+            private string d;
+            public string DadosCabecalho
+            {
+                get { return d; }
+                set { d = value; }
+            }
+
+            private System.Collections.Generic.List<System.Text.StringBuilder> f;
+            public System.Collections.Generic.List<System.Text.StringBuilder> DadosItens
+            {
+                get { return f; }
+                set { f = value; }
+            }
+
+
+            public string String()
+            {
+                string retorno = "";
+                retorno = ColunaCabecalho + System.Environment.NewLine + DadosCabecalho;
+                if (DadosItens != null && DadosItens.Count > 0)
+                {
+                    foreach (System.Text.StringBuilder item in DadosItens)
+                    {
+                        retorno = retorno + System.Environment.NewLine + item.ToString();
+                    }
+                }
+                return retorno;
+            }
+
+            public DadosArquivo()
+            {
+                ColunaCabecalho = string.Empty;
+                DadosCabecalho = string.Empty;
+                DadosItens = new System.Collections.Generic.List<StringBuilder>();
+            }
+        }
+
+
+        #endregion
+
+        /// <summary>
+        ///  Construtor
+        /// </summary>
+        public PedidoTemporario()
+        {
+            // Guarantees the file exists, so the reads below do not fail on a first run.
+            if (!System.IO.File.Exists(pathfile0))
+            {
+                CriarArquivo(pathfile0);
+            }
+        }
+
+        /// <summary>
+        /// Apaga o arquivo temporário
+        /// </summary>
+        public static void ApagarArquivo()
+        {
+            if (System.IO.File.Exists(pathfile0))
+            {
+                try
+                {
+                    System.IO.File.Delete(pathfile0);
+                }
+                catch  { }
+            }
+        }
+
+        /// <summary>
+        /// Cria arquivo em branco
+        /// </summary>
+        private void CriarArquivo(string temppath)
+        {
+            try
+            {
+                StreamWriter sw = new StreamWriter(temppath);
+                sw.Write("");
+                sw.Flush();
+                sw.Close();
+                sw.Dispose();
+            }
+            catch(Exception ex)
+            {
+                // Every failure is rethrown as ArgumentException with only the message; the
+                // original type and stack are lost.
+                throw new ArgumentException(ex.Message);
+            }
+        }               
+
+        /// <summary>
+        /// Método para Adicionar do Cabeçalho do pedido
+        /// </summary>
+        /// <param name="Campo"></param>
+        /// <param name="Valor"></param>
+        /// <returns></returns>
+        public bool AdicionarDadosPedido(string Campo, string Valor)
+        {
+            bool retorno = false;
+            try
+            {
+                
+                //variaveis auxiliares
+                DadosArquivo da = LerArquivo(pathfile0);
+
+                //Ve se ja existe o Campo
+                int IndexCampo = -1;
+                if (da.ColunaCabecalho != string.Empty)
+                {
+                    // This substring test can match part of another name; the exact match below
+                    // decides, and a partial hit with no exact match leaves the file unchanged.
+                    IndexCampo = da.ColunaCabecalho.IndexOf(Campo);
+                }
+                if (IndexCampo < 0)
+                {
+                    //Nao existe o cabeçalho vai incluir
+                    da.ColunaCabecalho = SeparadorDados(da.ColunaCabecalho) + Campo;
+                    // Names and values are appended together so their positions stay paired.
+                    da.DadosCabecalho = SeparadorDados(da.DadosCabecalho) + Valor;
+                }
+                else
+                {
+                    //Ja Exite o Cabeçalho, vai Editar o valor
+                    string[] i1 = SepararRegistros(da.ColunaCabecalho);
+                    IndexCampo = -1;
+                    for (int i = 0; i < i1.Length; i++)
+                    {
+                        if (i1[i].ToString() == Campo)
+                        {
+                            IndexCampo = i;
+                            break;
+                        }
+                    }
+
+                    if (IndexCampo >= 0)
+                    {
+                        //Dividi os Campos de Dados
+                        string[] i2 = SepararRegistros(da.DadosCabecalho);
+
+                        string txt = string.Empty;
+                        for (int i = 0; i < i2.Length; i++)
+                        {
+                            // Separator before every field but the first rebuilds the line with
+                            // the same field count.
+                            txt = SeparadorDados(txt);
+                            if (i == IndexCampo)
+                                txt = txt + Valor;
+                            else
+                                txt = txt + i2[i];
+                        }
+                        da.DadosCabecalho = txt;
+                    }
+                    
+                }
+
+                retorno = GravarArquivo(da.String(), pathfile0);
+                
+            }
+            catch(Exception ex)
+            {
+                throw new ArgumentException(ex.Message);
+            }
+            return retorno;
+        }
+        /// <summary>
+        /// Método para Adicionar os Dados de Itens no arquivo Temporario
+        /// </summary>
+        /// <param name="pi"></param>   
+        /// <returns></returns>
+        public bool AdicionarDadosItem(PedidoItens pi)
+        {
+            bool retorno = false;
+            try
+            {
+
+                //Separa os Valores em String
+                StringBuilder line = new StringBuilder();
+                // Values are written with the current culture; a '|' inside any value would shift
+                // the fields.
+                line.Append(pi.ID.ToString());
+                line.Append(Separador);
+                line.Append(pi.IDProduto.ToString());
+                line.Append(Separador);
+                line.Append(pi.TipoTransacao.ToString());
+                line.Append(Separador);
+                line.Append(pi.PrecoBruto.ToString());
+                line.Append(Separador);
+                line.Append(pi.DescontoPorcentagem.ToString());
+                line.Append(Separador);
+                line.Append(pi.PrecoDesconto.ToString());
+                line.Append(Separador);
+                line.Append(pi.PrecoMinimo.ToString());
+                line.Append(Separador);
+                line.Append(pi.PrecoTotal.ToString());
+                line.Append(Separador);
+                line.Append(pi.Quantidade.ToString());
+                line.Append(Separador);
+                line.Append(pi.TipoPreco.ToString());
+
+                //carregar da para variavel e Acrescentar o Dado da Variavel ao Arquivo
+                DadosArquivo da = LerArquivo(pathfile0);
+                da.DadosItens.Add(line);
+
+                retorno = GravarArquivo(da.String(), pathfile0);
+            }
+            catch(Exception ex)
+            {
+                throw new ArgumentException(ex.Message);
+            }
+            return retorno;
+        }
+
+        /// <summary>
+        /// Método para Editar Dados do Item Em questão
+        /// </summary>
+        /// <param name="Index"></param>
+        /// <param name="pi"></param>
+        /// <returns></returns>
+        public bool EditarDadosItem(int Index, PedidoItens pi)
+        {
+            bool retorno = false;
+            try
+            {
+                //Separa os Valores em String
+                StringBuilder line = new StringBuilder();
+                line.Append(pi.ID.ToString());
+                line.Append(Separador);
+                line.Append(pi.IDProduto.ToString());
+                line.Append(Separador);
+                line.Append(pi.TipoTransacao.ToString());
+                line.Append(Separador);
+                line.Append(pi.PrecoBruto.ToString());
+                line.Append(Separador);
+                line.Append(pi.DescontoPorcentagem.ToString());
+                line.Append(Separador);
+                line.Append(pi.PrecoDesconto.ToString());
+                line.Append(Separador);
+                line.Append(pi.PrecoMinimo.ToString());
+                line.Append(Separador);
+                line.Append(pi.PrecoTotal.ToString());
+                line.Append(Separador);
+                line.Append(pi.Quantidade.ToString());
+                line.Append(Separador);
+                line.Append(pi.TipoPreco.ToString());
+
+                DadosArquivo da = LerArquivo(pathfile0);
+
+                // Index counts only nonblank item lines, as LerArquivo skips blanks; out of range
+                // throws and is rethrown as ArgumentException.
+                da.DadosItens[Index] = line;
+
+                retorno = GravarArquivo(da.String(), pathfile0);
+            }
+            catch(Exception ex)
+            {
+                throw new ArgumentException(ex.Message);
+            }
+            return retorno;
+        }
+
+        /// <summary>
+        /// Apagar Dados do vetor no arquivo temporario
+        /// </summary>
+        public bool ExcluirDadosItem(int Index)
+        {
+            bool retorno = false;
+            try
+            {
+                DadosArquivo da = LerArquivo(pathfile0);
+
+                da.DadosItens.RemoveAt(Index);
+
+                retorno = GravarArquivo(da.String(), pathfile0);
+            }
+            catch (Exception ex)
+            {
+                throw new ArgumentException(ex.Message);
+            }
+            return retorno;
+        }
+
+        /// <summary>
+        /// Grava arquivo
+        /// </summary>
+        /// <param name="conteudo"></param>
+        /// <param name="path"></param>
+        /// <returns></returns>
+        private bool GravarArquivo(string conteudo, string path)
+        {
+            bool r = false;
+            using (StreamWriter sw = new StreamWriter(path))
+            {
+                sw.Write(conteudo);
+                sw.Flush();
+                sw.Close();
+                sw.Dispose();
+                r = true;
+            }
+            return r;
+        }
+
+        /// <summary>
+        /// Lê Dados do Arquivo e retorna primeiramente os dados do cabeçalho e logo em seguida as partes do segundo cabeçalho
+        /// </summary>
+        /// <returns></returns>
+        private DadosArquivo LerArquivo(string path)
+        {
+            DadosArquivo da = new DadosArquivo();
+
+            using (StreamReader sr = new StreamReader(pathfile0))
+            {
+                if (sr.Peek() >= 0) //verifica se o stream nao ta vazo
+                {
+                    da.ColunaCabecalho = sr.ReadLine(); //coluna Cabeçalho
+                    sr.Peek();
+                    // A file with only one line leaves DadosCabecalho null.
+                    da.DadosCabecalho = sr.ReadLine(); //Dados Cabeçalho
+                    while (sr.Peek() >= 0)
+                    {
+                        string line = sr.ReadLine();
+                        // Blank lines are skipped, which keeps the output of String() consistent
+                        // when read back.
+                        if (line != string.Empty)
+                        {
+                            StringBuilder line2 = new StringBuilder();
+                            line2.Append(line);
+                            da.DadosItens.Add(line2);
+                        }
+                    }
+                }
+                sr.Close();
+                sr.Dispose();
+            }
+
+            return da;
+
+        }
+
+        /// <summary>
+        /// Verifica se Existe a linha; se for em branco retorna a linha; senão retorna a linha+Separador
+        /// </summary>
+        /// <param name="linha"></param>
+        /// <returns></returns>
+        private string SeparadorDados(string linha)
+        {
+            if (linha != string.Empty)
+            {
+                linha = linha + Separador;
+            }
+            return linha;
+        }
+
+        /// <summary>
+        /// Separa a linha em registros e retorna uma string[]
+        /// </summary>
+        /// <param name="linha"></param>
+        /// <returns></returns>
+        private string[] SepararRegistros(string linha)
+        {
+            return linha.Split(Separador);
+        }
+
+
+
+        /// <summary>
+        /// Retorna se Há pedido Pendente ou não
+        /// </summary>
+        /// <returns></returns>
+        public bool ExistePedidoPendente()
+        {
+            bool retorno = false;
+            if (System.IO.File.Exists(pathfile0))
+            {
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(pathfile0))
+                {
+                    retorno = (sr.Peek() >= 0) ? true : false;
+                    sr.Close();
+                    sr.Dispose();
+                }
+            }
+            return retorno;
+        }
+
+
+        /// <summary>
+        /// Carrega Dados Pedido do Arquivo
+        /// </summary>
+        /// <returns></returns>
+        public Pedido CarregarDadosPedido()
+        {
+            Pedido p = new Pedido();
+            try
+            {   
+                DadosArquivo da = LerArquivo(pathfile0); 
+
+                string[] lista1 = SepararRegistros(da.ColunaCabecalho); // Cabeçalho Descrições
+                string[] lista2 = SepararRegistros(da.DadosCabecalho);// Cabeçalho Dados
+                
+                for (int i = 0; i < lista1.Length; i++)
+                {
+                    switch (lista1[i].ToLower())
+                    {
+                        case "id_cliente":
+                            p.IDCliente = int.Parse(lista2[i]);
+                            break;
+                        case "comprador":
+                            p.Comprador = lista2[i];
+                            break;
+                        case "id_formapagamento":
+                            p.IdFormapagamento = int.Parse(lista2[i]);
+                            break;
+                        case "prazopagamento":
+                            p.PrazoPagamento = int.Parse(lista2[i]);
+                            break;
+                        case "valor_minimo":
+                            p.ValorMinimo = double.Parse(lista2[i]);
+                            break;
+                        case "valor_bruto":
+                            p.ValorBruto = double.Parse(lista2[i]);
+                            break;
+                        case "valor_desconto":
+                            p.ValorDesconto = double.Parse(lista2[i]);
+                            break;                        
+                        case "porcentagem_desconto":
+                            p.PorcentagemDesconto = float.Parse(lista2[i]);
+                            break;
+                        case "obs":
+                            p.Observacoes = lista2[i];
+                            break;
+                    }
+                }
+            }
+            catch { }
+            
+            return p;
+        }
+        /// <summary>
+        /// Lê Dados dos Itens do Arquivo
+        /// </summary>
+        /// <returns></returns>
+        public System.Collections.Generic.List<ItensPedido> CarregarDadosItens()
+        {
+            System.Collections.Generic.List<ItensPedido> retorno = new System.Collections.Generic.List<ItensPedido>();
+            try
+            {
+                DadosArquivo da = LerArquivo(pathfile0);
+
+                System.Collections.Generic.List<StringBuilder> IT = da.DadosItens;
+
+                for (int i = 0; i < IT.Count; i++)
+                {
+                    ItensPedido ip = new ItensPedido();
+
+                    string[] arrayStr = SepararRegistros(IT[i].ToString());
+
+                    ip.ID = int.Parse(arrayStr[0]);
+                    ip.IdProduto = int.Parse(arrayStr[1]);
+                    ip.IdTipoTransacao = int.Parse(arrayStr[2]);
+                    ip.PrecoMinimo = double.Parse(arrayStr[6]);
+                    ip.PrecoBruto = double.Parse(arrayStr[3]);
+                    ip.DescontoPercentual = float.Parse(arrayStr[4]);
+                    ip.PrecoDesconto = double.Parse(arrayStr[5]);
+                    ip.PrecoTotal = double.Parse(arrayStr[7]);
+                    ip.Quantidade = float.Parse(arrayStr[8]);
+                    ip.TipoPreco = int.Parse(arrayStr[9]);
+
+                    retorno.Add(ip);                    
+                }
+            }
+            catch
+            { }
+            return retorno;
+        }
+    }
+}
