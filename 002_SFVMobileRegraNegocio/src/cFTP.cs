@@ -133,8 +133,7 @@ namespace SFVMobile.RegraNegocio
 
         /// <summary>
         /// Attempts up to NumeroTentativas + 1 times; for example, 3 gives 4 attempts. A Connect or
-        /// Authenticate exception stops the loop and propagates to the caller. The port field is
-        /// not passed in here.
+        /// Authenticate exception stops the loop and propagates to the caller.
         /// </summary>
         public void Conectar()
         {
@@ -143,7 +142,7 @@ namespace SFVMobile.RegraNegocio
             {
                 i++;
 
-                vftp.Connect(vservidor);
+                vftp.Connect(vservidor, vporta);
                 vftp.Authenticate(vusuario, vsenha);
             }
         }

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// WildcardMatcher and MethodsValidator are internal and serve the FTP library.
+[assembly: InternalsVisibleTo("Quatezo")]

@@ -1,0 +1,8 @@
+namespace Quatezo.IO
+{
+    public enum FileComparisonResult
+    {
+        Equal,
+        NotEqual
+    }
+}

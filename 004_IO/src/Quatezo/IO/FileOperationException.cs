@@ -1,0 +1,11 @@
+using System;
+
+namespace Quatezo.IO
+{
+	public class FileOperationException : Exception
+	{
+		public FileOperationException(string message, FileOperationExceptionStatus status) : base(message)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Quatezo.IO
+{
+	public enum FileOperationExceptionStatus
+	{
+		/// <summary>
+		/// The operation is not available for the entry.
+		/// </summary>
+		InvalidOperation
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Quatezo.Net
+{
+	/// <summary>
+	/// Arguments of FtpListingEventHandler.
+	/// </summary>
+	public class FtpListingEventArgs : EventArgs
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Quatezo.Net
+{
+	/// <summary>
+	/// Arguments of LogEventHandler.
+	/// </summary>
+	internal class LogEventArgs : EventArgs
+	{
+	}
+}

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests drive the internal ZlibStream.
+[assembly: InternalsVisibleTo("SFVMobile.Tests")]
