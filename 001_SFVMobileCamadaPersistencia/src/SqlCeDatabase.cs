@@ -13,10 +13,10 @@ namespace SFVMobile.CamadaPersistencia
     public class SqlCeDatabase
     {
         /// <summary>
-        /// CodeBase gives the folder of the running assembly, so the database file and its .tmp
-        /// copy are looked up next to the executable.
+        /// Location gives the folder of the running assembly (CodeBase is a file: URI on the
+        /// desktop), so the database file and its .tmp copy are looked up next to the executable.
         /// </summary>
-        private static string pathapplication = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+        private static string pathapplication = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
         private SqlCeConnection vCon = new SqlCeConnection();
         private SqlCeEngine vEngine = new SqlCeEngine();
         private SqlCeTransaction vTransacao = null;
