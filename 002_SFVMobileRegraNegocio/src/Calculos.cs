@@ -10,7 +10,7 @@ namespace SFVMobile.RegraNegocio
         {
             // Formatting then parsing rounds the product to the money mask, e.g. 10.005 * 3
             // becomes whatever the mask shows, not 30.015.
-            return double.Parse((Valor * Quantidade).ToString(SFVMobile.Mascaras.Dinheiro));
+            return double.Parse((Valor * Quantidade).ToString(SFVMobile.RegraNegocio.Mascaras.Dinheiro));
         }
 
         /// <summary>
@@ -22,7 +22,7 @@ namespace SFVMobile.RegraNegocio
             float d = 0; //default
             if (ValorBruto > 0 && ValorLiquido > 0)
             {
-                 d = float.Parse((100 - ((ValorLiquido * 100) / ValorBruto)).ToString(SFVMobile.Mascaras.Dinheiro));
+                 d = float.Parse((100 - ((ValorLiquido * 100) / ValorBruto)).ToString(SFVMobile.RegraNegocio.Mascaras.Dinheiro));
             }
 
             return d;
@@ -30,7 +30,7 @@ namespace SFVMobile.RegraNegocio
 
         public static double CalcularPrecoLiquido(double ValorBruto, float Desconto)
         {
-            return double.Parse((ValorBruto - ((Desconto * ValorBruto) / 100.0)).ToString(SFVMobile.Mascaras.Dinheiro));
+            return double.Parse((ValorBruto - ((Desconto * ValorBruto) / 100.0)).ToString(SFVMobile.RegraNegocio.Mascaras.Dinheiro));
         }
 
         /// <summary>
@@ -41,8 +41,8 @@ namespace SFVMobile.RegraNegocio
         {
             CalculosValores retorno = new CalculosValores();
 
-            double valorLiquido = double.Parse(Calculos.CalcularPrecoLiquido(ValorBruto, Desconto).ToString(SFVMobile.Mascaras.Dinheiro));
-            float desconto = float.Parse(Calculos.CalcularDesconto(ValorBruto, valorLiquido).ToString(SFVMobile.Mascaras.Dinheiro));
+            double valorLiquido = double.Parse(Calculos.CalcularPrecoLiquido(ValorBruto, Desconto).ToString(SFVMobile.RegraNegocio.Mascaras.Dinheiro));
+            float desconto = float.Parse(Calculos.CalcularDesconto(ValorBruto, valorLiquido).ToString(SFVMobile.RegraNegocio.Mascaras.Dinheiro));
 
             retorno.Desconto = desconto;
             retorno.ValorLiquido = valorLiquido;

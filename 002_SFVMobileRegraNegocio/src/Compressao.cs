@@ -32,7 +32,7 @@ namespace SFVMobile.RegraNegocio
                         }
                         // The package is written next to the executing assembly, not inside
                         // Diretorio. PathPacote is a name relative to that folder.
-                        zipFile.Save(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\" + PathPacote);
+                        zipFile.Save(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\" + PathPacote);
                     }
                     catch (Exception ex)
                     {

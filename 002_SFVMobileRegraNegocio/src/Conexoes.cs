@@ -1,6 +1,6 @@
 using System;
 using OpenNETCF.Net;
-using SFVMobile.RegraNegocio.Eventos;
+using static SFVMobile.RegraNegocio.Eventos;
 
 namespace SFVMobile.RegraNegocio
 {
@@ -74,6 +74,19 @@ namespace SFVMobile.RegraNegocio
         public DestinationInfo InfoConexaoPelaDescricao(string descricao)
         {
             return InfoConexao(ModoInformacao.Nome, descricao);
+        }
+
+        /// <summary>
+        /// Procura na listagem de conexões pela GUID ou pela descrição; null quando não encontrada.
+        /// </summary>
+        private DestinationInfo InfoConexao(ModoInformacao modo, string valor)
+        {
+            foreach (DestinationInfo d in dic)
+            {
+                if ((modo == ModoInformacao.GUID ? d.Guid.ToString() : d.Description) == valor)
+                    return d;
+            }
+            return null;
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace SFVMobile.RegraNegocio
         private int ti = 0;
         private int tf = 0;
         
-        private string pathfile = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\debug.txt";
+        private string pathfile = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\debug.txt";
 
         public Debugando(string vDescricao)
         {
@@ -87,7 +87,7 @@ namespace SFVMobile.RegraNegocio
         /// </summary>
         public static void ApagarRegistros()
         {
-            string pathfile = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\debug.txt";
+            string pathfile = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\debug.txt";
             try
             {
                 if (System.IO.File.Exists(pathfile))

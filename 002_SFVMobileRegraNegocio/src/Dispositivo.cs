@@ -776,7 +776,7 @@ namespace SFVMobile.RegraNegocio
 
                         // The database file is expected next to the executing assembly, with the
                         // name sfvmobile.sdf.
-                        System.IO.FileStream file = new System.IO.FileStream(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\sfvmobile.sdf", System.IO.FileMode.Open);
+                        System.IO.FileStream file = new System.IO.FileStream(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\sfvmobile.sdf", System.IO.FileMode.Open);
 
                         conecta.UploadFile(file, filedest);
                         file.Close();
@@ -820,7 +820,7 @@ namespace SFVMobile.RegraNegocio
                     {
 
                         // enviar o banco de dados "sfvmobile.sdf" com o nome de destino informado
-                        System.IO.FileStream file = new System.IO.FileStream(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\sfvmobile.sdf", System.IO.FileMode.Open);
+                        System.IO.FileStream file = new System.IO.FileStream(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\sfvmobile.sdf", System.IO.FileMode.Open);
 
                         cliente.UploadFile(file, filedest);
                         file.Close();
@@ -862,7 +862,7 @@ namespace SFVMobile.RegraNegocio
         public static void BackupBanco(bool backupremoto)
         {
             // A local backup is made first, and the remote copies are sent only afterwards.
-            SFVMobile.CamadaPersistencia.sql.BackupBanco();
+            SFVMobile.CamadaPersistencia.SqlCeDatabase.BackupBanco();
 
             // Caso habilitado, é feita a cópia do banco de dados e enviada aos servidores remotos.
             if (backupremoto) BackupRemoto();

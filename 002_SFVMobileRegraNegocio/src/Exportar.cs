@@ -6,7 +6,7 @@ using System.Xml;
 using System.Text;
 using System.Reflection;
 using SFVMobile.RegraNegocio;
-using SFVMobile.Eventos;
+using static SFVMobile.RegraNegocio.Eventos;
 
 namespace SFVMobile.RegraNegocio
 {
@@ -116,7 +116,7 @@ namespace SFVMobile.RegraNegocio
         /// </summary>
         private void RegistrarLOG(String txt)
         {
-            string sPathLOG = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\log.txt";
+            string sPathLOG = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\log.txt";
             try
             {
 
@@ -387,7 +387,7 @@ namespace SFVMobile.RegraNegocio
         /// </summary>
         private void ApagarPacoteAnteriores()
         {
-            string sDiretorioCorrente = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string sDiretorioCorrente = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             // Packages are looked for in the application folder, not in Diretorio. This assumes
             // the package is saved there by Compressao.
             Object[] arqs = Directory.GetFiles(sDiretorioCorrente + @"\","pct*.zip");
@@ -423,9 +423,9 @@ namespace SFVMobile.RegraNegocio
             {
                 // The previous run's log is cleared at the start, so log.txt only ever holds the
                 // latest export.
-                if (File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\log.txt"))
+                if (File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\log.txt"))
                 {
-                    File.Delete(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\log.txt");
+                    File.Delete(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\log.txt");
                 }
             }
             catch

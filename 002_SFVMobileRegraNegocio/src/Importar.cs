@@ -36,7 +36,7 @@ namespace SFVMobile.RegraNegocio
         /// Folder of the executing assembly. The log file and the downloaded package files are
         /// resolved against it.
         /// </summary>
-        private string pathapp = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+        private string pathapp = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
         public string Diretorio
         {
@@ -1462,9 +1462,9 @@ namespace SFVMobile.RegraNegocio
         {
             try
             {
-                if (File.Exists(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\log.txt"))
+                if (File.Exists(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\log.txt"))
                 {
-                    File.Delete(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\log.txt");
+                    File.Delete(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\log.txt");
                 }
             }
             catch { }

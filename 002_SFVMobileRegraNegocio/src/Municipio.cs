@@ -71,9 +71,9 @@ namespace SFVMobile.RegraNegocio
             tbMunicipio cd = new tbMunicipio();
 
             vcodigo = cd.Codigo;
-            vuf = StringToUFenum(cd.UF);
+            vuf = StringToUFenum(cd.State);
             vnome = cd.Nome;
-            vcep = cd.CEP;
+            vcep = cd.PostalCode;
         }
 
         /// <summary>
@@ -208,10 +208,10 @@ namespace SFVMobile.RegraNegocio
                 {
                     tb.Codigo = vcodigo;
                     tb.Nome = vnome;
-                    tb.CEP = vcep;
+                    tb.PostalCode = vcep;
                     // Stored as the enum name, which gives back the same two letters
                     // StringToUFenum accepts.
-                    tb.UF = vuf.ToString();
+                    tb.State = vuf.ToString();
 
                 }
                 catch (Exception ex)
@@ -238,8 +238,8 @@ namespace SFVMobile.RegraNegocio
                 {
                     tb.Codigo = vcodigo;
                     tb.Nome = vnome;
-                    tb.CEP = vcep;
-                    tb.UF = vuf.ToString();
+                    tb.PostalCode = vcep;
+                    tb.State = vuf.ToString();
                 }
                 catch (Exception ex)
                 {

@@ -419,7 +419,7 @@ namespace SFVMobile.RegraNegocio
             {
                 // The file is looked up next to the executing assembly, named by column 1 of the
                 // row.
-                if (!File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\" + dt.Tables[0].Rows[i].ItemArray[1].ToString()))
+                if (!File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + dt.Tables[0].Rows[i].ItemArray[1].ToString()))
                 {
                     try
                     {

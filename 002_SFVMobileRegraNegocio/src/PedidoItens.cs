@@ -146,8 +146,8 @@ namespace SFVMobile.RegraNegocio
                         // refreshed in this branch.
                         if (varredondadesconto)
                         {
-                            Calculos.CalculosValores cc = new SFVMobile.Calculos.CalculosValores();
-                            cc = SFVMobile.Calculos.CalcularPrecoLiquidoComCorrecaoDesconto(vprecobruto, vdescontoporcentagem);
+                            Calculos.CalculosValores cc = new SFVMobile.RegraNegocio.Calculos.CalculosValores();
+                            cc = SFVMobile.RegraNegocio.Calculos.CalcularPrecoLiquidoComCorrecaoDesconto(vprecobruto, vdescontoporcentagem);
                             vprecodesconto = cc.ValorLiquido;
                             vdescontoporcentagem = cc.Desconto;
                         }
@@ -257,7 +257,7 @@ namespace SFVMobile.RegraNegocio
             // Defaults come from a fresh row object. Fields are assigned directly, so no setter
             // recalculation runs here.
             tbPedidoItens dados = new tbPedidoItens();
-            vid = dados.ID;
+            vid = dados.Id;
             vidpedido = dados.IDPedido;
             vidproduto = dados.IDProduto;
             vtipopreco = dados.TipoPreco;
@@ -266,7 +266,7 @@ namespace SFVMobile.RegraNegocio
             vprecominimo = dados.PrecoMinimo;
             vprecodesconto = dados.PrecoDesconto;
             vdescontoporcentagem = dados.DescontoPorcentagem;
-            vqtd = dados.QTD;
+            vqtd = dados.Quantity;
             StringToEnumGeneroVenda = dados.GeneroVenda;
             vtotal_preco = dados.PrecoTotal;
             varredondadesconto = false;
@@ -350,7 +350,7 @@ namespace SFVMobile.RegraNegocio
                     tb.PrecoMinimo = vprecominimo;
                     tb.PrecoDesconto = vprecodesconto;
                     tb.DescontoPorcentagem = vdescontoporcentagem;
-                    tb.QTD = vqtd;
+                    tb.Quantity = vqtd;
                     tb.GeneroVenda = vgenerovenda.ToString();
 
                     // The stored total is written as it stands. It is not recalculated here.
@@ -377,7 +377,7 @@ namespace SFVMobile.RegraNegocio
             {
                 try
                 {
-                    tb.ID = vid;
+                    tb.Id = vid;
                     tb.IDPedido = vidpedido;
                     tb.IDProduto = vidproduto;
                     tb.TipoPreco = vtipopreco;
@@ -386,7 +386,7 @@ namespace SFVMobile.RegraNegocio
                     tb.PrecoMinimo = vprecominimo;
                     tb.PrecoDesconto = vprecodesconto;
                     tb.DescontoPorcentagem = vdescontoporcentagem;
-                    tb.QTD = vqtd;
+                    tb.Quantity = vqtd;
                     tb.GeneroVenda = vgenerovenda.ToString();
 
                     tb.PrecoTotal = vtotal_preco;

@@ -14,7 +14,7 @@ namespace SFVMobile.RegraNegocio
     public class PedidoTemporario
     {
 
-        private static string pathfile0 = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\pp0.tmp";
+        private static string pathfile0 = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\pp0.tmp";
 
         //Separador para Divisão dos Arquivos
         private static Char Separador = '|';

@@ -265,7 +265,7 @@ namespace SFVMobile.RegraNegocio
                 {
                     for (int i = 0; i < arquivos.Count; i++)
                     {
-                        procBaixarPacote(arquivos[i], Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\" + arquivos[i]);
+                        procBaixarPacote(arquivos[i], Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + arquivos[i]);
 
                         try
                         {
@@ -378,7 +378,7 @@ namespace SFVMobile.RegraNegocio
 
                 try
                 {
-                    using (FileStream fs = new FileStream(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\" + nmpacote, FileMode.Open))
+                    using (FileStream fs = new FileStream(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + nmpacote, FileMode.Open))
                     {
                         vftp.UploadFile(fs, nmpacote);
                     }
