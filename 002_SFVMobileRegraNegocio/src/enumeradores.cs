@@ -80,7 +80,8 @@ namespace SFVMobile.RegraNegocio
         public enum ModoTrabalho
         {
             Inserir = 0,
-            Editar = 1
+            Editar = 1,
+            Consultar = 2
         }
 
         public enum OrigemAcao

@@ -6,9 +6,9 @@ using System.Windows.Forms;
 namespace SFVMobile.Mobile5
 {
 	/// <summary>
-	/// Registers a new customer (ModoTrabalho.Novo) or edits an existing one (Editar). Set
-	/// ModoTrabalho, ID, EnviarDados and ControladorSIP before showing the form, because Load reads
-	/// them only once.
+	/// Registers a new customer (ModoTrabalho.Inserir), edits an existing one (Editar) or only shows
+	/// it (Consultar). Set ModoTrabalho, ID, EnviarDados and ControladorSIP before showing the form,
+	/// because Load reads them only once.
 	/// </summary>
 	public class CadastroCliente : System.Windows.Forms.Form
 	{
@@ -62,7 +62,7 @@ namespace SFVMobile.Mobile5
 		private Microsoft.WindowsCE.Forms.InputPanel inputPanel1;
 		private System.Windows.Forms.Panel Hackpanel;
 	
-		private SFVMobile.RegraNegocio.enumeradores.ModoTrabalho vmodotrabalho = SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo;
+		private SFVMobile.RegraNegocio.enumeradores.ModoTrabalho vmodotrabalho = SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir;
 
 		private int vID = 0;
 		private int vVendedor = 0;
@@ -257,7 +257,7 @@ namespace SFVMobile.Mobile5
 				// message and closes the form.
 				switch (vmodotrabalho)
 				{
-					case (SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo):
+					case (SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir):
 						c.Novo();
 						Msg = "Cliente Cadastrado com Sucesso.";
 						break;
@@ -407,7 +407,7 @@ namespace SFVMobile.Mobile5
 		{
 			switch (vmodotrabalho)
 			{
-				case (SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo):
+				case (SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir):
 
 					// A refused device closes the form right away. Close is called inside Load, so
 					// the code below this switch still runs.
@@ -432,6 +432,10 @@ namespace SFVMobile.Mobile5
 					break;
 				case (SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Editar):
 					CarregarDados();
+					break;
+				case (SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Consultar):
+					CarregarDados();
+					menuItem1.Enabled = false;
 					break;
 			}
 

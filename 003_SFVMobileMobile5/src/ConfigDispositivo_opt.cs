@@ -208,7 +208,7 @@ namespace SFVMobile.Mobile5
 				// The position of each entry in this list is the stored ComportamentoSIP number,
 				// because CarregarDados selects it by index.
 				CaixaSelecao.CarregarArrayString(
-					enumeradores.ListaComportamentoSIP,
+					RegraNegocio.enumeradores.ListaComportamentoSIP,
 					this.ComportamentoSIPcomboBox
 					);
 				

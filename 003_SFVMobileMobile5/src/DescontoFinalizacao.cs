@@ -22,7 +22,7 @@ namespace SFVMobile.Mobile5
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.TextBox TotaltextBox;
 		private System.ComponentModel.IContainer components = null;
-		private Pedido p = new Pedido();
+		private RegraNegocio.Pedido p = new RegraNegocio.Pedido();
 		private enumeradores.Foco vfocar = enumeradores.Foco.PrecoTotal;
 		private Microsoft.WindowsCE.Forms.InputPanel inputPanel1;
         private Button CalcularTotalbutton;

@@ -195,7 +195,7 @@ namespace SFVMobile.Mobile5
         bool vDescontoItem = true;
         bool vUsarFixo = false;
         bool vUsarPrecoAnterior = false;
-        RegraNegocio.enumeradores.ModoTrabalho vModoTrabalho = RegraNegocio.enumeradores.ModoTrabalho.Novo;
+        RegraNegocio.enumeradores.ModoTrabalho vModoTrabalho = RegraNegocio.enumeradores.ModoTrabalho.Inserir;
         bool vUsarSomenteValoresFixos = false;
         bool vUsarPedidoProdutoQuantidadePreco = false;
         bool vFinalizarPedido = false;
@@ -367,11 +367,11 @@ namespace SFVMobile.Mobile5
         void AlterarTipoPreco()
         {
             // Price type applies only to sales; other transactions keep their price.
-            bool retorno = (tmp.TipoTransacaoEnum == RegraNegocio.enumeradores.TipoTransacao.Venda);
+            bool retorno = (tmp.TipoTransacaoEnum == RegraNegocio.enumeradores.TipoTransacao.Acréscimo);
             if (retorno)
             {
                 // The last argument tells the dialog whether a preset price type is present.
-                retorno = FormEscolherTipoPreco(RegraNegocio.enumeradores.ModoTrabalho.Edicao, tmp.TipoPreco, pf.TipoPreco.ToString() != "");
+                retorno = FormEscolherTipoPreco(RegraNegocio.enumeradores.ModoTrabalho.Editar, tmp.TipoPreco, pf.TipoPreco.ToString() != "");
                 if (!retorno)
                 {
                     MessageBox.Show("Não foi possível concluir a operação.", "Tipo de Preço", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
@@ -385,12 +385,12 @@ namespace SFVMobile.Mobile5
 
         void AlterarTipoTransacao()
         {
-            bool retorno = FormEscolherTipoTransacao(RegraNegocio.enumeradores.ModoTrabalho.Edicao, tmp.IdTipoTransacao, pf.TipoTransacao.ToString() != "");
+            bool retorno = FormEscolherTipoTransacao(RegraNegocio.enumeradores.ModoTrabalho.Editar, tmp.IdTipoTransacao, pf.TipoTransacao.ToString() != "");
             if (retorno)
             {
                 // In Edicao mode a Venda line gets no further dialogs from AcaoTipoTransacao.
                 // Non-sale types still ask quantity.
-                AcaoTipoTransacao(RegraNegocio.enumeradores.ModoTrabalho.Edicao);
+                AcaoTipoTransacao(RegraNegocio.enumeradores.ModoTrabalho.Editar);
             }
             else
             {
@@ -400,13 +400,13 @@ namespace SFVMobile.Mobile5
 
         void AlterarGeneroVenda()
         {
-            bool retorno = (tmp.TipoTransacaoEnum == RegraNegocio.enumeradores.TipoTransacao.Venda);
+            bool retorno = (tmp.TipoTransacaoEnum == RegraNegocio.enumeradores.TipoTransacao.Acréscimo);
             if (retorno)
             {
                 // The previous sale unit is kept so the unit rules are applied only when the
                 // choice really changed. Reapplying would convert the quantity again.
                 SFVMobile.RegraNegocio.enumeradores.GeneroProdutoVenda cupom = tmp.GeneroVenda;
-                retorno = FormGeneroVenda(RegraNegocio.enumeradores.ModoTrabalho.Edicao, tmp.GeneroVenda, pf.FlagGeneroVenda);
+                retorno = FormGeneroVenda(RegraNegocio.enumeradores.ModoTrabalho.Editar, tmp.GeneroVenda, pf.FlagGeneroVenda);
                 if (retorno)
                 {
                     retorno = (cupom != tmp.GeneroVenda);
@@ -490,22 +490,22 @@ namespace SFVMobile.Mobile5
 
         bool FormGeneroVenda()
         {
-            return FormGeneroVenda(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo, SFVMobile.RegraNegocio.enumeradores.GeneroProdutoVenda.Unitario, false);
+            return FormGeneroVenda(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir, SFVMobile.RegraNegocio.enumeradores.GeneroProdutoVenda.Individual, false);
         }
 
         bool FormGeneroVenda(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho Modo)
         {
-            return FormGeneroVenda(Modo, SFVMobile.RegraNegocio.enumeradores.GeneroProdutoVenda.Unitario, false);
+            return FormGeneroVenda(Modo, SFVMobile.RegraNegocio.enumeradores.GeneroProdutoVenda.Individual, false);
         }
 
         bool FormGeneroVenda(SFVMobile.RegraNegocio.enumeradores.GeneroProdutoVenda Tipo)
         {
-            return FormGeneroVenda(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo, Tipo, false);
+            return FormGeneroVenda(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir, Tipo, false);
         }
 
         bool FormGeneroVenda(bool ValorFixado)
         {
-            return FormGeneroVenda(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo, SFVMobile.RegraNegocio.enumeradores.GeneroProdutoVenda.Unitario, ValorFixado);
+            return FormGeneroVenda(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir, SFVMobile.RegraNegocio.enumeradores.GeneroProdutoVenda.Individual, ValorFixado);
         }
 
         /// <summary>
@@ -536,7 +536,7 @@ namespace SFVMobile.Mobile5
                 }
                 else
                 {
-                    retorno = (Modo == SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Edicao);
+                    retorno = (Modo == SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Editar);
                 }
             }
             catch (Exception ex)
@@ -595,7 +595,7 @@ namespace SFVMobile.Mobile5
         bool FormDesconto(enumeradores.Foco CampoFoco)
         {
             bool retorno = false;
-            if (tmp.TipoTransacaoEnum == SFVMobile.RegraNegocio.enumeradores.TipoTransacao.Venda && vDescontoItem)
+            if (tmp.TipoTransacaoEnum == SFVMobile.RegraNegocio.enumeradores.TipoTransacao.Acréscimo && vDescontoItem)
             {
                 try
                 {
@@ -628,7 +628,7 @@ namespace SFVMobile.Mobile5
 
         bool AcaoTipoTransacao()
         {
-            return AcaoTipoTransacao(RegraNegocio.enumeradores.ModoTrabalho.Novo);
+            return AcaoTipoTransacao(RegraNegocio.enumeradores.ModoTrabalho.Inserir);
         }
 
         /// <summary>
@@ -642,8 +642,8 @@ namespace SFVMobile.Mobile5
             bool retorno = true;
             switch (tmp.TipoTransacaoEnum)
             {
-                case RegraNegocio.enumeradores.TipoTransacao.Venda:
-                    if (vModo == RegraNegocio.enumeradores.ModoTrabalho.Novo)
+                case RegraNegocio.enumeradores.TipoTransacao.Acréscimo:
+                    if (vModo == RegraNegocio.enumeradores.ModoTrabalho.Inserir)
                     {
                         if (retorno)
                         {
@@ -728,7 +728,7 @@ namespace SFVMobile.Mobile5
                     break;
                 // Non-sale transactions ask only quantity. TransacaoNaoVenda is then applied to
                 // the line.
-                case RegraNegocio.enumeradores.TipoTransacao.Pedido_Bonificacao_SaldoBonificacao:
+                case RegraNegocio.enumeradores.TipoTransacao.Neutro:
                     if (retorno)
                     {
                         if (!FormQuantidade())
@@ -749,7 +749,7 @@ namespace SFVMobile.Mobile5
                         }
                     }
                     break;
-                case RegraNegocio.enumeradores.TipoTransacao.Vale:
+                case RegraNegocio.enumeradores.TipoTransacao.Débito:
                     if (retorno)
                     {
                         if (!FormQuantidade())
@@ -793,7 +793,7 @@ namespace SFVMobile.Mobile5
                 case SFVMobile.RegraNegocio.enumeradores.TipoPreco.Prazo:
                     tmp.PrecoBruto = prodtmp.PrecoPrazo;
                     break;
-                case SFVMobile.RegraNegocio.enumeradores.TipoPreco.Promocao:
+                case SFVMobile.RegraNegocio.enumeradores.TipoPreco.Promocional:
                     tmp.PrecoBruto = prodtmp.PrecoPromocao;
                     break;
                 case SFVMobile.RegraNegocio.enumeradores.TipoPreco.Atacado:
@@ -810,7 +810,7 @@ namespace SFVMobile.Mobile5
         {
             switch (tmp.GeneroVenda)
             {
-                case SFVMobile.RegraNegocio.enumeradores.GeneroProdutoVenda.Unitario:
+                case SFVMobile.RegraNegocio.enumeradores.GeneroProdutoVenda.Individual:
                     // Going back to single units converts an existing collective quantity first.
                     // Price and price type are then chosen again.
                     if ((tmp.Quantidade > 0) && (prodtmp.ColetivoQuantidade > 0))
@@ -858,7 +858,7 @@ namespace SFVMobile.Mobile5
         bool FormQuantidadeDescontoProduto()
         {
             bool retorno = true;
-            if (tmp.TipoTransacaoEnum == SFVMobile.RegraNegocio.enumeradores.TipoTransacao.Venda && vDescontoItem)
+            if (tmp.TipoTransacaoEnum == SFVMobile.RegraNegocio.enumeradores.TipoTransacao.Acréscimo && vDescontoItem)
             {
                 try
                 {
@@ -899,7 +899,7 @@ namespace SFVMobile.Mobile5
 
         bool FormEscolherTipoPreco()
         {
-            return FormEscolherTipoPreco(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo, -1, false);
+            return FormEscolherTipoPreco(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir, -1, false);
         }
 
         bool FormEscolherTipoPreco(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho Modo)
@@ -909,12 +909,12 @@ namespace SFVMobile.Mobile5
 
         bool FormEscolherTipoPreco(int Tipo)
         {
-            return FormEscolherTipoPreco(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo, Tipo, false);
+            return FormEscolherTipoPreco(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir, Tipo, false);
         }
 
         bool FormEscolherTipoPreco(bool ValorFixado)
         {
-            return FormEscolherTipoPreco(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo, -1, ValorFixado);
+            return FormEscolherTipoPreco(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir, -1, ValorFixado);
         }
 
         /// <summary>
@@ -958,7 +958,7 @@ namespace SFVMobile.Mobile5
                 }
                 else
                 {
-                    retorno = (Modo == SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Edicao);
+                    retorno = (Modo == SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Editar);
                 }
             }
             catch (Exception ex)
@@ -968,13 +968,13 @@ namespace SFVMobile.Mobile5
             return retorno;
         }
 
-        bool FormEscolherTipoTransacao() { return FormEscolherTipoTransacao(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo, -1, false); }
+        bool FormEscolherTipoTransacao() { return FormEscolherTipoTransacao(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir, -1, false); }
 
         bool FormEscolherTipoTransacao(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho Modo) { return FormEscolherTipoTransacao(Modo, -1, false); }
 
-        bool FormEscolherTipoTransacao(int Tipo) { return FormEscolherTipoTransacao(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo, Tipo, false); }
+        bool FormEscolherTipoTransacao(int Tipo) { return FormEscolherTipoTransacao(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir, Tipo, false); }
 
-        bool FormEscolherTipoTransacao(bool ValorFixado) { return FormEscolherTipoTransacao(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo, -1, ValorFixado); }
+        bool FormEscolherTipoTransacao(bool ValorFixado) { return FormEscolherTipoTransacao(SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir, -1, ValorFixado); }
 
         /// <summary>
         /// Tipo -1 means nothing preselected. Only the ID is kept as a preset; the description and
@@ -1003,7 +1003,7 @@ namespace SFVMobile.Mobile5
                 }
                 else
                 {
-                    retorno = (Modo == SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Edicao);
+                    retorno = (Modo == SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Editar);
                 }
                 ctr.Close();
 
@@ -1258,10 +1258,10 @@ namespace SFVMobile.Mobile5
         {
             switch (vModoTrabalho)
             {
-                case SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo:
+                case SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir:
                     IniciarNovoItem();
                     break;
-                case SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Edicao:
+                case SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Editar:
                     IniciarEdicaoItem();
                     break;
             }

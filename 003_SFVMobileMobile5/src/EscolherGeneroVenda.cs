@@ -4,7 +4,7 @@ namespace SFVMobile.Mobile5
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using SFVMobile.RegraNegocio.enumeradores;
+    using static SFVMobile.RegraNegocio.enumeradores;
 
     /// <summary>
     /// Asks whether the product sells by unit or by box, and optionally fixes the choice for the
@@ -43,10 +43,10 @@ namespace SFVMobile.Mobile5
                     switch (GeneroVendacomboBox.SelectedIndex)
                     {
                         case 0:
-                            vgenerovenda = GeneroProdutoVenda.UNIDADE;
+                            vgenerovenda = GeneroProdutoVenda.Individual;
                             break;
                         case 1:
-                            vgenerovenda = GeneroProdutoVenda.CAIXA;
+                            vgenerovenda = GeneroProdutoVenda.Coletivo;
                             break;
                     }
                     // The box is read even when hidden. It then returns the value the caller
@@ -78,10 +78,10 @@ namespace SFVMobile.Mobile5
                 FixarcheckBox.Checked = vValorFixado;
                 switch (vgenerovenda)
                 {
-                    case GeneroProdutoVenda.UNIDADE:
+                    case GeneroProdutoVenda.Individual:
                         GeneroVendacomboBox.SelectedIndex = 0;
                         break;
-                    case GeneroProdutoVenda.CAIXA:
+                    case GeneroProdutoVenda.Coletivo:
                         GeneroVendacomboBox.SelectedIndex = 1;
                         break;
                 }
@@ -92,7 +92,7 @@ namespace SFVMobile.Mobile5
             }
         }
 
-        private GeneroProdutoVenda vgenerovenda = GeneroProdutoVenda.UNIDADE;
+        private GeneroProdutoVenda vgenerovenda = GeneroProdutoVenda.Individual;
 
         public GeneroProdutoVenda GeneroVenda
         {
@@ -123,7 +123,7 @@ namespace SFVMobile.Mobile5
             set { vUsarValorFixado = value; }
         }
 
-        private ModoTrabalho vModo = ModoTrabalho.NORMAL;
+        private ModoTrabalho vModo = ModoTrabalho.Inserir;
         public ModoTrabalho Modo
         {
             get { return vModo; }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SFVMobile.RegraNegocio;
-using SFVMobile.RegraNegocio.enumeradores;
+using static SFVMobile.RegraNegocio.enumeradores;
 
 namespace SFVMobile.Mobile5
 {
@@ -29,7 +29,7 @@ namespace SFVMobile.Mobile5
         private double vpreco = 0;
         private float vqtd = 0;
         private PedidoItens ip = new PedidoItens(); 
-        private enumeradores.ModoTrabalho vModo = enumeradores.ModoTrabalho.consultar;
+        private RegraNegocio.enumeradores.ModoTrabalho vModo = RegraNegocio.enumeradores.ModoTrabalho.Consultar;
         private bool vfcSIP = true;
 
         public EscolherQuantidadeProduto()
@@ -175,7 +175,7 @@ namespace SFVMobile.Mobile5
             set { this.vqtd = value; } 
         }
 
-        public enumeradores.ModoTrabalho Modo
+        public RegraNegocio.enumeradores.ModoTrabalho Modo
         {
             get { return this.vModo; }
             set { this.vModo = value; }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 
 using SFVMobile.RegraNegocio;
-using SFVMobile.RegraNegocio.enumeradores;
+using static SFVMobile.RegraNegocio.enumeradores;
 
 namespace SFVMobile.Mobile5
 {
@@ -32,7 +32,7 @@ namespace SFVMobile.Mobile5
 		private int vid=0;
 		private string vdescricao="";
 		private string vtipopreco="";
-		private TipoPreco c=new TipoPreco();
+		private RegraNegocio.TipoPreco c=new RegraNegocio.TipoPreco();
 		private Produtos p = new Produtos();
 		private DataSet ds=null;
 		private bool vValorFixado=false;
@@ -44,7 +44,7 @@ namespace SFVMobile.Mobile5
 		string vdescricaoprod = "";
 
 		private double vpreco=0;
-		private ModoTrabalho vModo = ModoTrabalho.Adicionar;
+		private ModoTrabalho vModo = ModoTrabalho.Inserir;
 
 		public EscolherTipoPreco()
 		{
@@ -355,9 +355,9 @@ namespace SFVMobile.Mobile5
 				this.TipoPreco_comboBox.DisplayMember="descricao";
 				this.TipoPreco_comboBox.ValueMember="id";
 
-				if (this.vModo==ModoTrabalho.Visualizar)
+				if (this.vModo==ModoTrabalho.Consultar)
 				{
-					// This preselection only happens in Visualizar mode. ID must be set before the
+					// This preselection only happens in Consultar mode. ID must be set before the
 					// form loads, because SelectedValue is matched against the "id" ValueMember.
 					this.TipoPreco_comboBox.SelectedValue=this.vid;
 				}

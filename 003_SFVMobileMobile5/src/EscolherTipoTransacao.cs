@@ -6,7 +6,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using SFVMobile.RegraNegocio.enumeradores;
+using static SFVMobile.RegraNegocio.enumeradores;
 
 #endregion
 namespace SFVMobile.Mobile5

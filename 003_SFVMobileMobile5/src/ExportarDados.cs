@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
 using SFVMobile.RegraNegocio;
-using SFVMobile.RegraNegocio.Eventos;
+using static SFVMobile.RegraNegocio.Eventos;
 
 
 namespace SFVMobile.Mobile5
@@ -246,10 +246,10 @@ namespace SFVMobile.Mobile5
 		{
 			bool ok = true;
 			string agora = System.DateTime.Now.ToString().Replace("/","").Replace(":","");
-			string carquivopacote = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\pct-"+ vidDisp + "-" + agora + ".zip";
+			string carquivopacote = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\pct-"+ vidDisp + "-" + agora + ".zip";
 			// The export folder is named "exportar" and sits in the same directory as the
 			// executing assembly.
-			string cpastaarp = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\exportar";
+			string cpastaarp = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\exportar";
 
 			
 			// Both menu items are disabled while the export runs, so it cannot be started again or

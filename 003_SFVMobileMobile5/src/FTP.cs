@@ -10,7 +10,7 @@ namespace SFVMobile.Mobile5
 	/// </summary>
 	public class FTP : System.Windows.Forms.Form
 	{
-		private enumeradores.ModoTrabalho vmodo = enumeradores.ModoTrabalho.Novo;
+		private RegraNegocio.enumeradores.ModoTrabalho vmodo = RegraNegocio.enumeradores.ModoTrabalho.Inserir;
 		private string vservidor;
 		private string vusuario;
 		private cFTP cftp = new cFTP();
@@ -55,7 +55,7 @@ namespace SFVMobile.Mobile5
 
         }
 
-		public enumeradores.ModoTrabalho Modo
+		public RegraNegocio.enumeradores.ModoTrabalho Modo
 		{
 			get
 			{
@@ -175,7 +175,7 @@ namespace SFVMobile.Mobile5
 			// branch.
 			switch(vmodo)
 			{
-				case enumeradores.ModoTrabalho.Novo:
+				case RegraNegocio.enumeradores.ModoTrabalho.Inserir:
 					try
 					{
 						resultado = cftp.Novo();
@@ -187,7 +187,7 @@ namespace SFVMobile.Mobile5
 					// This message is shown only when the call above returned true.
 					msg = "Nova Conta Registrada.";
 					break;
-				case enumeradores.ModoTrabalho.Editar:
+				case RegraNegocio.enumeradores.ModoTrabalho.Editar:
 					try
 					{
 						resultado = cftp.Editar();
@@ -219,10 +219,10 @@ namespace SFVMobile.Mobile5
 			string msg = "Deseja Cancelar ";
 			switch(vmodo)
 			{
-				case enumeradores.ModoTrabalho.Novo:
+				case RegraNegocio.enumeradores.ModoTrabalho.Inserir:
 					msg += "Novo Cadastro?";
 					break;
-				case enumeradores.ModoTrabalho.Editar:
+				case RegraNegocio.enumeradores.ModoTrabalho.Editar:
 					msg += "Alterações no Cadastro?";
 					break;
 			}
@@ -248,10 +248,10 @@ namespace SFVMobile.Mobile5
 		{
 			switch(vmodo)
 			{
-				case enumeradores.ModoTrabalho.Novo:
+				case RegraNegocio.enumeradores.ModoTrabalho.Inserir:
 					CarregarValoresPadrao();
 					break;
-				case enumeradores.ModoTrabalho.Editar:
+				case RegraNegocio.enumeradores.ModoTrabalho.Editar:
 					CarregarDados();
 					break;
 			}

@@ -5,7 +5,7 @@ namespace SFVMobile.Mobile5
     using System.Drawing;
     using System.Windows.Forms;
     using SFVMobile.RegraNegocio;
-    using SFVMobile.RegraNegocio.Eventos;
+    using static SFVMobile.RegraNegocio.Eventos;
     using OpenNETCF.Net;
 
     public partial class GerenciarConexao : System.Windows.Forms.Form
@@ -144,6 +144,19 @@ namespace SFVMobile.Mobile5
         {
             get { return vguidconexao; }
             set { vguidconexao = value; }
+        }
+
+        /// <summary>
+        /// One item per destination: its Description, with its Guid in Tag for Conectar.
+        /// </summary>
+        private void CarregarListView()
+        {
+            foreach (DestinationInfo d in cnx.ListagemConexoes)
+            {
+                ListViewItem item = new ListViewItem(d.Description);
+                item.Tag = d.Guid;
+                listView1.Items.Add(item);
+            }
         }
 
         /// <summary>

@@ -220,9 +220,9 @@ namespace SFVMobile.Mobile5
         {
             try
             {
-                for (int i = 0; i < enumeradores.ClienteCondicoesPesquisa.Length; i++)
+                for (int i = 0; i < RegraNegocio.enumeradores.ClienteCondicoesPesquisa.Length; i++)
                 {
-                    if (enumeradores.ClienteCondicoesPesquisa[i] == dsp.CondicaoPesquisaCliente)
+                    if (RegraNegocio.enumeradores.ClienteCondicoesPesquisa[i] == dsp.CondicaoPesquisaCliente)
                     {
                         vpfcond = i;
                     }
@@ -341,7 +341,7 @@ namespace SFVMobile.Mobile5
                     cc.ID = CodigoRegistro();
                     cc.EnviarDados = EnviarDados;
                     // Passar o Modo de Trabalho
-                    cc.ModoTrabalho = enumeradores.ModoTrabalho.apenasConsultar;
+                    cc.ModoTrabalho = RegraNegocio.enumeradores.ModoTrabalho.Consultar;
                     cc.ShowDialog();
                 }
             }

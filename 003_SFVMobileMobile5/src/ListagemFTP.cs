@@ -151,7 +151,7 @@ namespace SFVMobile.Mobile5
                     // columns returned by ListarContas changes what is passed here.
                     formFTP.Servidor = ((Object[])obj.Rows[index].ItemArray)[0].ToString();
                     formFTP.Usuario = ((Object[])obj.Rows[index].ItemArray)[1].ToString();
-                    formFTP.Modo = RegraNegocio.enumeradores.ModoTrabalho.Alterar;
+                    formFTP.Modo = RegraNegocio.enumeradores.ModoTrabalho.Editar;
                     // Show is modeless, so this returns at once.
                     formFTP.Show();
                 }

@@ -7,8 +7,7 @@ namespace SFVMobile.Mobile5
     using System.Windows.Forms;
     using System.Collections.Generic;
     using SFVMobile.RegraNegocio;
-    using SFVMobile.RegraNegocio.common;
-    using SFVMobile.RegraNegocio.enumeradores;
+    using static SFVMobile.RegraNegocio.enumeradores;
     using RNPedido = SFVMobile.RegraNegocio.Pedido;
     using enumerador = SFVMobile.RegraNegocio.enumeradores;
 
@@ -35,7 +34,7 @@ namespace SFVMobile.Mobile5
         /// initializer, so it starts at DateTime.MinValue.
         /// </summary>
         private DateTime vDataInicial = DateTime.Parse("1/1/1900");        
-        private SFVMobile.RegraNegocio.enumeradores.StatusPedido vStatus = SFVMobile.RegraNegocio.enumeradores.StatusPedido.StatusGeral;
+        private SFVMobile.RegraNegocio.enumeradores.StatusPedido vStatus = SFVMobile.RegraNegocio.enumeradores.StatusPedido.Indefinido;
         private enumeradores.eacoes vorigem = enumeradores.eacoes.PedidosConsultar;
         private bool vBloquearStatus =false;
         private bool vEnviarDados;

@@ -295,9 +295,9 @@ namespace SFVMobile.Mobile5
             try
             {
 
-                for (int i = 0; i < enumeradores.ProdutosCondicoesPesquisa.Length; i++)
+                for (int i = 0; i < RegraNegocio.enumeradores.ProdutosCondicoesPesquisa.Length; i++)
                 {
-                    if (enumeradores.ProdutosCondicoesPesquisa[i] == this.dsp.CondicaoPesquisaProduto)
+                    if (RegraNegocio.enumeradores.ProdutosCondicoesPesquisa[i] == this.dsp.CondicaoPesquisaProduto)
                     {
                         // The loop has no break, so the last matching index wins. On an exception
                         // the index becomes -1, and that value is passed on as the filter's

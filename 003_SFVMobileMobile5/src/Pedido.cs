@@ -3,9 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
-using SFVMobile.RegraNegocio.Converter;
+using static SFVMobile.RegraNegocio.Converter;
 using SFVMobile.RegraNegocio;
-using SFVMobile.RegraNegocio.enumeradores;
+using static SFVMobile.RegraNegocio.enumeradores;
 using ItensPedido = SFVMobile.RegraNegocio.ItensPedido;
 
 namespace SFVMobile.Mobile5
@@ -221,7 +221,7 @@ namespace SFVMobile.Mobile5
 
         bool vCarregarTemporario = false;
 
-        RegraNegocio.enumeradores.ModoTrabalho vmodo = SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo;
+        RegraNegocio.enumeradores.ModoTrabalho vmodo = SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir;
 
         #endregion
 
@@ -448,13 +448,13 @@ namespace SFVMobile.Mobile5
             {
                 // Add, edit, delete and finalize share one rule: always on for a new order, and in
                 // edit mode only when editing is allowed.
-                NovoItem_menuItem.Enabled = vmodo == ModoTrabalho.Novo || (vmodo == ModoTrabalho.Edicao && vcfg.EditarPedido);
+                NovoItem_menuItem.Enabled = vmodo == ModoTrabalho.Inserir || (vmodo == ModoTrabalho.Editar && vcfg.EditarPedido);
                 EditarItem_menuItem.Enabled = NovoItem_menuItem.Enabled;
                 ExcluirItem_menuItem.Enabled = NovoItem_menuItem.Enabled;
                 FinalizarPedido_menuItem.Enabled = NovoItem_menuItem.Enabled;
                 ExcluirPedido_menuItem.Enabled = vcfg.ExcluirPedido;
                 // The summary only makes sense for an order that already exists.
-                Resumo_menuItem.Enabled = vmodo== ModoTrabalho.Edicao;
+                Resumo_menuItem.Enabled = vmodo== ModoTrabalho.Editar;
                 PedidoPadrao_menuItem.Enabled = vcfg.PedidoPadrao;
             }
             catch (Exception Ex)
@@ -467,7 +467,7 @@ namespace SFVMobile.Mobile5
         {
             // A positive id means a stored order. Anything else stays in the default new mode.
             if (Id > 0)
-                vmodo = ModoTrabalho.Edicao;
+                vmodo = ModoTrabalho.Editar;
         }
 
         #endregion
@@ -537,12 +537,12 @@ namespace SFVMobile.Mobile5
             {
                 switch (vmodo)
                 {
-                    case ModoTrabalho.Novo:
+                    case ModoTrabalho.Inserir:
                         {
                             ContinuarProcedimentos = InicializarPedidoNovo();
                             break;
                         }
-                    case ModoTrabalho.Edicao:
+                    case ModoTrabalho.Editar:
                         {
                             InicializarPedidoEdicao();
                             break;
@@ -556,8 +556,8 @@ namespace SFVMobile.Mobile5
 
                 // A product entry screen opens on its own only for a brand-new order, not for a
                 // reloaded draft or an edited one.
-                if (!CarregarTemporario && (vmodo == ModoTrabalho.Novo) && vcfg.PedidoAutoIniciarProduto)
-                    FormularioNovoItem(SFVMobile.RegraNegocio.enumeradores.ItensPedido.Novo);
+                if (!CarregarTemporario && (vmodo == ModoTrabalho.Inserir) && vcfg.PedidoAutoIniciarProduto)
+                    FormularioNovoItem(enumeradores.ItensPedido.Novo);
             }
             else
             {
@@ -598,7 +598,7 @@ namespace SFVMobile.Mobile5
             try
             {
                 ListagemClientes frmclientes = new ListagemClientes();
-                frmclientes.AcaoPrincipal = SFVMobile.RegraNegocio.enumeradores.eacoes.PedidosNovo;
+                frmclientes.AcaoPrincipal = enumeradores.eacoes.PedidosNovo;
                 frmclientes.Vendedor = IDVendedor;
                 frmclientes.AutoClose = true;
 
@@ -634,7 +634,7 @@ namespace SFVMobile.Mobile5
         {
             // In new mode the context menu keeps its designer state. Only edit mode ties it to the
             // edit permission.
-            if (ModoTrabalho == RegraNegocio.enumeradores.ModoTrabalho.Edicao)
+            if (ModoTrabalho == RegraNegocio.enumeradores.ModoTrabalho.Editar)
             {
                 for (int i = 0; i < contextMenu1.MenuItems.Count; i++)
                 {
@@ -750,7 +750,7 @@ namespace SFVMobile.Mobile5
             }
         }
 
-        private void FormularioNovoItem(SFVMobile.RegraNegocio.enumeradores.ItensPedido modo)
+        private void FormularioNovoItem(enumeradores.ItensPedido modo)
         {
             Mobile5.EditarItemPedido Editar = new EditarItemPedido();
 
@@ -763,7 +763,7 @@ namespace SFVMobile.Mobile5
                 Editar.UsarSomenteValoresFixos = vcfg.UsarSomenteValoresPreFixados;
                 Editar.UsarPrecoAnterior = vcfg.ExibirListaPrecoVendaAnterior;
                 Editar.PrimeiroItem = PrimeiroItem;
-                Editar.ModoTrabalho = SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Novo;
+                Editar.ModoTrabalho = SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir;
                 Editar.IdCliente = IDCliente;
                 Editar.UsarPedidoProdutoQuantidadePreco = vcfg.UsarPedidoProdutoQuantidadePreco;
                 // The entry screen can finish the order only when at least one item already
@@ -830,7 +830,7 @@ namespace SFVMobile.Mobile5
                     Editar.PreferenciasPreFixada = pf;
                     Editar.UsarPrecoAnterior = vcfg.ExibirListaPrecoVendaAnterior;
                     Editar.DadosItem = Item;
-                    Editar.ModoTrabalho = SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Edicao;
+                    Editar.ModoTrabalho = SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Editar;
                 }
                 catch (Exception Ex)
                 {
@@ -1174,7 +1174,7 @@ namespace SFVMobile.Mobile5
                     // Only items the user flagged are added to the standard order.
                     if (lista[i].PedidoPadrao)
                     {
-                        PedidoPadrao PPadrao = new PedidoPadrao();
+                        RegraNegocio.PedidoPadrao PPadrao = new RegraNegocio.PedidoPadrao();
 
                         PPadrao.IDCliente = IDCliente;
                         PPadrao.IDProduto = lista[i].IdProduto;
@@ -1306,7 +1306,7 @@ namespace SFVMobile.Mobile5
         /// </summary>
         private void menuItem4_Click(object sender, EventArgs e)
         {
-            FormularioNovoItem(RegraNegocio.enumeradores.ItensPedido.Novo);
+            FormularioNovoItem(enumeradores.ItensPedido.Novo);
         }
 
         /// <summary>
@@ -1332,10 +1332,10 @@ namespace SFVMobile.Mobile5
             {
                 switch (vmodo)
                 {
-                    case ModoTrabalho.Novo:
+                    case ModoTrabalho.Inserir:
                         Mensagem = "Deseja realmente cancelar o pedido?";
                         break;
-                    case ModoTrabalho.Edicao:
+                    case ModoTrabalho.Editar:
                         Mensagem = "Deseja deixar a visualização de pedido?";
                         break;
                 }
@@ -1378,7 +1378,7 @@ namespace SFVMobile.Mobile5
         /// </summary>
         private void menuItem5_Click(object sender, EventArgs e)
         {
-            FormularioNovoItem(RegraNegocio.enumeradores.ItensPedido.Padrao);
+            FormularioNovoItem(enumeradores.ItensPedido.Padrao);
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace SFVMobile.Mobile5
         public int TipoPreco = -1;
         public int TipoTransacao = -1;
         public bool UsarPedidoProdutoQuantidadePreco = false;
-        public enumeradores.GeneroProdutoVenda GeneroVenda = enumeradores.GeneroProdutoVenda.Uv;
+        public RegraNegocio.enumeradores.GeneroProdutoVenda GeneroVenda = RegraNegocio.enumeradores.GeneroProdutoVenda.Individual;
         public bool TipoTransacaoPorPedido = false;
     }
 
@@ -62,7 +62,7 @@ namespace SFVMobile.Mobile5
        public int TipoPreco = 0;
        public int TipoTransacao = 0;
        public bool UsarPedidoProdutoQuantidadePreco = false;
-       public enumeradores.GeneroProdutoVenda GeneroVenda = enumeradores.GeneroProdutoVenda.Uv;
+       public RegraNegocio.enumeradores.GeneroProdutoVenda GeneroVenda = RegraNegocio.enumeradores.GeneroProdutoVenda.Individual;
        public bool TipoTransacaoPorPedido = false;
     }
 
@@ -74,7 +74,7 @@ namespace SFVMobile.Mobile5
     {
         public int TipoTransacao = -1;
         public bool FlagGeneroVenda = false;
-        public enumeradores.GeneroProdutoVenda GeneroVenda = enumeradores.GeneroProdutoVenda.Uv;
+        public RegraNegocio.enumeradores.GeneroProdutoVenda GeneroVenda = RegraNegocio.enumeradores.GeneroProdutoVenda.Individual;
         public int TipoPreco = -1;
         public bool MostrarListaPreco = false;
         public int CampoPesquisaProduto = 0;
