@@ -23,6 +23,7 @@ namespace SFVMobile.CamadaPersistencia
         private string vSQL = "";
         private bool vModoTransacional = false;
         private int vlnAfetadas = 0;
+        private object[] vParametros = new object[0];
 
         /// <summary>
         /// Retorna ou determina o comando sql a ser executado.
@@ -151,6 +152,16 @@ namespace SFVMobile.CamadaPersistencia
         {
             return NonQuery(vSQL);
         }
+
+        /// <summary>
+        /// Runs comandotexto with its values as parameters: @p0 takes parametros[0], @p1 parametros[1].
+        /// </summary>
+        public bool NonQuery(string comandotexto, params object[] parametros)
+        {
+            vParametros = parametros;
+            try { return NonQuery(comandotexto); }
+            finally { vParametros = new object[0]; }
+        }
         
         /// <summary>
         /// Retorna True se a operação foi realizada com sucesso
@@ -170,6 +181,8 @@ namespace SFVMobile.CamadaPersistencia
                     // be empty when the call came through the parameterless overload.
                     SqlCeCommand ComandoSql = new SqlCeCommand(comandotexto, vCon);
                     ComandoSql.CommandText = vSQL;
+                    for (int i = 0; i < vParametros.Length; i++)
+                        ComandoSql.Parameters.AddWithValue("@p" + i, vParametros[i]);
                     if (vModoTransacional)
                         ComandoSql.Transaction = vTransacao;
                     try

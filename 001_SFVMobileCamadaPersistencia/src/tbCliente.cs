@@ -428,7 +428,9 @@ namespace SFVMobile.CamadaPersistencia
             this.vpedidopadrao = 0;
             this.vexibirprecoanterior = 0;
             this.vregiao = "";
-            this.vmodificado = 0;
+            // A customer saved on the device is a change to send until MarcarComoEnviado; the import
+            // saves its customers with 0.
+            this.vmodificado = 1;
         }
 
         public bool Insert()
@@ -483,7 +485,7 @@ namespace SFVMobile.CamadaPersistencia
                         this.SQLPadraoString(this.vcep) + "," +
                         this.SQLPadraoString(this.vsite) + "," +
                         this.SQLPadraoString(this.vemail) + "," +
-                        this.vlimitecompra.ToString() + ", " +
+                        this.EscapeDecimalSeparator(this.vlimitecompra.ToString()) + ", " +
                         this.vclientebloqueado.ToString() + "," +
                         this.SQLPadraoString(this.vmotivobloquear) + "," +
                         this.SQLPadraoString(this.vlimitecompramotivo.ToString()) + ", " +
@@ -553,6 +555,12 @@ namespace SFVMobile.CamadaPersistencia
             }
 
             return vresultado;
+        }
+
+        public bool UpdateModificado(int pcodigo, int pmodificado)
+        {
+            this.Database.ModoTransacional = this.ModoTransacional;
+            return this.Database.NonQuery("UPDATE clientes SET modificado = @p0 WHERE (codigo = @p1)", pmodificado, pcodigo);
         }
 
         public bool Delete(int pcodigo)

@@ -647,20 +647,14 @@ namespace SFVMobile.RegraNegocio
         }
 
         /// <summary>
-        /// This loads the customer first so that tb is filled before the update. Note that
-        /// CarregarCliente sets this object's fields, not tb's. If the code does not exist, the
-        /// fields keep their previous values.
+        /// Only the flag is written: tb.Update would write every other field of tb as well, and
+        /// cannot write modificado, which its comparison query does not select.
         /// </summary>
         public void MarcarComoEnviado(int pid)
         {
-            this.CarregarCliente(pid);
-
-            tb.Codigo = pid;
-            // A value of 0 clears the flag that ListagemModificados presumably filters on, so the
-            // customer is no longer picked up as pending after sync.
-            tb.Modificado = 0;
-
-            if (!tb.Update())
+            // A value of 0 clears the flag that ListagemModificados filters on, so the customer is
+            // no longer picked up as pending after sync.
+            if (!tb.UpdateModificado(pid, 0))
             {
                 throw new System.ArgumentException("Cliente não marcado.");
             }
@@ -760,9 +754,10 @@ namespace SFVMobile.RegraNegocio
                     retorno = tb.UltimoCodigoUsado() + 1;           
                     break;
                 case enumeradores.FormaCadastroCliente.Delimitado:
-                    // This returns the highest code used within the range. For example, a range of
-                    // 100 to 199 with a last code of 150 yields 151.
-                    int ultimo = tb.UltimoCodigoUsado(oDisp.CodigoClienteInicio, oDisp.CodigoClienteFinal);
+                    // This returns the highest code used within the range, or the code before the
+                    // range when none is used yet. For example, a range of 100 to 199 with a last
+                    // code of 150 yields 151, and with no code used it yields 100.
+                    int ultimo = Math.Max(tb.UltimoCodigoUsado(oDisp.CodigoClienteInicio, oDisp.CodigoClienteFinal), oDisp.CodigoClienteInicio - 1);
                     if (ultimo < oDisp.CodigoClienteFinal)
                     {
                         retorno = ultimo + 1;

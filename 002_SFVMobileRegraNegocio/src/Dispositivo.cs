@@ -422,7 +422,7 @@ namespace SFVMobile.RegraNegocio
             vdescitempedido = (disp.DescItemPedido == 1) ? true : false;
             vdescfinalpedido = (disp.DescFinalPedido == 1) ? true : false;
             vuppedido = (disp.UpPedido == 1) ? true : false;
-            veditpedido = (tb.EditPedido == 1) ? true : false; ;
+            veditpedido = (disp.EditPedido == 1) ? true : false; ;
             vclicappesq = StringToClienteCampoPesquisa(disp.CliCapPesq);
             vpedidocampopesq = StringToProdutoCamposPesquisa(disp.PedidoCampoPesq);
             vforma_pagamento = disp.FormaPagamento;
@@ -517,6 +517,7 @@ namespace SFVMobile.RegraNegocio
                         tb.DescItemPedido = BoolToInt(vdescitempedido);
                         tb.DescFinalPedido = BoolToInt(vdescfinalpedido);
                         tb.UpPedido = BoolToInt(vuppedido);
+                        tb.EditPedido = BoolToInt(veditpedido);
                         tb.CliCapPesq = vclicappesq.ToString();
                         tb.PedidoCampoPesq = vpedidocampopesq.ToString();
                         tb.FormaPagamento = vforma_pagamento;
@@ -586,6 +587,7 @@ namespace SFVMobile.RegraNegocio
                     tb.DescItemPedido = BoolToInt(vdescitempedido);
                     tb.DescFinalPedido = BoolToInt(vdescfinalpedido);
                     tb.UpPedido = BoolToInt(vuppedido);
+                    tb.EditPedido = BoolToInt(veditpedido);
                     tb.CliCapPesq = vclicappesq.ToString();
                     tb.PedidoCampoPesq = vpedidocampopesq.ToString();
                     tb.FormaPagamento = vforma_pagamento;

@@ -743,7 +743,7 @@ namespace SFVMobile.RegraNegocio
         /// </summary>
         public DataSet ListagemPedidosNaoEnviados()
         {
-            return ListagemPedidos(IDVendedor, enumeradores.StatusPedido.Aberto);
+            return ListagemPedidos(IDVendedor, enumeradores.StatusPedido.Pendente);
         }
 
         public DataSet ListagemPedidosCliente(int pidcliente)

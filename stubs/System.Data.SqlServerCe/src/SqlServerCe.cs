@@ -85,12 +85,25 @@ namespace System.Data.SqlServerCe
 
         public SqlCeTransaction Transaction { get; set; }
 
+        public SqlCeParameterCollection Parameters { get; } = new SqlCeParameterCollection();
+
         public int ExecuteNonQuery()
         {
             SqliteCommand comando = new SqliteCommand(Dialeto.Traduzir(CommandText), vconexao.Sqlite);
             if (Transaction != null)
                 comando.Transaction = Transaction.Sqlite;
+            comando.Parameters.AddRange(Parameters.Sqlite.ToArray());
             return comando.ExecuteNonQuery();
+        }
+    }
+
+    public class SqlCeParameterCollection
+    {
+        internal List<SqliteParameter> Sqlite = new List<SqliteParameter>();
+
+        public void AddWithValue(string parameterName, object value)
+        {
+            Sqlite.Add(new SqliteParameter(parameterName, value));
         }
     }
 

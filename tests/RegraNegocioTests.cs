@@ -1,0 +1,269 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using Ionic.Zip;
+using SFVMobile.RegraNegocio;
+using Xunit;
+
+namespace SFVMobile.Tests
+{
+    /// <summary>
+    /// Os trabalhos da regra de negócio (002) num banco novo, chamados como as telas do 003 os chamam.
+    /// A pasta do programa é a da SFVMobile.RegraNegocio.dll (tests/bin).
+    /// </summary>
+    [Collection("Banco")]
+    public class RegraNegocioTests : IClassFixture<FtpServidor>
+    {
+        private static readonly string programa = Path.GetDirectoryName(typeof(Importar).Assembly.Location);
+        private readonly FtpServidor servidor;
+
+        public RegraNegocioTests(FtpServidor servidor)
+        {
+            this.servidor = servidor;
+            BancoTeste.Novo();
+        }
+
+        /// <summary>
+        /// Como CadastroCliente: código gerado, campos da tela, Novo.
+        /// </summary>
+        private static int NovoCliente(string nome, string cnpjcpf, double limite = 0)
+        {
+            Clientes c = new Clientes();
+            Assert.True(c.HabilitaNovoCadastro());
+            c.Codigo = c.GerarCodigo();
+            c.NomeRazaoSocial = nome;
+            c.SobrenomeFantasia = "";
+            c.CNPJCPF = cnpjcpf;
+            c.InscricaoEstadualRG = "";
+            c.DataNascimento = new DateTime(1990, 5, 17);
+            c.CodigoMunicipio = 3509502;
+            c.Vendedor = 1;
+            c.FormaPagamento = 1;
+            c.TipoPreco = 1;
+            c.Regiao = "Interior";
+            c.LimiteCompra = limite;
+            int codigo = c.Codigo;
+            Assert.True(c.Novo());
+            return codigo;
+        }
+
+        /// <summary>
+        /// A conta FTP padrão apontando para o servidor de teste, como a tela FTP a grava.
+        /// </summary>
+        private void ContaFtpPadrao()
+        {
+            cFTP conta = new cFTP();
+            conta.Servidor = servidor.Host;
+            conta.Usuario = servidor.Usuario;
+            conta.Senha = servidor.Senha;
+            conta.Porta = servidor.Porta;
+            conta.NumeroTentativas = 3;
+            conta.Diretorio = "/";
+            conta.Padrao = true;
+            Assert.True(conta.Novo());
+        }
+
+        [Fact]
+        public void Autenticacao_SenhaCertaEntra_SenhaErradaRecusada()
+        {
+            Usuario novo = new Usuario();
+            novo.ID = 1;
+            novo.Login = "vendedor";
+            novo.Senha = "123";
+            novo.Nome = "Vendedor Exemplo";
+            Assert.True(novo.Novo());
+
+            Usuario u = new Usuario();
+            Assert.True(u.Autenticacao("vendedor", "123"));
+            Assert.Equal(1, u.ID);
+            Assert.Equal("Vendedor Exemplo", u.Nome);
+            Assert.False(new Usuario().Autenticacao("vendedor", "321"));
+            Assert.Throws<ArgumentException>(() => new Usuario().Autenticacao("", "123"));
+        }
+
+        [Fact]
+        public void Cliente_NovoGravadoEListado_CNPJRepetidoRecusado()
+        {
+            Municipio m = new Municipio();
+            m.Codigo = 3509502;
+            m.Nome = "Campinas";
+            m.Estado = enumeradores.UF.SP;
+            m.CEP = "13000";
+            Assert.True(m.Novo());
+
+            int codigo = NovoCliente("Ferragens Silva Ltda", "11.222.333/0001-81", 1500.5);
+            Assert.Equal(1, codigo);
+
+            DataRow linha = Assert.Single(new Clientes().ListagemClientes(1, 0, "Silva", 1).Tables[0].Rows.Cast<DataRow>());
+            Assert.Equal(1, Convert.ToInt32(linha["codigo"]));
+            Assert.Equal("Campinas - SP", linha["localizacao"]);
+            Clientes c = new Clientes();
+            c.CarregarCliente(codigo);
+            Assert.Equal("11222333000181", c.CNPJCPF);
+            Assert.Equal(DateTime.Today, c.DataCadastro.Date);
+            Assert.Equal(new DateTime(1990, 5, 17), c.DataNascimento);
+            Assert.Equal(1500.5, c.LimiteCompra);
+
+            Assert.Equal("CNPJ/CPF já está registrado.",
+                Assert.Throws<ArgumentException>(() => NovoCliente("Outra", "11.222.333/0001-81")).Message);
+        }
+
+        [Fact]
+        public void Cliente_FaixaDelimitada_CodigosDaFaixaAteEsgotar()
+        {
+            Dispositivo d = new Dispositivo();
+            d.ID = 1;
+            d.IDEmpresa = 1;
+            d.CadastrarCliente = true;
+            d.FormaCadastroCliente = enumeradores.FormaCadastroCliente.Delimitado;
+            d.CodigoClienteInicio = 1000;
+            d.CodigoClienteFinal = 1001;
+            d.TipoTransacao = 1;
+            Assert.True(d.Novo());
+
+            Assert.Equal(1000, NovoCliente("Primeiro", "11.222.333/0001-81"));
+            Assert.Equal(1001, NovoCliente("Segundo", "22.333.444/0001-92"));
+            Assert.False(new Clientes().HabilitaNovoCadastro());
+        }
+
+        /// <summary>
+        /// Como a tela de pedido: itens somados com Calculos, desconto final, Novo com a lista.
+        /// </summary>
+        private static int NovoPedido(int cliente)
+        {
+            TipoTransacao venda = new TipoTransacao();
+            venda.ID = 1;
+            venda.Descricao = "Venda";
+            venda.Tipo = enumeradores.TipoTransacao.Acréscimo;
+            Assert.True(venda.Novo());
+
+            Pedido p = new Pedido();
+            p.AutoSave = true;
+            p.IDCliente = cliente;
+            p.IDVendedor = 1;
+            List<ItensPedido> itens = new List<ItensPedido>();
+            foreach (double[] dados in new[] { new[] { 1, 19.9, 18, 3 }, new[] { 2, 7.5, 7, 2 } })
+            {
+                ItensPedido i = new ItensPedido();
+                i.IdProduto = (int)dados[0];
+                i.IdTipoTransacao = 1;
+                i.TipoPreco = 1;
+                i.PrecoBruto = dados[1];
+                i.PrecoMinimo = dados[2];
+                i.Quantidade = (float)dados[3];
+                i.CalcularTotalItem();
+                p.ValorMinimo = Calculos.AdicionarValor(p.ValorMinimo, Calculos.CalcularTotal(i.PrecoMinimo, i.Quantidade));
+                p.ValorBruto = Calculos.AdicionarValor(p.ValorBruto, i.PrecoTotal);
+                itens.Add(i);
+            }
+            p.IdFormapagamento = 1;
+            p.PorcentagemDesconto = 10;
+            p.TipoTransacao = 1;
+            p.Status = enumeradores.StatusPedido.Pendente;
+            p.QTDProdutos = ItensPedido.CalcularQuantidadeProdutos(itens);
+            p.QTDVolumes = ItensPedido.CalcularQuantidadeItens(itens);
+            p.ItensPedido = ItensPedido.ToClassePedidoItens(itens);
+            Assert.True(p.Novo());
+            PedidoTemporario.ApagarArquivo();
+            return p.ID;
+        }
+
+        [Fact]
+        public void Pedido_DoisItensGravadoComTotais()
+        {
+            int id = NovoPedido(NovoCliente("Mercado Central", "11.222.333/0001-81"));
+
+            Pedido p = new Pedido();
+            p.CarregarPedido(id);
+            Assert.Equal(1, p.IDCliente);
+            Assert.Equal("Mercado Central", p.NomeCliente);
+            Assert.Equal(68, p.ValorMinimo);
+            Assert.Equal(74.7, p.ValorBruto);
+            Assert.Equal(67.23, p.ValorDesconto);
+            Assert.Equal(10f, p.PorcentagemDesconto);
+            Assert.Equal(2f, p.QTDProdutos);
+            Assert.Equal(5f, p.QTDVolumes);
+            Assert.Equal(enumeradores.StatusPedido.Pendente, p.Status);
+            Assert.Equal(new[] { 59.7, 15 }, p.ItensPedido.Select(i => i.PrecoTotal));
+            Assert.Equal(new[] { 3f, 2f }, p.ItensPedido.Select(i => i.Quantidade));
+        }
+
+        [Fact]
+        public void Pacote_BaixadoDescomprimidoEImportado()
+        {
+            using (ZipFile zip = new ZipFile())
+            {
+                zip.AddFiles(Directory.GetFiles(Path.Combine(programa, "..", "..", "stubs", "pacote"), "*.xml"), "");
+                zip.Save(Path.Combine(servidor.Pasta, "pacote_1_1.zip"));
+            }
+            ContaFtpPadrao();
+
+            // Como Main.BaixarImportar.
+            cFTP ftp = new cFTP();
+            ftp.IniciarComponenteFTP();
+            Assert.True(ftp.BaixarPacote(1));
+            Importar imp = new Importar();
+            string dir = programa + "\\importar";
+            foreach (string pacote in imp.BuscarPacoteDados())
+                new Compressao().DescomprimirPacote(pacote, dir + "\\" + Path.GetFileName(pacote));
+            Assert.True(File.Exists(Path.Combine(programa, "importar", "pacote_1_1.zip", "clientes.xml")));
+            imp.Diretorio = dir;
+            imp.CodigoDispositivo = 1;
+            imp.ImportarDispositivo = true;
+            imp.ImportarFTP = true;
+            imp.ImportarCliente = true;
+            imp.ImportarProdutos = true;
+            imp.ImportarTipoTransacao = true;
+            imp.Processar(ftp);
+
+            Assert.True(new Usuario().Autenticacao("supervisor", "456"));
+            Assert.Equal(3, new Clientes().ListagemClientes().Tables[0].Rows.Count);
+            Assert.Equal(3, new Produtos().ListagemProdutos().Tables[0].Rows.Count);
+            Dispositivo d = new Dispositivo();
+            d.CarregarDados();
+            Assert.Equal(1, d.ID);
+            Assert.Equal("Distribuidora Exemplo Ltda", d.RazaoSocial);
+            Assert.True(d.EditarPedido);
+            Assert.Equal(0, new Clientes().ListagemModificados().Tables[0].Rows.Count);
+            PacotesAtualizacao pacoteBaixado = new PacotesAtualizacao();
+            pacoteBaixado.CarregarPacote("pacote_1_1.zip");
+            Assert.True(pacoteBaixado.Processado);
+            Assert.False(Directory.Exists(Path.Combine(programa, "importar")));
+            Assert.False(File.Exists(Path.Combine(servidor.Pasta, "pacote_1_1.zip")));
+        }
+
+        [Fact]
+        public void ClientesEPedidos_ExportadosEnviadosEMarcados()
+        {
+            int cliente = NovoCliente("Mercado Central", "11.222.333/0001-81");
+            int pedido = NovoPedido(cliente);
+            ContaFtpPadrao();
+
+            // Como ExportarDados e EnviarPacote.
+            Exportar exp = new Exportar();
+            exp.Diretorio = programa + "\\exportar";
+            exp.CodigoDispositivo = 1;
+            exp.ExportarCliente = true;
+            exp.ExportarPedidos = true;
+            exp.IdVendedor = 1;
+            exp.Processar();
+            cFTP ftp = new cFTP();
+            ftp.IniciarComponenteFTP();
+            ftp.EnviarPacote(exp.ArquivoPacote);
+            exp.AtualizarDados();
+
+            using (ZipFile zip = ZipFile.Read(Path.Combine(servidor.Pasta, exp.ArquivoPacote)))
+                Assert.Equal(new[] { "excliente.xml", "expedido.xml" }, zip.EntryFileNames.OrderBy(n => n));
+            Assert.Equal(0, new Clientes().ListagemModificados().Tables[0].Rows.Count);
+            Clientes c = new Clientes();
+            c.CarregarCliente(cliente);
+            Assert.Equal("Mercado Central", c.NomeRazaoSocial);
+            Pedido p = new Pedido();
+            p.CarregarPedido(pedido);
+            Assert.Equal(enumeradores.StatusPedido.Enviado, p.Status);
+            Assert.Equal(DateTime.Today, p.DataEnvio.Date);
+        }
+    }
+}
