@@ -46,10 +46,10 @@ namespace SFVMobile.Tests
 
         /// <summary>
         /// Roda acao numa thread de interface própria. Um timer fecha cada janela modal que se abre
-        /// (a última aberta primeiro); devolve os textos das caixas de mensagem fechadas e as
-        /// exceções dos eventos das telas.
+        /// (a última aberta primeiro), a menos que agir a atenda; devolve os textos das caixas de
+        /// mensagem fechadas e as exceções dos eventos das telas.
         /// </summary>
-        private static List<string> NaTela(Action acao)
+        internal static List<string> NaTela(Action acao, Func<Form, bool> agir = null)
         {
             List<string> mensagens = new List<string>();
             Exception erro = null;
@@ -61,7 +61,7 @@ namespace SFVMobile.Tests
                     vigia.Tick += delegate
                     {
                         Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                        if (modal == null) return;
+                        if (modal == null || (agir != null && agir(modal))) return;
                         FieldInfo texto = modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         if (texto != null) mensagens.Add((string)texto.GetValue(modal));
                         modal.DialogResult = DialogResult.Cancel;
@@ -82,7 +82,7 @@ namespace SFVMobile.Tests
             return mensagens;
         }
 
-        private static void Digitar(Form tela, string caixa, string texto)
+        internal static void Digitar(Form tela, string caixa, string texto)
         {
             tela.Controls.Find(caixa, true)[0].Text = texto;
         }

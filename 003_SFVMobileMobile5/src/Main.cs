@@ -257,7 +257,7 @@ namespace SFVMobile.Mobile5
 					ListarPedidos(enumeradores.eacoes.PedidosConsultar, SFVMobile.RegraNegocio.enumeradores.StatusPedido.Indefinido, 0);
 					break;
 				case enumeradores.eacoes.PedidosNãoEnviados:
-					ListarPedidos(acao, SFVMobile.RegraNegocio.enumeradores.StatusPedido.Finalizado, 0);
+					ListarPedidos(acao, SFVMobile.RegraNegocio.enumeradores.StatusPedido.Pendente, 0);
 					break;
 				case enumeradores.eacoes.PedidosPadrão:
 					if (!vcfg.PadraoPedido) throw new ArgumentException("Pedido Padrão não habilitado para o dispositivo.");
