@@ -5,7 +5,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using Quatezo.Net;
 using Xunit;
 
@@ -92,16 +91,18 @@ namespace SFVMobile.Tests
         /// o comando seguinte é recusado, e quando o servidor fecha a conexão IsConnected fica falso.
         /// </summary>
         [Fact]
-        public async Task ServidorQueNaoResponde()
+        public void ServidorQueNaoResponde()
         {
             TcpListener ouvinte = new TcpListener(IPAddress.Loopback, 0);
             ouvinte.Start();
-            Task<Socket> aceite = Task.Run(() =>
+            // Uma thread própria: no pool, o aceite pode demorar mais que o Timeout de 500 ms.
+            Socket lado = null;
+            Thread aceite = new Thread(() =>
             {
-                Socket lado = ouvinte.AcceptSocket();
+                lado = ouvinte.AcceptSocket();
                 lado.Send(Encoding.ASCII.GetBytes("220-Bem-vindo\r\n linha do meio\r\n220 Pronto\r\n"));
-                return lado;
             });
+            aceite.Start();
             Ftp ftp = new Ftp();
             ftp.Timeout = 500;
             ftp.Connect("127.0.0.1", ((IPEndPoint)ouvinte.LocalEndpoint).Port);
@@ -111,7 +112,8 @@ namespace SFVMobile.Tests
                 Assert.Throws<FtpException>(() => ftp.GetCurrentDirectory()).Message);
             Assert.True(ftp.IsConnected);
 
-            (await aceite).Close();
+            aceite.Join();
+            lado.Close();
             Thread.Sleep(200);
             Assert.False(ftp.IsConnected);
             ouvinte.Stop();
