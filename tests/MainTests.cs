@@ -25,7 +25,7 @@ namespace SFVMobile.Tests
             {
                 using (ZipFile zip = new ZipFile())
                 {
-                    zip.AddDirectory(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "..", "stubs", "pacote"));
+                    zip.AddDirectory(BancoTeste.PacoteExemplo);
                     zip.Save(Path.Combine(servidor.Pasta, "pacote_1_1.zip"));
                 }
                 HashSet<Form> atendidas = new HashSet<Form>();

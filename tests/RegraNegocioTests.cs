@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using Ionic.Zip;
 using SFVMobile.RegraNegocio;
 using Xunit;
@@ -52,7 +53,7 @@ namespace SFVMobile.Tests
         /// <summary>
         /// A conta FTP padrão apontando para o servidor de teste, como a tela FTP a grava.
         /// </summary>
-        private void ContaFtpPadrao()
+        internal static void ContaFtpPadrao(FtpServidor servidor)
         {
             cFTP conta = new cFTP();
             conta.Servidor = servidor.Host;
@@ -110,6 +111,28 @@ namespace SFVMobile.Tests
                 Assert.Throws<ArgumentException>(() => NovoCliente("Outra", "11.222.333/0001-81")).Message);
         }
 
+        /// <summary>
+        /// Como CadastroCliente.Salvar em Editar: o cliente carregado, um campo mudado, Editar.
+        /// </summary>
+        [Fact]
+        public void Cliente_EditadoComOProprioCNPJVaiNaExportacao_CNPJDeOutroRecusado()
+        {
+            int primeiro = NovoCliente("Mercado Central", "11.222.333/0001-81");
+            new Clientes().MarcarComoEnviado(primeiro);
+            new Clientes().MarcarComoEnviado(NovoCliente("Padaria Sol", "22.333.444/0001-92"));
+
+            Clientes c = new Clientes();
+            c.CarregarCliente(primeiro);
+            c.Telefone1 = "(19) 3333-0000";
+            Assert.True(c.Editar());
+            DataRow modificado = Assert.Single(new Clientes().ListagemModificados().Tables[0].Rows.Cast<DataRow>());
+            Assert.Equal("(19) 3333-0000", modificado["telefone1"]);
+
+            c.CarregarCliente(primeiro);
+            c.CNPJCPF = "22.333.444/0001-92";
+            Assert.Equal("CNPJ/CPF já está registrado.", Assert.Throws<ArgumentException>(() => c.Editar()).Message);
+        }
+
         [Fact]
         public void Cliente_FaixaDelimitada_CodigosDaFaixaAteEsgotar()
         {
@@ -128,17 +151,21 @@ namespace SFVMobile.Tests
             Assert.False(new Clientes().HabilitaNovoCadastro());
         }
 
-        /// <summary>
-        /// Como a tela de pedido: itens somados com Calculos, desconto final, Novo com a lista.
-        /// </summary>
-        private static int NovoPedido(int cliente)
+        private static void NovaVenda()
         {
             TipoTransacao venda = new TipoTransacao();
             venda.ID = 1;
             venda.Descricao = "Venda";
             venda.Tipo = enumeradores.TipoTransacao.Acréscimo;
             Assert.True(venda.Novo());
+        }
 
+        /// <summary>
+        /// Como a tela de pedido: itens a Venda (1) somados com Calculos, desconto final, Novo com a
+        /// lista. Sem tipo de transação por pedido, FinalizarPedido dá ao pedido o tipo 0.
+        /// </summary>
+        internal static int NovoPedido(int cliente)
+        {
             Pedido p = new Pedido();
             p.AutoSave = true;
             p.IDCliente = cliente;
@@ -160,7 +187,7 @@ namespace SFVMobile.Tests
             }
             p.IdFormapagamento = 1;
             p.PorcentagemDesconto = 10;
-            p.TipoTransacao = 1;
+            p.TipoTransacao = 0;
             p.Status = enumeradores.StatusPedido.Pendente;
             p.QTDProdutos = ItensPedido.CalcularQuantidadeProdutos(itens);
             p.QTDVolumes = ItensPedido.CalcularQuantidadeItens(itens);
@@ -173,6 +200,7 @@ namespace SFVMobile.Tests
         [Fact]
         public void Pedido_DoisItensGravadoComTotais()
         {
+            NovaVenda();
             int id = NovoPedido(NovoCliente("Mercado Central", "11.222.333/0001-81"));
 
             Pedido p = new Pedido();
@@ -188,6 +216,14 @@ namespace SFVMobile.Tests
             Assert.Equal(enumeradores.StatusPedido.Pendente, p.Status);
             Assert.Equal(new[] { 59.7, 15 }, p.ItensPedido.Select(i => i.PrecoTotal));
             Assert.Equal(new[] { 3f, 2f }, p.ItensPedido.Select(i => i.Quantidade));
+            Assert.Equal(new[] { 1, 1 }, p.ItensPedido.Select(i => i.TipoTransacao));
+
+            // Reaberto e gravado de novo como Pedido.Gravar, ainda sem tipo de transação no pedido.
+            p.TipoTransacao = 0;
+            Assert.True(p.Editar());
+            p = new Pedido();
+            p.CarregarPedido(id);
+            Assert.Equal(new[] { 1, 1 }, p.ItensPedido.Select(i => i.TipoTransacao));
         }
 
         [Fact]
@@ -195,10 +231,10 @@ namespace SFVMobile.Tests
         {
             using (ZipFile zip = new ZipFile())
             {
-                zip.AddFiles(Directory.GetFiles(Path.Combine(programa, "..", "..", "stubs", "pacote"), "*.xml"), "");
+                zip.AddFiles(Directory.GetFiles(BancoTeste.PacoteExemplo, "*.xml"), "");
                 zip.Save(Path.Combine(servidor.Pasta, "pacote_1_1.zip"));
             }
-            ContaFtpPadrao();
+            ContaFtpPadrao(servidor);
 
             // Como Main.BaixarImportar.
             cFTP ftp = new cFTP();
@@ -234,12 +270,40 @@ namespace SFVMobile.Tests
             Assert.False(File.Exists(Path.Combine(servidor.Pasta, "pacote_1_1.zip")));
         }
 
+        /// <summary>
+        /// Um segundo pacote com o clientes.xml do exemplo, o cliente 2 apagado (flag d antes do
+        /// código) e o 3, na linha seguinte, com outro nome.
+        /// </summary>
+        [Fact]
+        public void Pacote_ClienteApagadoPeloServidor_LinhasSeguintesImportadas()
+        {
+            BancoTeste.ImportarPacote("pacote_1_1.zip", BancoTeste.PacoteExemplo);
+            XmlDocument xml = new XmlDocument();
+            xml.Load(Path.Combine(BancoTeste.PacoteExemplo, "clientes.xml"));
+            XmlNodeList clientes = xml.GetElementsByTagName("cliente");
+            clientes[1].PrependChild(xml.CreateElement("flag")).InnerText = "d";
+            clientes[2]["nome_rasocial"].InnerText = "Mercearia Horizonte Nova";
+            string origem = Path.Combine(Path.GetTempPath(), "pacote_1_2");
+            Directory.CreateDirectory(origem);
+            xml.Save(Path.Combine(origem, "clientes.xml"));
+            List<string> historico = BancoTeste.ImportarPacote("pacote_1_2.zip", origem);
+            Directory.Delete(origem, true);
+
+            Assert.DoesNotContain(historico, h => h.Contains("não foi importado"));
+            Assert.False(new Clientes().CodigoUsado(2));
+            Clientes c = new Clientes();
+            c.CarregarCliente(3);
+            Assert.Equal("Mercearia Horizonte Nova", c.NomeRazaoSocial);
+            Assert.Equal(2, new Clientes().ListagemClientes().Tables[0].Rows.Count);
+        }
+
         [Fact]
         public void ClientesEPedidos_ExportadosEnviadosEMarcados()
         {
+            NovaVenda();
             int cliente = NovoCliente("Mercado Central", "11.222.333/0001-81");
             int pedido = NovoPedido(cliente);
-            ContaFtpPadrao();
+            ContaFtpPadrao(servidor);
 
             // Como ExportarDados e EnviarPacote.
             Exportar exp = new Exportar();

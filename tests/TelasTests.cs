@@ -19,29 +19,10 @@ namespace SFVMobile.Tests
     [Collection("Banco")]
     public class TelasTests
     {
-        private static readonly string programa = Path.GetDirectoryName(typeof(Importar).Assembly.Location);
-
-        /// <summary>
-        /// Como Main.BaixarImportar depois do download: o pacote descomprimido em
-        /// importar\pacote_1_1.zip, marcado baixado, e Importar.Processar.
-        /// </summary>
         public TelasTests()
         {
             BancoTeste.Novo();
-            string pasta = Path.Combine(programa, "importar", "pacote_1_1.zip");
-            Directory.CreateDirectory(pasta);
-            foreach (string xml in Directory.GetFiles(Path.Combine(programa, "..", "..", "stubs", "pacote"), "*.xml"))
-                File.Copy(xml, Path.Combine(pasta, Path.GetFileName(xml)), true);
-            PacotesAtualizacao pacote = new PacotesAtualizacao();
-            pacote.Nome = "pacote_1_1.zip";
-            Assert.True(pacote.Novo());
-            pacote.CarregarPacote("pacote_1_1.zip");
-            Assert.True(pacote.MarcarBaixado());
-            Importar imp = new Importar();
-            imp.Diretorio = programa + "\\importar";
-            imp.CodigoDispositivo = 1;
-            imp.ImportarDispositivo = imp.ImportarFTP = imp.ImportarCliente = imp.ImportarProdutos = imp.ImportarTipoTransacao = true;
-            imp.Processar();
+            BancoTeste.ImportarPacote("pacote_1_1.zip", BancoTeste.PacoteExemplo);
         }
 
         /// <summary>
@@ -61,7 +42,15 @@ namespace SFVMobile.Tests
                     vigia.Tick += delegate
                     {
                         Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                        if (modal == null || (agir != null && agir(modal))) return;
+                        try
+                        {
+                            if (modal == null || (agir != null && agir(modal))) return;
+                        }
+                        catch (Exception ex)
+                        {
+                            // Uma falha ao atender a tela a fecha, para o teste não ficar parado nela.
+                            mensagens.Add(ex.ToString());
+                        }
                         FieldInfo texto = modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         if (texto != null) mensagens.Add((string)texto.GetValue(modal));
                         modal.DialogResult = DialogResult.Cancel;
@@ -85,6 +74,57 @@ namespace SFVMobile.Tests
         internal static void Digitar(Form tela, string caixa, string texto)
         {
             tela.Controls.Find(caixa, true)[0].Text = texto;
+        }
+
+        internal static T Controle<T>(Form tela, string nome) where T : Control
+        {
+            return (T)tela.Controls.Find(nome, true)[0];
+        }
+
+        /// <summary>
+        /// Um evento que só o usuário dispara (o clique num LinkLabel, a saída de uma caixa).
+        /// </summary>
+        private static void Disparar(Control controle, string evento)
+        {
+            typeof(Control).GetMethod("On" + evento, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(controle, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Escolhe o item do menu (pelos índices, do menu principal para dentro) depois do evento atual.
+        /// </summary>
+        private static void Clicar(Form tela, params int[] menu)
+        {
+            Menu item = tela.Menu;
+            foreach (int i in menu) item = item.MenuItems[i];
+            tela.BeginInvoke(new MethodInvoker(((MenuItem)item).PerformClick));
+        }
+
+        /// <summary>
+        /// Para NaTela: atende as telas na ordem dada, cada passo quando a sua tela está no topo.
+        /// A tela do último passo atendido espera até 10 s pela próxima; as outras modais (caixas de
+        /// mensagem também) são fechadas pelo vigia.
+        /// </summary>
+        private static Func<Form, bool> Passos(params Tuple<string, Action<Form>>[] passos)
+        {
+            int i = 0;
+            Form ultima = null;
+            DateTime quando = DateTime.MinValue;
+            return tela =>
+            {
+                if (i < passos.Length && tela.Name == passos[i].Item1)
+                {
+                    passos[i++].Item2(tela);
+                    ultima = tela;
+                    quando = DateTime.Now;
+                    return true;
+                }
+                return tela == ultima && DateTime.Now < quando.AddSeconds(10);
+            };
+        }
+
+        private static Tuple<string, Action<Form>> Passo(string tela, Action<Form> acao)
+        {
+            return Tuple.Create(tela, acao);
         }
 
         /// <summary>
@@ -137,21 +177,171 @@ namespace SFVMobile.Tests
         }
 
         /// <summary>
-        /// Como ListagemClientes.Visualizar: o cliente carregado como em Editar, sem Salvar.
+        /// Consultar Clientes como Main o abre, com o envio do cadastro ligado: o filtro acha um
+        /// cliente do pacote, que Visualizar abre para editar; o telefone mudado é salvo e enviado.
         /// </summary>
         [Fact]
-        public void CadastroCliente_ConsultarCarregaSemSalvar()
+        public void ConsultarClientes_VisualizarEditaEEnviaOCliente()
+        {
+            using (FtpServidor servidor = new FtpServidor())
+            {
+                Assert.True(new cFTP().Apagar("127.0.0.1", "sfv"));
+                RegraNegocioTests.ContaFtpPadrao(servidor);
+                object codigo = null;
+                List<string> mensagens = NaTela(() =>
+                {
+                    ListagemClientes lc = new ListagemClientes();
+                    lc.AcaoPrincipal = SFVMobile.Mobile5.enumeradores.eacoes.ClientesConsultar;
+                    lc.Vendedor = 1;
+                    lc.EnviarDados = true;
+                    lc.ShowDialog();
+                }, Passos(
+                    Passo("FiltrarListagem", tela =>
+                    {
+                        Digitar(tela, "Termo_textBox", "Bom Preço");
+                        Clicar(tela, 0);
+                    }),
+                    Passo("CadastroCliente", tela =>
+                    {
+                        codigo = Controle<DataGrid>(Application.OpenForms.OfType<ListagemClientes>().Single(), "Listagem_dataGrid")[0, 0];
+                        Digitar(tela, "Telefone1_textBox", "(11) 3333-5555");
+                        Clicar(tela, 0);
+                    }),
+                    // Iniciar: sem gerenciador de janelas, Activated (o AutoStart) não chega.
+                    Passo("ExportarDados", tela => Clicar(tela, 0)),
+                    Passo("EnviarPacote", tela => Clicar(tela, 0))));
+
+                Assert.Equal(new[] { "Dados Atualizados com Sucesso." }, mensagens);
+                Assert.Equal(1, Convert.ToInt32(codigo));
+                string pacote = Assert.Single(Directory.GetFiles(servidor.Pasta));
+                Assert.StartsWith("pct-1-", Path.GetFileName(pacote));
+                using (Ionic.Zip.ZipFile zip = Ionic.Zip.ZipFile.Read(pacote))
+                using (StreamReader excliente = new StreamReader(zip["excliente.xml"].OpenReader()))
+                    Assert.Contains("(11) 3333-5555", excliente.ReadToEnd());
+                Clientes c = new Clientes();
+                c.CarregarCliente(1);
+                Assert.Equal("(11) 3333-5555", c.Telefone1);
+            }
+        }
+
+        /// <summary>
+        /// Novo Cliente: a cidade escolhida preenche o prefixo do CEP e um "-"; o usuário digita o sufixo.
+        /// </summary>
+        [Fact]
+        public void CadastroCliente_CEPDaCidadeMaisSufixo_Grava()
+        {
+            string cep = null;
+            List<string> mensagens = NaTela(() =>
+            {
+                CadastroCliente cc = new CadastroCliente();
+                cc.Vendedor = 1;
+                cc.Show();
+                Digitar(cc, "RazaoNome_textBox", "Empório Campinas");
+                Digitar(cc, "CNPJCPF_textBox", "22.333.444/0001-92");
+                ComboBox uf = Controle<ComboBox>(cc, "UF_comboBox");
+                uf.SelectedItem = "SP";
+                Disparar(uf, "LostFocus");
+                ComboBox cidade = Controle<ComboBox>(cc, "Cidade_comboBox");
+                cidade.SelectedValue = 3509502;
+                Disparar(cidade, "LostFocus");
+                cep = Controle<TextBox>(cc, "CEP_textBox").Text;
+                Controle<TextBox>(cc, "CEP_textBox").Text += "123";
+                cc.Menu.MenuItems[0].PerformClick();
+            });
+
+            Assert.Equal("13000-", cep);
+            Assert.Equal(new[] { "Cliente Cadastrado com Sucesso." }, mensagens);
+            Clientes c = new Clientes();
+            c.CarregarCliente(4);
+            Assert.Equal("13000-123", c.CEP);
+        }
+
+        [Fact]
+        public void CadastroProduto_PrecosMinimoAtacadoEPromocao()
         {
             NaTela(() =>
             {
-                CadastroCliente cc = new CadastroCliente();
-                cc.ID = 1;
-                cc.ModoTrabalho = SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Consultar;
-                cc.Show();
-                Assert.Equal("Mercado Bom Preço Ltda", cc.Controls.Find("RazaoNome_textBox", true)[0].Text);
-                Assert.False(cc.Menu.MenuItems[0].Enabled);
-                cc.Close();
+                CadastroProduto cp = new CadastroProduto();
+                cp.CodigoInterno = 3;
+                cp.Show();
+                Assert.Equal(new[] { "6,50", "6,20", "6,49" },
+                    new[] { "PrecoMinimo_textBox", "PrecoAtacado_textBox", "PrecoPromocao_textBox" }.Select(n => Controle<TextBox>(cp, n).Text));
+                cp.Close();
             });
+        }
+
+        /// <summary>
+        /// Um pedido gravado (dois itens a Venda) aberto como em Consultar Pedidos: a quantidade do
+        /// primeiro item mudada (Editar Item, Quantidade) e o pedido finalizado de novo, com o pedido
+        /// padrão ligado no dispositivo e no cliente e nada a acrescentar a ele.
+        /// </summary>
+        [Fact]
+        public void Pedido_GravadoReabertoItemAlteradoEFinalizado()
+        {
+            Dispositivo d = new Dispositivo();
+            d.CarregarDados();
+            d.PadraoPedido = true;
+            Assert.True(d.Editar());
+            Clientes c = new Clientes();
+            c.CarregarCliente(1);
+            c.PedidoPadrao = true;
+            Assert.True(c.Editar());
+            int id = RegraNegocioTests.NovoPedido(1);
+
+            List<string> mensagens = NaTela(() =>
+            {
+                SFVMobile.Mobile5.Pedido p = new SFVMobile.Mobile5.Pedido();
+                p.Id = id;
+                p.IDVendedor = 1;
+                p.ShowDialog();
+            }, Passos(
+                Passo("Pedido", tela => Clicar(tela, 0, 1)),
+                Passo("EditarItemPedido", tela => tela.BeginInvoke(new MethodInvoker(() => Disparar(Controle<LinkLabel>(tela, "QTDlinkLabel"), "Click")))),
+                Passo("EscolherQuantidadeProduto", tela =>
+                {
+                    Digitar(tela, "QTDtextBox", "5");
+                    Clicar(tela, 0);
+                }),
+                Passo("EditarItemPedido", tela => Clicar(tela, 0)),
+                Passo("Pedido", tela => Clicar(tela, 0, 4)),
+                Passo("FinalizarPedido", tela => Clicar(tela, 0))));
+
+            Assert.Equal(new[] { "Dados Salvos com sucesso." }, mensagens);
+            SFVMobile.RegraNegocio.Pedido pedido = new SFVMobile.RegraNegocio.Pedido();
+            pedido.CarregarPedido(id);
+            Assert.Equal(new[] { 5f, 2f }, pedido.ItensPedido.Select(i => i.Quantidade));
+            Assert.Equal(new[] { 99.5, 15 }, pedido.ItensPedido.Select(i => i.PrecoTotal));
+            Assert.Equal(new[] { 1, 1 }, pedido.ItensPedido.Select(i => i.TipoTransacao));
+            Assert.Equal(114.5, pedido.ValorBruto);
+            Assert.False(File.Exists(Path.Combine(BancoTeste.Pasta, "pp0.tmp")));
+        }
+
+        /// <summary>
+        /// Consultar Pedidos, com um pedido no banco, abre primeiro o seu filtro.
+        /// </summary>
+        [Fact]
+        public void Main_ConsultarPedidosAbreOFiltro()
+        {
+            RegraNegocioTests.NovoPedido(1);
+            bool filtro = false;
+            NaTela(() => new Main().ShowDialog(), Passos(
+                Passo("Login", tela =>
+                {
+                    Digitar(tela, "UsuariotextBox", "vendedor");
+                    Digitar(tela, "SenhatextBox", "123");
+                    Clicar(tela, 0);
+                }),
+                Passo("Main", tela =>
+                {
+                    Controle<ListBox>(tela, "Acoes_listBox").SelectedIndex = (int)SFVMobile.Mobile5.enumeradores.eacoes.PedidosConsultar;
+                    Clicar(tela, 0);
+                }),
+                Passo("FiltrarListagemPedido", tela =>
+                {
+                    filtro = Application.OpenForms.OfType<ListagemPedido>().Any();
+                    tela.DialogResult = DialogResult.Cancel;
+                })));
+            Assert.True(filtro);
         }
 
         [Fact]

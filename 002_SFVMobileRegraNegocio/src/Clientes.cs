@@ -447,9 +447,9 @@ namespace SFVMobile.RegraNegocio
             }
 
             // This rule is not gated by "valida". Imported records skip the duplicate check.
-            // Editar also runs this check, and the customer's own stored CNPJ/CPF counts as a
-            // match, so editing a non-imported customer throws here.
-            if (!Importado && CNPJCPFUsado(vcnpjcpf))
+            // Editar also runs this check: only another customer's CNPJ/CPF counts, not the one
+            // stored for this code.
+            if (!Importado && tb.SelectByCNPJCPF(RetirarMascaraCNPJCPF(vcnpjcpf)).Tables[0].Select("codigo <> " + vcodigo).Length > 0)
             {
                 valida = false;
                 throw new System.ArgumentException("CNPJ/CPF já está registrado.");
@@ -604,6 +604,13 @@ namespace SFVMobile.RegraNegocio
                     tb.Modificado = BoolToInt(vModificado);
 
                     ret = tb.Update();
+
+                    // tb.Update cannot write modificado, which its comparison query does not
+                    // select: an edited customer is sent in the next export, an imported one not.
+                    if (ret)
+                    {
+                        tb.UpdateModificado(vcodigo, tb.Modificado);
+                    }
 
                     //descarregar campos
                     ValoresDefault();

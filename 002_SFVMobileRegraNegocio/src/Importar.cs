@@ -462,8 +462,9 @@ namespace SFVMobile.RegraNegocio
                     Clientes c = new Clientes();
                     
                     // The code check is turned off so that codes assigned elsewhere can be stored
-                    // as they are.
+                    // as they are, and the device's own deletion rule does not apply to the server's.
                     c.ValidarCodigo = false;
+                    c.ValidaExclusao = false;
 
                     Boolean excluir = false;
                     string emsg = "";

@@ -514,9 +514,9 @@ namespace SFVMobile.RegraNegocio
                         for (int i = 0; i < vItensPedido.Count; i++)
                         {
                             vItensPedido[i].IDPedido = ultimo;
-                            // A TipoTransacao set on the order (zero or more) overrides the type
-                            // of each item.
-                            if (vtipotransacao >= 0)
+                            // A TipoTransacao picked for the order (above 0) overrides the type of
+                            // each item; 0 means none was picked.
+                            if (vtipotransacao > 0)
                             {
                                 vItensPedido[i].TipoTransacao = vtipotransacao;
                             }
@@ -594,7 +594,7 @@ namespace SFVMobile.RegraNegocio
                             else
                             {
                                 aux.IDPedido = vid;
-                                if (vtipotransacao >= 0)
+                                if (vtipotransacao > 0)
                                 {
                                     aux.TipoTransacao = vtipotransacao;
                                 }

@@ -428,9 +428,9 @@ namespace SFVMobile.RegraNegocio
                 vsetor = ds.Tables[0].Rows[0].ItemArray[11].ToString();
                 vprecovista = Double.Parse(ds.Tables[0].Rows[0].ItemArray[12].ToString());
                 vprecoprazo = Double.Parse(ds.Tables[0].Rows[0].ItemArray[13].ToString());
-                vprecopromocao = Double.Parse(ds.Tables[0].Rows[0].ItemArray[14].ToString());
-                vprecominimo = Double.Parse(ds.Tables[0].Rows[0].ItemArray[15].ToString());
-                vprecoatacado = Double.Parse(ds.Tables[0].Rows[0].ItemArray[16].ToString());
+                vprecominimo = Double.Parse(ds.Tables[0].Rows[0].ItemArray[14].ToString());
+                vprecoatacado = Double.Parse(ds.Tables[0].Rows[0].ItemArray[15].ToString());
+                vprecopromocao = Double.Parse(ds.Tables[0].Rows[0].ItemArray[16].ToString());
                 // Flags are compared as text, so the stored value must format exactly as "1".
                 vdescontopedido = (ds.Tables[0].Rows[0].ItemArray[17].ToString() == "1");
                 vpedidopadrao = (ds.Tables[0].Rows[0].ItemArray[18].ToString() == "1");

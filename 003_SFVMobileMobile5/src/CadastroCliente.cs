@@ -6,9 +6,9 @@ using System.Windows.Forms;
 namespace SFVMobile.Mobile5
 {
 	/// <summary>
-	/// Registers a new customer (ModoTrabalho.Inserir), edits an existing one (Editar) or only shows
-	/// it (Consultar). Set ModoTrabalho, ID, EnviarDados and ControladorSIP before showing the form,
-	/// because Load reads them only once.
+	/// Registers a new customer (ModoTrabalho.Inserir) or edits an existing one (Editar). Set
+	/// ModoTrabalho, ID, EnviarDados and ControladorSIP before showing the form, because Load reads
+	/// them only once.
 	/// </summary>
 	public class CadastroCliente : System.Windows.Forms.Form
 	{
@@ -277,6 +277,9 @@ namespace SFVMobile.Mobile5
 					frmExportar.EnviarPacote = true;
 					frmExportar.ExportarCliente = true;
 					frmExportar.IdVendedor = Vendedor;
+					SFVMobile.RegraNegocio.Dispositivo d = new SFVMobile.RegraNegocio.Dispositivo();
+					d.CarregarDados();
+					frmExportar.IdDispositivo = d.ID;
 					frmExportar.ShowDialog();
 
 					if (!frmExportar.Exportado)
@@ -432,10 +435,6 @@ namespace SFVMobile.Mobile5
 					break;
 				case (SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Editar):
 					CarregarDados();
-					break;
-				case (SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Consultar):
-					CarregarDados();
-					menuItem1.Enabled = false;
 					break;
 			}
 

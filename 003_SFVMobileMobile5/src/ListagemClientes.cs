@@ -105,7 +105,7 @@ namespace SFVMobile.Mobile5
             {
                 List<EstiloGrid> eg = new List<EstiloGrid>(new EstiloGrid[] {
                     // CODIGO
-                    new EstiloGrid("Código", "codigointerno", ((Listagem_dataGrid.Width * 20) / 100)),
+                    new EstiloGrid("Código", "codigo", ((Listagem_dataGrid.Width * 20) / 100)),
                     // RAZÃO SOCIAL OU NOME
                     new EstiloGrid("Razão Social", "nome_rasocial", Listagem_dataGrid.Width),
                     // NOME FANTASIA OU SOBRENOME
@@ -341,7 +341,7 @@ namespace SFVMobile.Mobile5
                     cc.ID = CodigoRegistro();
                     cc.EnviarDados = EnviarDados;
                     // Passar o Modo de Trabalho
-                    cc.ModoTrabalho = RegraNegocio.enumeradores.ModoTrabalho.Consultar;
+                    cc.ModoTrabalho = RegraNegocio.enumeradores.ModoTrabalho.Editar;
                     cc.ShowDialog();
                 }
             }

@@ -237,7 +237,8 @@ namespace SFVMobile.Mobile5
 			lp.IdCliente = cliente;
 			lp.Status = status;
 			lp.BloquearStatus = origem == enumeradores.eacoes.PedidosNãoEnviados;
-			lp.AutoLoad = true;
+			// Consulting orders starts from the filter; the other lists come with their own criteria.
+			lp.AutoLoad = origem != enumeradores.eacoes.PedidosConsultar;
 			lp.ShowDialog();
 		}
 

@@ -336,9 +336,9 @@ namespace SFVMobile.Mobile5
                 vcfgdsp.PedidoAutoIniciarProduto = Dispositivo.PedidoAutoIniciarProduto;
                 vcfgdsp.TipoTransacaoPorPedido = Dispositivo.TipoTransacaoPorPedido;
                 
-                // Autosave is on from the start, so every item change is mirrored to the draft
-                // store.
-                AutoSave = true;
+                // Autosave is on from the start for a new order (no stored id yet), so every item
+                // change is mirrored to the draft store. A stored order is saved by Editar.
+                AutoSave = Id <= 0;
             }
             catch (Exception Ex)
             {
@@ -1198,9 +1198,10 @@ namespace SFVMobile.Mobile5
             try
             {
                 // Only products from this order that relate to the client's standard order are
-                // offered. When the list is empty, false is returned and the caller reports a
+                // offered. When the list is empty there is nothing left to add, which is no
                 // failure.
                 Lista = RegraNegocio.ItensPedido.ProdutosPedidoPadrao(DSItens, IDCliente);
+                Resultado = Lista.Count == 0;
 
                 if (Lista.Count > 0)
                 {
@@ -1346,7 +1347,7 @@ namespace SFVMobile.Mobile5
             if (Mensagem != string.Empty && MessageBox.Show(Mensagem, "Pedido", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
 
-                // The draft file is discarded for a reloaded draft, or for any order being
+                // The draft file is discarded for a reloaded draft, or for a new order being
                 // autosaved. Autosave is switched on while the device settings load.
                 if (CarregarTemporario || (!CarregarTemporario && AutoSave))
                 {
