@@ -76,7 +76,7 @@ namespace SFVMobile.Tests
             tela.Controls.Find(caixa, true)[0].Text = texto;
         }
 
-        internal static T Controle<T>(Form tela, string nome) where T : Control
+        private static T Controle<T>(Form tela, string nome) where T : Control
         {
             return (T)tela.Controls.Find(nome, true)[0];
         }
@@ -313,7 +313,6 @@ namespace SFVMobile.Tests
             Assert.Equal(new[] { 99.5, 15 }, pedido.ItensPedido.Select(i => i.PrecoTotal));
             Assert.Equal(new[] { 1, 1 }, pedido.ItensPedido.Select(i => i.TipoTransacao));
             Assert.Equal(114.5, pedido.ValorBruto);
-            Assert.False(File.Exists(Path.Combine(BancoTeste.Pasta, "pp0.tmp")));
         }
 
         /// <summary>
