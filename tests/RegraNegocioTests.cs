@@ -271,23 +271,35 @@ namespace SFVMobile.Tests
         }
 
         /// <summary>
-        /// Um segundo pacote com o clientes.xml do exemplo, o cliente 2 apagado (flag d antes do
-        /// código) e o 3, na linha seguinte, com outro nome.
+        /// O pacote do exemplo importado, depois um segundo só com o clientes.xml do exemplo
+        /// mudado por mudar. Devolve o histórico do segundo.
         /// </summary>
-        [Fact]
-        public void Pacote_ClienteApagadoPeloServidor_LinhasSeguintesImportadas()
+        private static List<string> SegundoPacoteClientes(Action<XmlDocument, XmlNodeList> mudar)
         {
             BancoTeste.ImportarPacote("pacote_1_1.zip", BancoTeste.PacoteExemplo);
             XmlDocument xml = new XmlDocument();
             xml.Load(Path.Combine(BancoTeste.PacoteExemplo, "clientes.xml"));
-            XmlNodeList clientes = xml.GetElementsByTagName("cliente");
-            clientes[1].PrependChild(xml.CreateElement("flag")).InnerText = "d";
-            clientes[2]["nome_rasocial"].InnerText = "Mercearia Horizonte Nova";
+            mudar(xml, xml.GetElementsByTagName("cliente"));
             string origem = Path.Combine(Path.GetTempPath(), "pacote_1_2");
             Directory.CreateDirectory(origem);
             xml.Save(Path.Combine(origem, "clientes.xml"));
             List<string> historico = BancoTeste.ImportarPacote("pacote_1_2.zip", origem);
             Directory.Delete(origem, true);
+            return historico;
+        }
+
+        /// <summary>
+        /// Um segundo pacote com o cliente 2 apagado (flag d antes do código) e o 3, na linha
+        /// seguinte, com outro nome.
+        /// </summary>
+        [Fact]
+        public void Pacote_ClienteApagadoPeloServidor_LinhasSeguintesImportadas()
+        {
+            List<string> historico = SegundoPacoteClientes((xml, clientes) =>
+            {
+                clientes[1].PrependChild(xml.CreateElement("flag")).InnerText = "d";
+                clientes[2]["nome_rasocial"].InnerText = "Mercearia Horizonte Nova";
+            });
 
             Assert.DoesNotContain(historico, h => h.Contains("não foi importado"));
             Assert.False(new Clientes().CodigoUsado(2));
@@ -295,6 +307,25 @@ namespace SFVMobile.Tests
             c.CarregarCliente(3);
             Assert.Equal("Mercearia Horizonte Nova", c.NomeRazaoSocial);
             Assert.Equal(2, new Clientes().ListagemClientes().Tables[0].Rows.Count);
+        }
+
+        /// <summary>
+        /// clientebloqueado 1 bloqueia o cliente, 0 o libera, como as outras flags do pacote.
+        /// </summary>
+        [Fact]
+        public void Pacote_ClienteBloqueado_UmBloqueiaZeroLibera()
+        {
+            SegundoPacoteClientes((xml, clientes) =>
+            {
+                clientes[0].AppendChild(xml.CreateElement("clientebloqueado")).InnerText = "0";
+                clientes[2].AppendChild(xml.CreateElement("clientebloqueado")).InnerText = "1";
+            });
+
+            Clientes c = new Clientes();
+            c.CarregarCliente(1);
+            Assert.False(c.ClienteBloqueado);
+            c.CarregarCliente(3);
+            Assert.True(c.ClienteBloqueado);
         }
 
         [Fact]

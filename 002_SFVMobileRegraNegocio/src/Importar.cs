@@ -536,9 +536,7 @@ namespace SFVMobile.RegraNegocio
                                     c.LimiteCompra = Double.Parse(_childrens.Item(i).InnerText);
                                     break;
                                 case "clientebloqueado":
-                                    // Mapping as written: the text "0" sets ClienteBloqueado to
-                                    // true.
-                                    c.ClienteBloqueado = _childrens.Item(i).InnerText == "0";
+                                    c.ClienteBloqueado = _childrens.Item(i).InnerText == "1";
                                     break;
                                 case "motivobloquear":
                                     c.MotivoBloquear = _childrens.Item(i).InnerText;
