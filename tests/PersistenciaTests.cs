@@ -64,6 +64,17 @@ namespace SFVMobile.Tests
         }
 
         [Fact]
+        public void SqlCeDatabase_TransacionalSegueDepoisDeUmaInstrucaoRecusada()
+        {
+            SqlCeDatabase db = new SqlCeDatabase();
+            db.ModoTransacional = true;
+            Assert.True(db.NonQuery("INSERT INTO usuario (id) VALUES (@p0)", 1));
+            Assert.Throws<ArgumentException>(() => db.NonQuery("INSERT INTO usuario (id) VALUES (@p0)", 1));
+            Assert.True(db.NonQuery("INSERT INTO usuario (id) VALUES (@p0)", 2));
+            Assert.Equal(2, db.Query("SELECT id FROM usuario").Tables[0].Rows.Count);
+        }
+
+        [Fact]
         public void Usuario_EncontradoSemDiferencaDeMaiusculas()
         {
             tbUsuario u = new tbUsuario();

@@ -198,10 +198,11 @@ namespace SFVMobile.CamadaPersistencia
                     {
                         if(vModoTransacional && ComandoSql.Transaction != null)
                             ComandoSql.Transaction.Rollback();
+                        // Closed here too, so the next call opens it again and, in transactional
+                        // mode, begins a new transaction instead of reusing the rolled-back one.
+                        Desconectar();
                         throw new ArgumentException("Instrução não executada." + Environment.NewLine + "Erro:" + Error.Message);
                     }
-                    // The connection is not closed when the command throws, so the next call finds
-                    // it open and skips Conectar's BeginTransaction.
                     Desconectar();
                 }
             }
@@ -233,6 +234,7 @@ namespace SFVMobile.CamadaPersistencia
                     }
                     catch (Exception Error)
                     {
+                        Desconectar();
                         throw new ArgumentException("Instrução não executada." + Environment.NewLine + "Erro:" + Error.Message);
                     }
                     Desconectar();
