@@ -63,6 +63,23 @@ namespace SFVMobile.Tests
             Assert.Equal(0, i.SelectAll().Tables[0].Rows.Count);
         }
 
+        private class Tabela : tabela
+        {
+            public double Double(double valor) { return EscapeDouble(valor); }
+            public float Float(float valor) { return EscapeFloat(valor); }
+        }
+
+        [Fact]
+        public void Numeros_EscritosEConvertidosComPontoDecimal()
+        {
+            Tabela t = new Tabela();
+            Assert.Equal("2.5", t.TypeCastToSQL(2.5f));
+            Assert.Equal("2.5", t.TypeCastToSQL(2.5m));
+            Assert.Equal("NULL", t.TypeCastToSQL(DBNull.Value));
+            Assert.Equal(12.5, t.Double(12.5));
+            Assert.Equal(2.5f, t.Float(2.5f));
+        }
+
         [Fact]
         public void SqlCeDatabase_TransacionalSegueDepoisDeUmaInstrucaoRecusada()
         {

@@ -48,6 +48,7 @@ namespace SFVMobile.CamadaPersistencia
 
                 //precisa-se tratar number, para não pegar virgula fora do lugar
                 case ("System.Double"):
+                case ("System.Decimal"):
                     // A comma decimal separator becomes a point, so 12,5 is written as 12.5 and
                     // not as two values.
                     vTexto = EscapeDecimalSeparator(Valor.ToString());
@@ -55,12 +56,12 @@ namespace SFVMobile.CamadaPersistencia
 
                 case ("System.Single"):
 
-                    // Non-negative floats go out quoted and keep the current culture's separator,
-                    // while negative floats go out unquoted with the comma swapped for a point.
-                    if ((float)Valor >= 0)
-                        vTexto = "'" + Valor.ToString() + "'";
-                    else
-                        vTexto = Valor.ToString().Replace(",", ".");
+                    // Floats go out as doubles do: unquoted, with the comma swapped for a point.
+                    vTexto = EscapeDecimalSeparator(Valor.ToString());
+                    break;
+
+                case ("System.DBNull"):
+                    vTexto = "NULL";
                     break;
 
                 default:
@@ -279,14 +280,14 @@ namespace SFVMobile.CamadaPersistencia
 
         protected double EscapeDouble(double valor)
         {
-            // The point produced by EscapeDecimalSeparator is parsed back in the current culture.
-            // Under a comma culture, 12,5 can come back as 125.
-            return double.Parse(EscapeDecimalSeparator(valor.ToString()));
+            // The point produced by EscapeDecimalSeparator is parsed back in the invariant culture,
+            // so 12,5 comes back as 12.5 under a comma culture too.
+            return double.Parse(EscapeDecimalSeparator(valor.ToString()), CultureInfo.InvariantCulture);
         }
 
         protected float EscapeFloat(float valor)
         {
-            return float.Parse(EscapeDecimalSeparator(valor.ToString()));
+            return float.Parse(EscapeDecimalSeparator(valor.ToString()), CultureInfo.InvariantCulture);
         }
 
         protected SqlCeDatabase Database = new SqlCeDatabase();
