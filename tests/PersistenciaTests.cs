@@ -107,6 +107,16 @@ namespace SFVMobile.Tests
         }
 
         [Fact]
+        public void Dispositivo_InsertGravaAutoLogin()
+        {
+            tbDispositivo d = new tbDispositivo();
+            d.ID = 1;
+            d.AutoLogin = 1;
+            Assert.True(d.Insert());
+            Assert.Equal(1, Convert.ToInt32(d.SelectByID(1).Tables[0].Rows[0]["autologin"]));
+        }
+
+        [Fact]
         public void PrecoVenda_TopEConvert_DaOsMaioresPrecosDistintos()
         {
             InserirCliente(1);

@@ -412,6 +412,8 @@ namespace SFVMobile.CamadaPersistencia
             {
                 if (value.Length <= 15)
                     vgenerovenda = EscapeString(value);
+                else
+                    throw new ArgumentException("Campo Gênero de Venda maior que o tamanho permitido.");
             }
         }
 
@@ -566,6 +568,7 @@ namespace SFVMobile.CamadaPersistencia
                     {"generovenda", vgenerovenda}, {"tipopreco", vtipopreco},
                     {"usarpedidopqp", vusarpedidopqp}, {"pedidoautoiniciarproduto", vpedidoautoiniciarproduto},
                     {"condpesqcliente", vcondpesqcliente}, {"condpesqproduto", vcondpesqproduto},
+                    {"autologin", vautologin},
                     {"filtragemsimples", vfiltragemsimples}, {"conredeguid", vconredeguid},
                     {"comportamentosip", vcomportamentosip}, {"tipotransacaoporpedido", vtipotransacaoporpedido}
                 });
