@@ -92,7 +92,7 @@ namespace SFVMobile.Tests
         }
 
         [Fact]
-        public void Usuario_EncontradoSemDiferencaDeMaiusculas()
+        public void Usuario_EncontradoSemDiferencaDeMaiusculas_SenhaNaoGravadaComoTexto()
         {
             tbUsuario u = new tbUsuario();
             u.ID = 1;
@@ -104,6 +104,10 @@ namespace SFVMobile.Tests
             DataTable t = u.SelectByUsuarioSenha("ADMIN", "1234").Tables[0];
             Assert.Equal(1, t.Rows.Count);
             Assert.Equal("Administrador", t.Rows[0]["nome"]);
+            Assert.NotEqual("1234", u.SelectAll().Tables[0].Rows[0]["senha"]);
+            // Uma linha gravada antes do hash, com a senha em texto, ainda entra.
+            Assert.True(new SqlCeDatabase().NonQuery("INSERT INTO usuario (id, usuario, senha) VALUES (2, 'antigo', '5678')"));
+            Assert.Equal(1, u.SelectByUsuarioSenha("antigo", "5678").Tables[0].Rows.Count);
         }
 
         [Fact]

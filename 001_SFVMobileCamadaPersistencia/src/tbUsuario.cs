@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace SFVMobile.CamadaPersistencia
 {
@@ -49,7 +51,7 @@ namespace SFVMobile.CamadaPersistencia
             set
             {
                 if (value.Length <= 30)
-                    vsenha = EscapeString(value);
+                    vsenha = GerarHash(value);
                 else
                     throw new ArgumentException("Senha maior que o tamanho permitido.");
             }
@@ -142,8 +144,11 @@ namespace SFVMobile.CamadaPersistencia
 
         public DataSet SelectByUsuarioSenha(string pUsuario, string pSenha)
         {
+            // A row saved before the hash holds the password as text (at most 30 characters, never
+            // a 44-character hash): it still signs in, and the next import rewrites it hashed.
+            string vsenhatexto = (pSenha ?? "").Length <= 30 ? " OR senha = '" + EscapeString(pSenha ?? "") + "'" : "";
             Database.ComandoTexto = "SELECT id, nome, superusuario FROM usuario WHERE (usuario = '" + EscapeString(pUsuario ?? "") +
-                                "') AND (senha = '" + EscapeString(pSenha ?? "") + "')";
+                                "') AND (senha = '" + GerarHash(pSenha ?? "") + "'" + vsenhatexto + ")";
             return Database.Query();
         }
 
@@ -152,6 +157,15 @@ namespace SFVMobile.CamadaPersistencia
             Database.ComandoTexto = "SELECT usuario, senha, nome, superusuario FROM usuario WHERE (id = " + pid +
                                 ")";
             return Database.Query();
+        }
+
+        /// <summary>
+        /// A senha é gravada e comparada pelo seu resumo SHA-256 em Base64, nunca como texto.
+        /// </summary>
+        private string GerarHash(string senha)
+        {
+            using (SHA256 sha = SHA256.Create())
+                return Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(senha)));
         }
 
         #endregion
