@@ -51,8 +51,8 @@ namespace SFVMobile.CamadaPersistencia
 				return this.vcodigobarras; 
 			} 
 			set {
-				// Unlike the other text fields, the barcode is stored without EscapeString. A
-				// quote in it reaches the INSERT and UPDATE text as it was typed.
+				// Unlike the other text fields, the barcode is stored without EscapeString, so a
+				// quote stays as typed; TypeCastToSQL doubles it in the INSERT and UPDATE text.
 				if (value.Length > 20)
 				{
 					throw new System.ArgumentException("Código de Barras maior que o tamanho permitido.");
