@@ -109,6 +109,16 @@ namespace SFVMobile.Tests
 
             Assert.Equal("CNPJ/CPF já está registrado.",
                 Assert.Throws<ArgumentException>(() => NovoCliente("Outra", "11.222.333/0001-81")).Message);
+
+            // Como a tela pede: CPF só com números.
+            c.CarregarCliente(NovoCliente("Maria Souza", "11144477735"));
+            Assert.Equal("11144477735", c.CNPJCPF);
+
+            Clientes semCidade = new Clientes();
+            semCidade.Codigo = 3;
+            semCidade.NomeRazaoSocial = "Sem Cidade";
+            semCidade.CNPJCPF = "22.333.444/0001-92";
+            Assert.Equal("Informe Cidade.", Assert.Throws<ArgumentException>(() => semCidade.Novo()).Message);
         }
 
         /// <summary>
@@ -145,6 +155,10 @@ namespace SFVMobile.Tests
             d.CodigoClienteFinal = 1001;
             d.TipoTransacao = 1;
             Assert.True(d.Novo());
+
+            Clientes fora = new Clientes();
+            fora.Codigo = 5;
+            Assert.Equal("Código não está na faixa determinada.", Assert.Throws<ArgumentException>(() => fora.Novo()).Message);
 
             Assert.Equal(1000, NovoCliente("Primeiro", "11.222.333/0001-81"));
             Assert.Equal(1001, NovoCliente("Segundo", "22.333.444/0001-92"));

@@ -105,8 +105,8 @@ namespace SFVMobile.RegraNegocio
             set
             {
                 bool Avaliacao = false;
-                // Only lengths 18 and 14 are checked; a value of any other length falls through
-                // both cases and is silently ignored, so the previous CNPJ/CPF stays in place.
+                // A value of a length that is neither a CNPJ nor a CPF, masked or not, is refused;
+                // an empty one is kept, so that ValidarDados asks for it.
                 switch (value.Length)
                 {
                     case 18://CNPJ
@@ -124,9 +124,10 @@ namespace SFVMobile.RegraNegocio
 
                         break;
                     case 14://CPF
-                        // A masked CPF is 14 characters, for example "123.456.789-01". The
-                        // 11-digit alternative cannot match at this length, so only the masked
-                        // form is accepted.
+                    case 11://CPF sem máscara
+                        // A masked CPF is 14 characters, for example "123.456.789-01", and an
+                        // unmasked one 11. The 11-digit alternative is not anchored at the start,
+                        // so an unmasked CNPJ of 14 digits passes here too.
                         Avaliacao = Regex.IsMatch(value, @"(^(\d{3}.\d{3}.\d{3}-\d{2})|(\d{11})$)");
 
                         if (Avaliacao)
@@ -135,6 +136,11 @@ namespace SFVMobile.RegraNegocio
                         }
                         else
                             throw new System.ArgumentException("CPF inválido");
+                        break;
+                    default:
+                        if (value != "")
+                            throw new System.ArgumentException("CNPJ/CPF inválido");
+                        vcnpjcpf = value;
                         break;
                 }
             }
@@ -408,8 +414,7 @@ namespace SFVMobile.RegraNegocio
             bool valida = true;            
             if (valida)
             {
-                // The string form of an int is never empty, so a code of 0 passes this check. The
-                // same applies to the municipality check further down.
+                // The string form of an int is never empty, so a code of 0 passes this check.
                 if (vcodigo.ToString() == "")
                 {
                     valida = false;
@@ -422,6 +427,7 @@ namespace SFVMobile.RegraNegocio
                 if (vvalidarCodigo)
                 {
                     Dispositivo oDisp = new Dispositivo();
+                    oDisp.CarregarDados();
                     if (oDisp.FormaCadastroCliente == enumeradores.FormaCadastroCliente.Delimitado)
                     {
                         if (oDisp.CodigoClienteInicio > vcodigo || oDisp.CodigoClienteFinal < vcodigo)
@@ -455,7 +461,7 @@ namespace SFVMobile.RegraNegocio
                 throw new System.ArgumentException("CNPJ/CPF já está registrado.");
             }
 
-            if (valida && vcodigo_municipio.ToString()== "")
+            if (valida && vcodigo_municipio == 0)
             {
                 valida = false;
                 throw new System.ArgumentException("Informe Cidade.");

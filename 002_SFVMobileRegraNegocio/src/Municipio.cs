@@ -174,8 +174,7 @@ namespace SFVMobile.RegraNegocio
         {
             bool resultado = true;
 
-            // Formatting an int is never empty, so code 0 passes this check.
-            if (resultado && vcodigo.ToString() == "")
+            if (resultado && vcodigo == 0)
             {
                 resultado = false;
                 throw new ArgumentException("Informe o Código do Município.");
