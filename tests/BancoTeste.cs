@@ -24,9 +24,10 @@ namespace SFVMobile.Tests
 
         /// <summary>
         /// Como Main.BaixarImportar depois do download: os XML de origem descomprimidos em
-        /// importar\nome, o pacote marcado baixado, e Importar.Processar. Devolve o histórico.
+        /// importar\nome, o pacote marcado baixado, e (salvo com processar false) Importar.Processar.
+        /// Devolve o histórico.
         /// </summary>
-        public static List<string> ImportarPacote(string nome, string origem)
+        public static List<string> ImportarPacote(string nome, string origem, bool processar = true)
         {
             string pasta = Path.Combine(Pasta, "importar", nome);
             Directory.CreateDirectory(pasta);
@@ -37,6 +38,7 @@ namespace SFVMobile.Tests
             Assert.True(pacote.Novo());
             pacote.CarregarPacote(nome);
             Assert.True(pacote.MarcarBaixado());
+            if (!processar) return null;
             List<string> historico = new List<string>();
             Importar imp = new Importar();
             imp.Diretorio = Pasta + "\\importar";

@@ -290,33 +290,46 @@ namespace SFVMobile.Tests
         /// </summary>
         private static List<string> SegundoPacoteClientes(Action<XmlDocument, XmlNodeList> mudar)
         {
-            BancoTeste.ImportarPacote("pacote_1_1.zip", BancoTeste.PacoteExemplo);
+            return SegundoPacote("clientes.xml", "cliente", mudar);
+        }
+
+        /// <summary>
+        /// Como SegundoPacoteClientes, com o arquivo dado; com processarPrimeiro false os dois
+        /// pacotes são importados num só Processar.
+        /// </summary>
+        private static List<string> SegundoPacote(string arquivo, string elemento, Action<XmlDocument, XmlNodeList> mudar, bool processarPrimeiro = true)
+        {
+            BancoTeste.ImportarPacote("pacote_1_1.zip", BancoTeste.PacoteExemplo, processarPrimeiro);
             XmlDocument xml = new XmlDocument();
-            xml.Load(Path.Combine(BancoTeste.PacoteExemplo, "clientes.xml"));
-            mudar(xml, xml.GetElementsByTagName("cliente"));
+            xml.Load(Path.Combine(BancoTeste.PacoteExemplo, arquivo));
+            mudar(xml, xml.GetElementsByTagName(elemento));
             string origem = Path.Combine(Path.GetTempPath(), "pacote_1_2");
             Directory.CreateDirectory(origem);
-            xml.Save(Path.Combine(origem, "clientes.xml"));
+            xml.Save(Path.Combine(origem, arquivo));
             List<string> historico = BancoTeste.ImportarPacote("pacote_1_2.zip", origem);
             Directory.Delete(origem, true);
             return historico;
         }
 
         /// <summary>
-        /// Um segundo pacote com o cliente 2 apagado (flag d antes do código) e o 3, na linha
-        /// seguinte, com outro nome.
+        /// Um segundo pacote com o cliente 2 apagado (flag d antes do código), o 3, na linha
+        /// seguinte, com outro nome, e um 99, que o dispositivo não tem, apagado.
         /// </summary>
         [Fact]
         public void Pacote_ClienteApagadoPeloServidor_LinhasSeguintesImportadas()
         {
             List<string> historico = SegundoPacoteClientes((xml, clientes) =>
             {
+                XmlNode desconhecido = clientes[0].ParentNode.AppendChild(clientes[0].CloneNode(true));
+                desconhecido.PrependChild(xml.CreateElement("flag")).InnerText = "d";
+                desconhecido["codigo"].InnerText = "99";
                 clientes[1].PrependChild(xml.CreateElement("flag")).InnerText = "d";
                 clientes[2]["nome_rasocial"].InnerText = "Mercearia Horizonte Nova";
             });
 
             Assert.DoesNotContain(historico, h => h.Contains("não foi importado"));
             Assert.False(new Clientes().CodigoUsado(2));
+            Assert.False(new Clientes().CodigoUsado(99));
             Clientes c = new Clientes();
             c.CarregarCliente(3);
             Assert.Equal("Mercearia Horizonte Nova", c.NomeRazaoSocial);
@@ -340,6 +353,87 @@ namespace SFVMobile.Tests
             Assert.False(c.ClienteBloqueado);
             c.CarregarCliente(3);
             Assert.True(c.ClienteBloqueado);
+        }
+
+        /// <summary>
+        /// Um segundo pacote com o produto 2 apagado e um 99, que o dispositivo não tem, apagado.
+        /// </summary>
+        [Fact]
+        public void Pacote_ProdutoApagadoPeloServidor_DesconhecidoNaoInserido()
+        {
+            List<string> historico = SegundoPacote("produtos.xml", "produto", (xml, produtos) =>
+            {
+                XmlNode desconhecido = produtos[0].ParentNode.AppendChild(produtos[0].CloneNode(true));
+                desconhecido.PrependChild(xml.CreateElement("flag")).InnerText = "d";
+                desconhecido["codigointerno"].InnerText = "99";
+                produtos[1].PrependChild(xml.CreateElement("flag")).InnerText = "d";
+            });
+
+            Assert.DoesNotContain(historico, h => h.Contains("não foi importado"));
+            Assert.False(new Produtos().ExisteProduto(2));
+            Assert.False(new Produtos().ExisteProduto(99));
+            Assert.Equal(2, new Produtos().ListagemProdutos().Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void Pacote_SenhaDoUsuarioMudadaNoServidor_UsuarioAtualizado()
+        {
+            SegundoPacote("usuarios.xml", "usuario", (xml, usuarios) => usuarios[0]["senha"].InnerText = "789");
+
+            Assert.True(new Usuario().Autenticacao("vendedor", "789"));
+            Assert.False(new Usuario().Autenticacao("vendedor", "123"));
+        }
+
+        /// <summary>
+        /// Um segundo pacote cujo dispositivo.xml traz antes a entrada de outro aparelho (2).
+        /// </summary>
+        [Fact]
+        public void Pacote_EntradaDeOutroDispositivoAntes_ADesteImportada()
+        {
+            List<string> historico = SegundoPacote("dispositivo.xml", "dispositivo", (xml, dispositivos) =>
+            {
+                XmlNode outro = dispositivos[0].ParentNode.PrependChild(dispositivos[0].CloneNode(true));
+                outro["codigodispositivo"].InnerText = "2";
+                dispositivos[1]["nomeresponsavel"].InnerText = "Responsável Novo";
+            });
+
+            Assert.DoesNotContain(historico, h => h.StartsWith("Dispositivo não foi importada"));
+            Dispositivo d = new Dispositivo();
+            d.CarregarDados();
+            Assert.Equal(1, d.ID);
+            Assert.Equal("Responsável Novo", d.NomeResponsavel);
+        }
+
+        /// <summary>
+        /// Dois pacotes baixados num só Processar, o segundo com uma forma de pagamento nova.
+        /// </summary>
+        [Fact]
+        public void Pacote_FormasDePagamentoDeDoisPacotes_AmbasImportadas()
+        {
+            SegundoPacote("formapagamento.xml", "formapagamento", (xml, formas) =>
+            {
+                XmlNode nova = formas[0].ParentNode.AppendChild(formas[0].CloneNode(true));
+                nova["codigo"].InnerText = "4";
+                nova["descricao"].InnerText = "Cartão";
+            }, false);
+
+            Assert.True(new FormaPagamento().ExisteFormaPagamento(1));
+            Assert.True(new FormaPagamento().ExisteFormaPagamento(4));
+        }
+
+        /// <summary>
+        /// Um segundo pacote cujo empresa.xml não tem código numérico: o erro é contado e o pacote
+        /// fica por processar.
+        /// </summary>
+        [Fact]
+        public void Pacote_ComErro_ContadoENaoMarcadoProcessado()
+        {
+            List<string> historico = SegundoPacote("empresa.xml", "empresa", (xml, empresas) => empresas[0].FirstChild.InnerText = "um");
+
+            Assert.Contains(historico, h => h.Contains("não foi importado"));
+            PacotesAtualizacao pacote = new PacotesAtualizacao();
+            pacote.CarregarPacote("pacote_1_2.zip");
+            Assert.False(pacote.Processado);
         }
 
         [Fact]

@@ -131,7 +131,7 @@ namespace SFVMobile.RegraNegocio
         /// <summary>
         /// Imports company and device settings for the device whose ID equals CodigoDispositivo.
         /// Returns false when the stored settings are locked, or when the device file is missing or
-        /// holds no entry.
+        /// holds no entry for this device.
         /// </summary>
         private Boolean Dispositivo()
         {
@@ -312,8 +312,10 @@ namespace SFVMobile.RegraNegocio
                             }
                         }
 
-                        // Runs for every dispositivo node, even when no codigodispositivo child
-                        // matched. In that case the record is saved with only the company data.
+                        // Only a node whose codigodispositivo matched this device is saved; the
+                        // others belong to other devices.
+                        if (!encontrado) continue;
+
                         try
                         {
                             p.IDEmpresa = e;
@@ -415,12 +417,11 @@ namespace SFVMobile.RegraNegocio
 
                     try
                     {
-                        // An existing user is detected by whether the imported login and password
-                        // authenticate. A user whose password changed therefore goes through Novo
-                        // again.
+                        // An existing user is detected by its id, so a user whose password changed
+                        // on the server is updated.
                         if (u.Login != "")
                         {
-                            if(!u.Autenticacao(u.Login, u.Senha))
+                            if (new SFVMobile.CamadaPersistencia.tbUsuario().SelectByID(u.ID).Tables[0].Rows.Count == 0)
                                 u.Novo();
                             else
                                 u.Editar();
@@ -590,12 +591,12 @@ namespace SFVMobile.RegraNegocio
                         // like local edits.
                         c.Importado = true;
 
-                        // A customer whose code is unknown is inserted even when flagged "d".
-                        // Deletion only applies to existing codes.
+                        // A customer whose code is unknown is inserted, unless flagged "d": then
+                        // there is nothing to delete.
                         if (!c.CodigoUsado(c.Codigo))
                         {
                             c.Modificado = false;
-                            c.Novo();
+                            if (!excluir) c.Novo();
                         }
                         else
                         {
@@ -736,9 +737,10 @@ namespace SFVMobile.RegraNegocio
 
                     try
                     {
+                        // An unknown code flagged "d" has nothing to delete.
                         if (!p.ExisteProduto(p.CodigoInterno))
                         {
-                            p.Novo();
+                            if (!excluir) p.Novo();
                         }
                         else if (!excluir)
                         {
@@ -939,8 +941,8 @@ namespace SFVMobile.RegraNegocio
         }
 
         /// <summary>
-        /// Runs at most once per Importar instance. Both the device and customer groups call it, so
-        /// it is guarded to avoid a second pass.
+        /// Runs at most once per package. Both the device and customer groups call it, so it is
+        /// guarded to avoid a second pass.
         /// </summary>
         private Boolean FormaPagamento()
         {
@@ -1490,8 +1492,8 @@ namespace SFVMobile.RegraNegocio
         }
 
         /// <summary>
-        /// Imports every downloaded package, marks each as processed, then removes local files and,
-        /// when a cFTP is given, the server copies.
+        /// Imports every downloaded package, marks each imported one as processed, then removes
+        /// local files and, when all were imported and a cFTP is given, the server copies.
         /// </summary>
         public void Processar(SFVMobile.RegraNegocio.cFTP cFTP)
         {
@@ -1512,6 +1514,7 @@ namespace SFVMobile.RegraNegocio
                 {
                     this.vtotalprocesso = this.TotalProcesso();
                     this.vprogressoatual = 0;
+                    this.vFormaPagamentoImportado = false;
 
                     // Each import method reads its XML files from Diretorio, so this points them
                     // at the package folder. Column 1 is the folder name.
@@ -1521,7 +1524,8 @@ namespace SFVMobile.RegraNegocio
                     this.OnProgressoImportacao(this, new SFVMobile.RegraNegocio.Eventos.SincronizarEventArgs(this.vprogressoatual, this.vtotalprocesso));
 
                     // The return values of the groups are ignored here. Individual failures only
-                    // appear as history messages.
+                    // appear as history messages; an exception leaves this package and the later
+                    // ones unprocessed, to be imported again next time.
                     try
                     {
                         if (vflagDispositivo)
@@ -1549,11 +1553,10 @@ namespace SFVMobile.RegraNegocio
                             this.ProcessarTransacao();
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        // b is never false in this method, so every package is marked processed
-                        // even after an exception.
-                        b = true;
+                        b = false;
+                        this.OnHistoricoImportacao(this, new SFVMobile.RegraNegocio.Eventos.HistoricoSincronizacaoEventArgs("Pacote " + this.Diretorio + " não foi importado." + System.Environment.NewLine + "Erro: " + ex.Message));
                     }
 
                     if (b)
@@ -1567,13 +1570,13 @@ namespace SFVMobile.RegraNegocio
                         catch { }
                     }
 
-                    // The package folder is deleted whatever the outcome, so a failed package
-                    // cannot be retried from the same files.
+                    // The package folder is deleted whatever the outcome; a package not marked
+                    // processed keeps its downloaded file, which is unzipped again next time.
                     ApagarTemporario();
                     this.Diretorio = dir;
                 }
 
-                // Runs once after all packages are done, so that every one of them has already
+                // Runs once after all packages are done, so that every one imported has already
                 // been marked processed.
                 ApagarPacotesLocais();
 
