@@ -225,6 +225,34 @@ namespace SFVMobile.Tests
         }
 
         /// <summary>
+        /// A primeira pesquisa de uma listagem com o banco inacessível: o erro aparece e a listagem
+        /// fica aberta, vazia, sem cair.
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(ListagemClientes))]
+        [InlineData(typeof(ListagemProdutos))]
+        public void Listagens_PesquisaQueFalhaMostraOErro(Type listagem)
+        {
+            string banco = Path.Combine(BancoTeste.Pasta, "sfvmobile.sdf");
+            try
+            {
+                List<string> mensagens = NaTela(() => ((Form)Activator.CreateInstance(listagem)).ShowDialog(), Passos(
+                    Passo("FiltrarListagem", tela =>
+                    {
+                        File.Move(banco, banco + ".fora");
+                        Digitar(tela, "Termo_textBox", "Bom");
+                        Clicar(tela, 0);
+                    }),
+                    Passo(listagem.Name, tela => Clicar(tela, 1))));
+                Assert.Equal(new[] { "Conexão não estabelecida." + Environment.NewLine + "Erro:Unable to open the database file" }, mensagens);
+            }
+            finally
+            {
+                if (File.Exists(banco + ".fora")) File.Move(banco + ".fora", banco);
+            }
+        }
+
+        /// <summary>
         /// Novo Cliente: a cidade escolhida preenche o prefixo do CEP e um "-"; o usuário digita o sufixo.
         /// </summary>
         [Fact]
@@ -341,6 +369,35 @@ namespace SFVMobile.Tests
                     tela.DialogResult = DialogResult.Cancel;
                 })));
             Assert.True(filtro);
+        }
+
+        /// <summary>
+        /// Consultar Pedidos: o pedido listado é aberto e excluído; a nova consulta não acha nada, o
+        /// filtro reaberto é cancelado e Abrir já não acha o pedido excluído na lista.
+        /// </summary>
+        [Fact]
+        public void ConsultarPedidos_PedidoExcluidoSaiDaLista()
+        {
+            RegraNegocioTests.NovoPedido(1);
+            List<string> mensagens = NaTela(() =>
+            {
+                // Como Main abre Consultar Pedidos: pelo filtro, todos os status, AutoClose desligado.
+                ListagemPedido lp = new ListagemPedido();
+                lp.IdVendedor = 1;
+                lp.ShowDialog();
+            }, Passos(
+                Passo("FiltrarListagemPedido", tela => Clicar(tela, 0)),
+                Passo("ListagemPedido", tela => Clicar(tela, 0, 0)),
+                Passo("Pedido", tela => Clicar(tela, 0, 5)),
+                // A pergunta se exclui (uma caixa de mensagem, sem nome): Sim.
+                Passo("", tela => tela.DialogResult = DialogResult.Yes),
+                Passo("FiltrarListagemPedido", tela => Clicar(tela, 1)),
+                Passo("ListagemPedido", tela =>
+                {
+                    Clicar(tela, 0, 0);
+                    Clicar(tela, 1);
+                })));
+            Assert.Equal(new[] { "Pedido excluído com sucesso.", "Nenhum resultado encontrado." }, mensagens);
         }
 
         [Fact]

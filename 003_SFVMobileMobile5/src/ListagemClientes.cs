@@ -154,16 +154,15 @@ namespace SFVMobile.Mobile5
 
             try
             {
-                // If the search throws, ds keeps its earlier value, so the row checks below read
-                // the last successful result or the empty initial DataSet.
+                // If the search throws, the error is shown and the list stays as it was.
                 ds = c.ListagemClientes(vfcampo, vfcond, vftermo, Vendedor);
             }
             catch (Exception erro)
             {
                 Procedimentos.MensagemErro(Excecoes.TraducaoMensagem(erro.Message));
+                return;
             }
 
-            // Indexing Tables[0] throws when ds has no tables, and nothing here catches it.
             if (ds.Tables[0].Rows.Count > 0)
             {
                 try

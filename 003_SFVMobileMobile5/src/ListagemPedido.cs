@@ -196,6 +196,8 @@ namespace SFVMobile.Mobile5
             }
             else
             {
+                // The grid shows the empty result too, so no row of an earlier search is left to open.
+                if (ds != null && ds.Tables.Count > 0) ListagemPedido_dataGrid.DataSource = ds.Tables[0];
                 MessageBox.Show("Nenhum resultado encontrado.", "Listagem Pedido", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 
                 // Closes only when a table came back with zero rows. A null ds or a DataSet
@@ -315,7 +317,8 @@ namespace SFVMobile.Mobile5
         }
 
         /// <summary>
-        /// Does nothing without a current row. After the order form closes, the list is queried
+        /// Does nothing without a current row of the result (an empty grid may still mark its
+        /// new-row line as current). After the order form closes, the list is queried
         /// again so edits show up; if opening the order throws, it is not reloaded.
         /// </summary>
         private void AbrirPedido()
@@ -324,7 +327,7 @@ namespace SFVMobile.Mobile5
 
             try
             {
-                if (ListagemPedido_dataGrid.CurrentRowIndex >= 0)
+                if (ListagemPedido_dataGrid.CurrentRowIndex >= 0 && ListagemPedido_dataGrid.CurrentRowIndex < ds.Tables[0].Rows.Count)
                 {
                     Pedido fPedido = new Pedido();
 
@@ -353,7 +356,9 @@ namespace SFVMobile.Mobile5
         {
             try
             {
-                if (!Procedimentos.EnviarPedido(this.IdVendedor, this.IDPedidoGrid()))
+                // -1: no order could be read from the grid, and that error was shown already.
+                Int32 id = this.IDPedidoGrid();
+                if (id != -1 && !Procedimentos.EnviarPedido(this.IdVendedor, id))
                 {
                     MessageBox.Show("Não foi possível enviar os dados do pedido." + Environment.NewLine + "Tente novamente mais tarde.", "Reenvio de Pedido", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 }

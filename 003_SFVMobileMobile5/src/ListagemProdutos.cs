@@ -340,7 +340,9 @@ namespace SFVMobile.Mobile5
             }
             catch (Exception ex)
             {
+                // A failed search is not a result: the listing stays as it was.
                 Procedimentos.MensagemErro(Excecoes.TraducaoMensagem(ex.Message));
+                return;
             }
 
             // Rows.Count > 0 means results exist. Zero rows leads to a message and a fresh filter.
@@ -497,7 +499,8 @@ namespace SFVMobile.Mobile5
                 {
                     base.Close();
                 }
-                else
+                // Cancel is a normal exit. Any other result is reported as a search error.
+                else if (dialog != DialogResult.Cancel)
                 {
                     MessageBox.Show("Ocorreu um erro na pesquisa.", "Listagem Produtos", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     // The filter is reopened only when there are still no rows to show. This call
