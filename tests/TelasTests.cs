@@ -253,6 +253,33 @@ namespace SFVMobile.Tests
         }
 
         /// <summary>
+        /// A conexão preferencial do dispositivo não existe mais: a tentativa automática falha, e
+        /// Conectar com a conexão escolhida na lista conecta e fecha a tela com OK.
+        /// </summary>
+        [Fact]
+        public void GerenciarConexao_ConectarUsaAConexaoEscolhida()
+        {
+            Dispositivo d = new Dispositivo();
+            d.CarregarDados();
+            d.GuidConexaoRede = Guid.NewGuid().ToString();
+            Assert.True(d.Editar());
+            DialogResult resultado = DialogResult.None;
+            List<string> mensagens = NaTela(() =>
+            {
+                GerenciarConexao gc = new GerenciarConexao();
+                // Assim a tela mostra o erro e fica aberta, como fica quando a conexão falha no aparelho.
+                gc.GerenciarConexaoEmCasoDeExcecao = true;
+                resultado = gc.ShowDialog();
+            }, Passos(Passo("GerenciarConexao", tela =>
+            {
+                Controle<ListView>(tela, "listView1").Items[0].Selected = true;
+                Clicar(tela, 0);
+            })));
+            Assert.Equal(DialogResult.OK, resultado);
+            Assert.Single(mensagens);
+        }
+
+        /// <summary>
         /// Novo Cliente: a cidade escolhida preenche o prefixo do CEP e um "-"; o usuário digita o sufixo.
         /// </summary>
         [Fact]
@@ -418,6 +445,27 @@ namespace SFVMobile.Tests
                 Assert.Equal("25", calc.Controls.Find("DescontotextBox", true)[0].Text);
                 calc.Close();
             });
+        }
+
+        /// <summary>
+        /// Nova conta FTP com a porta escrita errado: o erro aparece e nada é gravado.
+        /// </summary>
+        [Fact]
+        public void FTP_PortaInvalidaNaoGravaAConta()
+        {
+            int contas = new cFTP().ListarContas().Tables[0].Rows.Count;
+            List<string> mensagens = NaTela(() =>
+            {
+                FTP ftp = new FTP();
+                ftp.Show();
+                Digitar(ftp, "Servidor_textBox", "10.0.0.9");
+                Digitar(ftp, "Usuario_textBox", "loja");
+                Digitar(ftp, "Porta_textBox", "21a");
+                ftp.Menu.MenuItems[0].PerformClick();
+                ftp.Close();
+            });
+            Assert.Equal(new[] { "Input string was not in a correct format." }, mensagens);
+            Assert.Equal(contas, new cFTP().ListarContas().Tables[0].Rows.Count);
         }
 
         [Fact]

@@ -157,8 +157,8 @@ namespace SFVMobile.Mobile5
 				cftp.Usuario = Usuario_textBox.Text;
 				cftp.Senha = Senha_textBox.Text;
 				cftp.Diretorio = Diretorio_textBox.Text;
-				// int.Parse throws on empty, non-numeric or out-of-int-range text, and the catch
-				// below reports it.
+				// int.Parse throws on empty, non-numeric or out-of-int-range text; the catch
+				// below reports it and nothing is saved.
 				cftp.Porta = int.Parse(Porta_textBox.Text);
 				cftp.NumeroTentativas = int.Parse(NumeroTentativas_textBox.Text);
 				cftp.Padrao = PadraocheckBox.Checked;
@@ -166,6 +166,7 @@ namespace SFVMobile.Mobile5
 			catch(Exception excecao)
 			{
 				Procedimentos.MensagemErro(Excecoes.TraducaoMensagem(excecao.Message));	
+				return;
 			}
 
 			string msg = "";

@@ -282,6 +282,8 @@ namespace SFVMobile.Mobile5
 
         private void menuItem1_Click(object sender, System.EventArgs e)
         {
+            // Conectar chosen by the user takes the selected item, also after a failed auto-connect.
+            vautoconectar = false;
             this.Conectar();
         }
         #endregion
