@@ -160,11 +160,12 @@ namespace SFVMobile.Mobile5
 
         private void Iniciar()
 		{
+            GerenciarConexao conexao = null;
             try
             {
                 // Disabled so Iniciar cannot start again while a download is running.
                 menuItem1.Enabled = false;
-                GerenciarConexao conexao = new GerenciarConexao();
+                conexao = new GerenciarConexao();
                 if (conexao.ShowDialog() == DialogResult.OK)
                 {
                     Update();
@@ -210,12 +211,15 @@ namespace SFVMobile.Mobile5
                     else MessageBox.Show("Escolha uma Conta para a Conexão", "Gerenciamento Conexão", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 }
                 else Fechar();
-                conexao.Dispose();
-                menuItem1.Enabled = true;
             }
             catch (Exception erro)
             {
                 Procedimentos.MensagemErro(Excecoes.TraducaoMensagem(erro.Message));
+            }
+            finally
+            {
+                if (conexao != null) conexao.Dispose();
+                menuItem1.Enabled = true;
             }
         }
 

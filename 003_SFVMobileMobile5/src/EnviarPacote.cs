@@ -72,12 +72,13 @@ namespace SFVMobile.Mobile5 {
 		/// the user instead of propagating.
 		/// </summary>
 		private void Iniciar() {
+			GerenciarConexao f2 = null;
 			try{
 				// Disabled so that "Iniciar" cannot be started again while an upload is in
 				// progress.
 				menuItem1.Enabled = false;
 
-				GerenciarConexao f2 = new GerenciarConexao();
+				f2 = new GerenciarConexao();
 				// The modal dialog must close before the upload starts. Update repaints this form
 				// once the dialog is gone.
 				f2.ShowDialog();
@@ -122,13 +123,13 @@ namespace SFVMobile.Mobile5 {
 				else{
 					MessageBox.Show("Escolha uma Conta para a Conexão", "Gerenciar Conexão" , MessageBoxButtons.OK , MessageBoxIcon.Warning , MessageBoxDefaultButton.Button1);
 				}
-
-				f2.Dispose();
-
-				menuItem1.Enabled = true;
 			}
 			catch(Exception e){
 				Procedimentos.MensagemErro(Excecoes.TraducaoMensagem(e.Message));
+			}
+			finally{
+				if(f2 != null) f2.Dispose();
+				menuItem1.Enabled = true;
 			}
 		}
 

@@ -324,6 +324,7 @@ namespace SFVMobile.Mobile5
 						{
 					Statuslabel.Text = "Falha ao enviar o Pacote.";
 						}
+						envpct.Dispose();
 					}
 					catch (Exception ex)
 					{

@@ -339,7 +339,7 @@ namespace SFVMobile.Mobile5
                 // combo is never filled, so its text is empty and the minimum always applies.
                 // Example: with a minimum of 3 and the term "ab", the search is refused unless the
                 // condition is "Seja Igual ao".
-                if (((vminimopesquisa <= 0) || (Termo_textBox.Text.Length < vminimopesquisa)) && (this.Condicao_comboBox.Text != "Seja Igual ao"))
+                if ((Termo_textBox.Text.Length < vminimopesquisa) && (this.Condicao_comboBox.Text != "Seja Igual ao"))
                     valor = false;
             }
 

@@ -233,6 +233,7 @@ namespace SFVMobile.Mobile5
 				}
 				this.CarregarNomeCliente();
 			}
+			listagem.Dispose();
 		}
 
 		private void FiltrarListagemPedido_Load(object sender, System.EventArgs e)

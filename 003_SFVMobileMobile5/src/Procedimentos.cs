@@ -30,6 +30,7 @@ namespace SFVMobile.Mobile5
         public static Boolean EnviarPedido(int IdVendedor, int IdPedido)
         {
             Boolean Enviado = true;
+            ExportarDados frmExportarPed = null;
 
             try
             {
@@ -37,7 +38,7 @@ namespace SFVMobile.Mobile5
                 RegraNegocio.Dispositivo VarDisp = new SFVMobile.RegraNegocio.Dispositivo();
                 VarDisp.CarregarDados();
 
-                ExportarDados frmExportarPed = new ExportarDados();
+                frmExportarPed = new ExportarDados();
 
                 frmExportarPed.AutoClose = true;
                 frmExportarPed.AutoStart = true;
@@ -59,6 +60,10 @@ namespace SFVMobile.Mobile5
             catch
             {
                 Enviado = false;
+            }
+            finally
+            {
+                if (frmExportarPed != null) frmExportarPed.Dispose();
             }
             return Enviado;
         }
