@@ -225,6 +225,61 @@ namespace SFVMobile.Tests
         }
 
         /// <summary>
+        /// A primeira pesquisa de uma listagem com o banco inacessível: o erro aparece e a listagem
+        /// fica aberta, vazia, sem cair.
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(ListagemClientes))]
+        [InlineData(typeof(ListagemProdutos))]
+        public void Listagens_PesquisaQueFalhaMostraOErro(Type listagem)
+        {
+            string banco = Path.Combine(BancoTeste.Pasta, "sfvmobile.sdf");
+            try
+            {
+                List<string> mensagens = NaTela(() => ((Form)Activator.CreateInstance(listagem)).ShowDialog(), Passos(
+                    Passo("FiltrarListagem", tela =>
+                    {
+                        File.Move(banco, banco + ".fora");
+                        Digitar(tela, "Termo_textBox", "Bom");
+                        Clicar(tela, 0);
+                    }),
+                    Passo(listagem.Name, tela => Clicar(tela, 1))));
+                Assert.Equal(new[] { "Conexão não estabelecida." + Environment.NewLine + "Erro:Unable to open the database file" }, mensagens);
+            }
+            finally
+            {
+                if (File.Exists(banco + ".fora")) File.Move(banco + ".fora", banco);
+            }
+        }
+
+        /// <summary>
+        /// A conexão preferencial do dispositivo não existe mais: a tentativa automática falha, e
+        /// Conectar com a conexão escolhida na lista conecta e fecha a tela com OK.
+        /// </summary>
+        [Fact]
+        public void GerenciarConexao_ConectarUsaAConexaoEscolhida()
+        {
+            Dispositivo d = new Dispositivo();
+            d.CarregarDados();
+            d.GuidConexaoRede = Guid.NewGuid().ToString();
+            Assert.True(d.Editar());
+            DialogResult resultado = DialogResult.None;
+            List<string> mensagens = NaTela(() =>
+            {
+                GerenciarConexao gc = new GerenciarConexao();
+                // Assim a tela mostra o erro e fica aberta, como fica quando a conexão falha no aparelho.
+                gc.GerenciarConexaoEmCasoDeExcecao = true;
+                resultado = gc.ShowDialog();
+            }, Passos(Passo("GerenciarConexao", tela =>
+            {
+                Controle<ListView>(tela, "listView1").Items[0].Selected = true;
+                Clicar(tela, 0);
+            })));
+            Assert.Equal(DialogResult.OK, resultado);
+            Assert.Single(mensagens);
+        }
+
+        /// <summary>
         /// Novo Cliente: a cidade escolhida preenche o prefixo do CEP e um "-"; o usuário digita o sufixo.
         /// </summary>
         [Fact]
@@ -343,6 +398,35 @@ namespace SFVMobile.Tests
             Assert.True(filtro);
         }
 
+        /// <summary>
+        /// Consultar Pedidos: o pedido listado é aberto e excluído; a nova consulta não acha nada, o
+        /// filtro reaberto é cancelado e Abrir já não acha o pedido excluído na lista.
+        /// </summary>
+        [Fact]
+        public void ConsultarPedidos_PedidoExcluidoSaiDaLista()
+        {
+            RegraNegocioTests.NovoPedido(1);
+            List<string> mensagens = NaTela(() =>
+            {
+                // Como Main abre Consultar Pedidos: pelo filtro, todos os status, AutoClose desligado.
+                ListagemPedido lp = new ListagemPedido();
+                lp.IdVendedor = 1;
+                lp.ShowDialog();
+            }, Passos(
+                Passo("FiltrarListagemPedido", tela => Clicar(tela, 0)),
+                Passo("ListagemPedido", tela => Clicar(tela, 0, 0)),
+                Passo("Pedido", tela => Clicar(tela, 0, 5)),
+                // A pergunta se exclui (uma caixa de mensagem, sem nome): Sim.
+                Passo("", tela => tela.DialogResult = DialogResult.Yes),
+                Passo("FiltrarListagemPedido", tela => Clicar(tela, 1)),
+                Passo("ListagemPedido", tela =>
+                {
+                    Clicar(tela, 0, 0);
+                    Clicar(tela, 1);
+                })));
+            Assert.Equal(new[] { "Pedido excluído com sucesso.", "Nenhum resultado encontrado." }, mensagens);
+        }
+
         [Fact]
         public void CalculadoraDesconto_PrecoPeloDescontoEDescontoPeloPreco()
         {
@@ -361,6 +445,27 @@ namespace SFVMobile.Tests
                 Assert.Equal("25", calc.Controls.Find("DescontotextBox", true)[0].Text);
                 calc.Close();
             });
+        }
+
+        /// <summary>
+        /// Nova conta FTP com a porta escrita errado: o erro aparece e nada é gravado.
+        /// </summary>
+        [Fact]
+        public void FTP_PortaInvalidaNaoGravaAConta()
+        {
+            int contas = new cFTP().ListarContas().Tables[0].Rows.Count;
+            List<string> mensagens = NaTela(() =>
+            {
+                FTP ftp = new FTP();
+                ftp.Show();
+                Digitar(ftp, "Servidor_textBox", "10.0.0.9");
+                Digitar(ftp, "Usuario_textBox", "loja");
+                Digitar(ftp, "Porta_textBox", "21a");
+                ftp.Menu.MenuItems[0].PerformClick();
+                ftp.Close();
+            });
+            Assert.Equal(new[] { "Input string was not in a correct format." }, mensagens);
+            Assert.Equal(contas, new cFTP().ListarContas().Tables[0].Rows.Count);
         }
 
         [Fact]
