@@ -360,5 +360,23 @@ namespace SFVMobile.Tests
             Assert.Equal(enumeradores.StatusPedido.Enviado, p.Status);
             Assert.Equal(DateTime.Today, p.DataEnvio.Date);
         }
+
+        /// <summary>
+        /// O excliente.xml não pode ser gravado (uma pasta com esse nome): a exportação falha, sem
+        /// fazer o pacote. Sem Diretorio, a pasta é a exportar do programa, como em ExportarDados.
+        /// </summary>
+        [Fact]
+        public void Exportacao_XmlDeClientesNaoGravado_ProcessarFalha()
+        {
+            NovoCliente("Mercado Central", "11.222.333/0001-81");
+            Exportar exp = new Exportar();
+            Assert.Equal(programa + "\\exportar", exp.Diretorio);
+            exp.CodigoDispositivo = 1;
+            exp.ExportarCliente = true;
+            string pasta = Path.Combine(programa, "exportar");
+            Directory.CreateDirectory(Path.Combine(pasta, "excliente.xml"));
+            Assert.StartsWith("Falha ao gerar o XML.", Assert.Throws<ArgumentException>(() => exp.Processar()).Message);
+            Directory.Delete(pasta, true);
+        }
     }
 }

@@ -13,10 +13,10 @@ namespace SFVMobile.RegraNegocio
     public class Exportar
     {
         /// <summary>
-        /// The default is the root folder. Because ApagarTemporario deletes Diretorio recursively,
-        /// callers must set this before calling Processar.
+        /// The default is the "exportar" folder next to the executing assembly, as ExportarDados
+        /// sets it. ApagarTemporario deletes Diretorio recursively, so it must be a folder of its own.
         /// </summary>
-        private string vdiretorio = @"\";
+        private string vdiretorio = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\exportar";
         
         private int viddsp = 0;
         private bool vflagCliente = false;
@@ -180,7 +180,8 @@ namespace SFVMobile.RegraNegocio
 
                         // The first column is taken as the customer id. It must parse as Int32, or
                         // the whole export fails. The id is recorded only after its element has
-                        // been written, so AtualizarDados marks only rows that reached the XML.
+                        // been written, and the catch drops the ids again, so AtualizarDados marks
+                        // only rows of a complete XML.
                         ds_clientes.Add(Int32.Parse(ds.Tables[0].Rows[i].ItemArray[0].ToString()));
                     }
                     oXML.WriteEndElement();
@@ -191,6 +192,7 @@ namespace SFVMobile.RegraNegocio
                     // Any writer or parse error is rethrown as ArgumentException with the original
                     // message. The writer is not closed on this path, so the partially written
                     // file may stay open.
+                    ds_clientes.Clear();
                     throw new ArgumentException("Falha ao gerar o XML." + Environment.NewLine + ex.Message);
                 }
             }
@@ -301,6 +303,7 @@ namespace SFVMobile.RegraNegocio
                 }
                 catch (Exception ex)
                 {
+                    ds_pedidos.Clear();
                     throw new ArgumentException("Falha ao gerar o XML." + Environment.NewLine + ex.Message);
                 }
             }
@@ -308,9 +311,8 @@ namespace SFVMobile.RegraNegocio
 
         private void ProcessarCliente()
         {
-            // An export failure is reported through the history event and then swallowed. In that
-            // case progress is not advanced, and Processar still goes on to build the package from
-            // whatever files exist.
+            // An export failure is reported through the history event and then rethrown, so
+            // Processar stops before building the package and the caller sees the failure.
             try
             {
                 Cliente();
@@ -320,6 +322,7 @@ namespace SFVMobile.RegraNegocio
             catch (Exception ex)
             {
                 OnHistoricoExportacao(this, new HistoricoSincronizacaoEventArgs("Erro: " + ex.Message));
+                throw;
             }
 
         }
@@ -335,6 +338,7 @@ namespace SFVMobile.RegraNegocio
             catch (Exception ex)
             {
                 OnHistoricoExportacao(this, new HistoricoSincronizacaoEventArgs("Erro: " + ex.Message));
+                throw;
             }
             
         }
@@ -477,8 +481,8 @@ namespace SFVMobile.RegraNegocio
         {
             // Each id is marked as sent. The first failure is rethrown and the rest are left
             // unmarked. Records marked before the failure stay marked, so calling this again
-            // repeats those calls. The lists are never cleared, so a second Processar on the same
-            // instance adds its ids to those of earlier runs.
+            // repeats those calls. A list is cleared only when its export fails, so a second
+            // Processar on the same instance adds its ids to those of earlier runs.
             for (Int32 i = 0; i < ds_clientes.Count; i++)
             {
                 try
