@@ -268,6 +268,16 @@ namespace SFVMobile.Tests
             Assert.True(pacoteBaixado.Processado);
             Assert.False(Directory.Exists(Path.Combine(programa, "importar")));
             Assert.False(File.Exists(Path.Combine(servidor.Pasta, "pacote_1_1.zip")));
+
+            // Um pacote que a tabela não tem: nenhuma linha muda, e cada Marcar devolve false.
+            foreach (Func<PacotesAtualizacao, bool> marcar in new Func<PacotesAtualizacao, bool>[] {
+                p => p.MarcarBaixado(), p => p.MarcarProcessado(), p => p.MarcarDeletadoLocal(), p => p.MarcarDeletadoServidor() })
+            {
+                PacotesAtualizacao outro = new PacotesAtualizacao();
+                outro.Id = 2;
+                outro.Nome = "pacote_1_2.zip";
+                Assert.False(marcar(outro));
+            }
         }
 
         /// <summary>

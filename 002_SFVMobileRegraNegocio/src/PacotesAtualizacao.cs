@@ -309,9 +309,9 @@ namespace SFVMobile.RegraNegocio
                 vbaixado = true;
                 vdtbaixado = DateTime.Now;
 
-                // Any failure, including a validation exception, becomes a false return instead of
-                // a throw.
-                Editar();
+                // Any failure, including a validation exception or an update that changes no row,
+                // becomes a false return instead of a throw.
+                retorno = Editar();
             }
             catch
             {
@@ -332,7 +332,7 @@ namespace SFVMobile.RegraNegocio
                 vprocessado = true;
                 vdtprocessado = DateTime.Now;
 
-                Editar();
+                retorno = Editar();
             }
             catch
             {
@@ -353,7 +353,7 @@ namespace SFVMobile.RegraNegocio
                 vdeletado_local = true;
                 vdtdeletado_local = DateTime.Now;
 
-                Editar();
+                retorno = Editar();
             }
             catch
             {
@@ -374,7 +374,7 @@ namespace SFVMobile.RegraNegocio
                 vdeletado_servidor = true;
                 vdtdeletado_servidor = DateTime.Now;
 
-                Editar();
+                retorno = Editar();
             }
             catch
             {
