@@ -226,6 +226,19 @@ namespace SFVMobile.Tests
             Assert.Equal(new[] { 1, 1 }, p.ItensPedido.Select(i => i.TipoTransacao));
         }
 
+        private enum Faixa { Primeira = 1, Terceira = 3 }
+
+        /// <summary>
+        /// Converter dá as linhas do combo de status de FiltrarListagemPedido; um enumerador que
+        /// começa em um e tem falhas dá todas.
+        /// </summary>
+        [Fact]
+        public void Converter_EnumeradorComFalhas_TodasAsLinhas()
+        {
+            Assert.Equal(new[] { "Primeira", "Terceira" },
+                Converter.Enumerador.ToDataTable(Faixa.Primeira).Rows.Cast<DataRow>().Select(r => (string)r["description"]));
+        }
+
         [Fact]
         public void Pacote_BaixadoDescomprimidoEImportado()
         {

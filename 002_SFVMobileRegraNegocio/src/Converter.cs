@@ -33,9 +33,8 @@ namespace SFVMobile.RegraNegocio
                     DataRow dr = retorno.NewRow();
                     foreach (PropertyInfo pi in typeof(T).GetProperties())
                     {
-                        // A null property value may be rejected by the row; the caller must pass
-                        // values the column accepts.
-                        dr[pi.Name] = pi.GetValue(item, null);
+                        // A null property value is stored as DBNull, which the row accepts.
+                        dr[pi.Name] = pi.GetValue(item, null) ?? DBNull.Value;
                     }
                     retorno.Rows.Add(dr);
                 }
@@ -83,10 +82,10 @@ namespace SFVMobile.RegraNegocio
                 DataTable retorno = new DataTable();
                 retorno.Columns.Add(new DataColumn("description"));
 
-                for (int i = 0; System.Enum.IsDefined(enumerador.GetType(), i); i++)
+                foreach (FieldInfo fi in enumerador.GetType().GetFields(BindingFlags.Public | BindingFlags.Static))
                 {
                     DataRow row = retorno.NewRow();
-                    row[0] = Enum.ToObject(enumerador.GetType(), i).ToString();
+                    row[0] = fi.GetValue(null).ToString();
                     retorno.Rows.Add(row);
                 }
 
