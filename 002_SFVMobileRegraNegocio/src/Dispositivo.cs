@@ -753,11 +753,11 @@ namespace SFVMobile.RegraNegocio
             if (conecta.IsConnected)
             {
                 bool mudadir = false;
-                // Lists entries whose names start with the company ID. Finding any directory among
-                // them counts as the folder already existing.
+                // Lists entries whose names start with the company ID. Only a directory named
+                // exactly the company ID counts as the folder already existing.
                 foreach (Quatezo.Net.FtpFileInfo item in conecta.ListDirectory(idempresa + "*"))
                 {
-                    if (item.IsDirectory) { mudadir = true; break; }
+                    if (item.IsDirectory && item.Name == idempresa.ToString()) { mudadir = true; break; }
                 }
                 if (!mudadir)
                 {
