@@ -71,6 +71,7 @@ namespace SFVMobile.RegraNegocio
                             catch { throw new ArgumentException("Não foi possível concluir a descompressão do pacote."); }
                         }
                     }
+                    catch (ArgumentException) { throw; }
                     catch { throw new ArgumentException("Pacote de Dados Inválido."); }
                 }
                 else

@@ -7,11 +7,11 @@ namespace SFVMobile.RegraNegocio
     public partial class Conexoes
     {
         /// <summary>
-        /// Stays null when the platform lacks connection management, and the constructor then fails
-        /// at the subscription below.
+        /// Stays null when the platform lacks connection management; the list of connections is
+        /// then empty.
         /// </summary>
         private ConnectionManager cm;
-        private DestinationInfoCollection dic;
+        private DestinationInfoCollection dic = new DestinationInfoCollection();
         private ConnectionStatus vConectado;
 
         public event ConexaoStatusHandler ConexaoStatus;
@@ -55,10 +55,13 @@ namespace SFVMobile.RegraNegocio
             }
             catch (PlatformNotSupportedException ) { }
 
-            cm.ConnectionStateChanged +=new ConnectionStateChangedHandler(MudancaStatusConexao);
-            // Destinations are listed once here; later added destinations do not appear in
-            // ListagemConexoes.
-            dic = cm.EnumDestinations();
+            if (cm != null)
+            {
+                cm.ConnectionStateChanged +=new ConnectionStateChangedHandler(MudancaStatusConexao);
+                // Destinations are listed once here; later added destinations do not appear in
+                // ListagemConexoes.
+                dic = cm.EnumDestinations();
+            }
         }
 
         /// <summary>

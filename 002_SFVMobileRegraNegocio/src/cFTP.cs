@@ -90,7 +90,7 @@ namespace SFVMobile.RegraNegocio
         tbFTP tb = new tbFTP();
         /// <summary>
         /// Remaining retry budget for a failed download, shared by the recursive retries and reset
-        /// to 5 after each file.
+        /// to 5 at the start of BaixarPacote and after each file.
         /// </summary>
         private int bfc = 5;
 
@@ -246,6 +246,8 @@ namespace SFVMobile.RegraNegocio
         public bool BaixarPacote(int CodigoDispositivo)
         {
             bool resultado = true;
+            // A download that failed with every retry left the budget at 0.
+            bfc = 5;
 
             try
             {
@@ -582,6 +584,7 @@ namespace SFVMobile.RegraNegocio
             vporta = obj.Porta;
             vnum_tentativas = obj.NumeroTentativas;
             vdiretorio = obj.Diretorio;
+            vpadrao = obj.Padrao == "Sim";
         }
 
         public DataSet ListarContas()
