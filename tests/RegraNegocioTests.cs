@@ -240,6 +240,19 @@ namespace SFVMobile.Tests
             Assert.Equal(new[] { 1, 1 }, p.ItensPedido.Select(i => i.TipoTransacao));
         }
 
+        private enum Faixa { Primeira = 1, Terceira = 3 }
+
+        /// <summary>
+        /// Converter dá as linhas do combo de status de FiltrarListagemPedido; um enumerador que
+        /// começa em um e tem falhas dá todas.
+        /// </summary>
+        [Fact]
+        public void Converter_EnumeradorComFalhas_TodasAsLinhas()
+        {
+            Assert.Equal(new[] { "Primeira", "Terceira" },
+                Converter.Enumerador.ToDataTable(Faixa.Primeira).Rows.Cast<DataRow>().Select(r => (string)r["description"]));
+        }
+
         [Fact]
         public void Pacote_BaixadoDescomprimidoEImportado()
         {
@@ -282,6 +295,16 @@ namespace SFVMobile.Tests
             Assert.True(pacoteBaixado.Processado);
             Assert.False(Directory.Exists(Path.Combine(programa, "importar")));
             Assert.False(File.Exists(Path.Combine(servidor.Pasta, "pacote_1_1.zip")));
+
+            // Um pacote que a tabela não tem: nenhuma linha muda, e cada Marcar devolve false.
+            foreach (Func<PacotesAtualizacao, bool> marcar in new Func<PacotesAtualizacao, bool>[] {
+                p => p.MarcarBaixado(), p => p.MarcarProcessado(), p => p.MarcarDeletadoLocal(), p => p.MarcarDeletadoServidor() })
+            {
+                PacotesAtualizacao outro = new PacotesAtualizacao();
+                outro.Id = 2;
+                outro.Nome = "pacote_1_2.zip";
+                Assert.False(marcar(outro));
+            }
         }
 
         /// <summary>
@@ -467,6 +490,24 @@ namespace SFVMobile.Tests
             p.CarregarPedido(pedido);
             Assert.Equal(enumeradores.StatusPedido.Enviado, p.Status);
             Assert.Equal(DateTime.Today, p.DataEnvio.Date);
+        }
+
+        /// <summary>
+        /// O excliente.xml não pode ser gravado (uma pasta com esse nome): a exportação falha, sem
+        /// fazer o pacote. Sem Diretorio, a pasta é a exportar do programa, como em ExportarDados.
+        /// </summary>
+        [Fact]
+        public void Exportacao_XmlDeClientesNaoGravado_ProcessarFalha()
+        {
+            NovoCliente("Mercado Central", "11.222.333/0001-81");
+            Exportar exp = new Exportar();
+            Assert.Equal(programa + "\\exportar", exp.Diretorio);
+            exp.CodigoDispositivo = 1;
+            exp.ExportarCliente = true;
+            string pasta = Path.Combine(programa, "exportar");
+            Directory.CreateDirectory(Path.Combine(pasta, "excliente.xml"));
+            Assert.StartsWith("Falha ao gerar o XML.", Assert.Throws<ArgumentException>(() => exp.Processar()).Message);
+            Directory.Delete(pasta, true);
         }
     }
 }
