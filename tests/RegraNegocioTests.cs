@@ -217,13 +217,67 @@ namespace SFVMobile.Tests
             Assert.Equal(new[] { 59.7, 15 }, p.ItensPedido.Select(i => i.PrecoTotal));
             Assert.Equal(new[] { 3f, 2f }, p.ItensPedido.Select(i => i.Quantidade));
             Assert.Equal(new[] { 1, 1 }, p.ItensPedido.Select(i => i.TipoTransacao));
+            // Contagens pelo pedido do item carregado (o segundo item tem Id 2, o pedido 1).
+            Assert.Equal(2f, p.ItensPedido[1].QuantidadeProdutosPedido());
+            Assert.Equal(5f, p.ItensPedido[1].QuantidadeItensPedido());
+            Assert.Equal(0f, new PedidoItens().QuantidadeItensPedido(id + 1));
 
-            // Reaberto e gravado de novo como Pedido.Gravar, ainda sem tipo de transação no pedido.
+            // Reaberto e gravado de novo como Pedido.Gravar, ainda sem tipo de transação no pedido;
+            // a própria lista devolvida e gravada duas vezes não perde itens.
             p.TipoTransacao = 0;
+            p.ItensPedido = p.ItensPedido;
+            Assert.True(p.Editar());
             Assert.True(p.Editar());
             p = new Pedido();
             p.CarregarPedido(id);
             Assert.Equal(new[] { 1, 1 }, p.ItensPedido.Select(i => i.TipoTransacao));
+        }
+
+        [Fact]
+        public void Pedido_ItemDeBonificacaoEDescontos_TotaisDoItem()
+        {
+            NovaVenda();
+            TipoTransacao bonificacao = new TipoTransacao();
+            bonificacao.ID = 2;
+            bonificacao.Descricao = "Bonificação";
+            bonificacao.Tipo = enumeradores.TipoTransacao.Neutro;
+            Assert.True(bonificacao.Novo());
+            int id = NovoPedido(NovoCliente("Mercado Central", "11.222.333/0001-81"));
+
+            // Bonificação sem preço, como ToClassePedidoItens a monta; reaberta, fica Neutro e grava.
+            PedidoItens item = new PedidoItens();
+            item.IDPedido = id;
+            item.IDProduto = 3;
+            item.TipoTransacao = 2;
+            item.Quantidade = 1;
+            item.PrecoTotal = 0;
+            Assert.True(item.Novo());
+            Pedido p = new Pedido();
+            p.CarregarPedido(id);
+            Assert.Equal(enumeradores.TipoTransacao.Neutro, p.ItensPedido[2].ModoTipoTransacao);
+            p.TipoTransacao = 0;
+            Assert.True(p.Editar());
+
+            // O mesmo objeto, limpo por Novo, para o item seguinte, a Venda: o preço com desconto
+            // recalcula percentual e total.
+            item.TipoTransacao = 1;
+            item.PrecoBruto = 10;
+            item.Quantidade = 2;
+            item.PrecoDesconto = 9;
+            Assert.Equal(10f, item.DescontoPorcentagem);
+            Assert.Equal(18, item.PrecoTotal);
+
+            // Percentual com arredondamento: preço e total seguem.
+            PedidoItens arredondado = new PedidoItens();
+            arredondado.ArredondarDesconto = true;
+            arredondado.PrecoBruto = 10;
+            arredondado.Quantidade = 2;
+            arredondado.DescontoPorcentagem = 10;
+            Assert.Equal(9, arredondado.PrecoDesconto);
+            Assert.Equal(18, arredondado.PrecoTotal);
+
+            // 2 fardos de 12 voltam a 24 unidades.
+            Assert.Equal(24f, arredondado.CalcularQuantidadeColetivoEmIndividual(2, 12));
         }
 
         [Fact]

@@ -246,7 +246,9 @@ namespace SFVMobile.RegraNegocio
             get { return vItensPedido; }
             set
             {
-                vItensPedido.Clear();
+                // The old list is emptied only when another list replaces it.
+                if (value != vItensPedido)
+                    vItensPedido.Clear();
                 vItensPedido = value;
             }
         }
@@ -576,10 +578,8 @@ namespace SFVMobile.RegraNegocio
                     {
                         #region "Tratando Itens"
                         DataSet ds = new PedidoItens().ListagemItensPorPedido(vid);
-                        // This is the same list instance, not a copy, so the Remove calls below
-                        // shrink ItensPedido itself; after Editar only newly inserted items remain
-                        // in it.
-                        List<PedidoItens> lstitens = vItensPedido;
+                        // A copy, so the Remove calls below leave ItensPedido itself whole.
+                        List<PedidoItens> lstitens = new List<PedidoItens>(vItensPedido);
 
                         for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                         {

@@ -58,7 +58,7 @@ namespace SFVMobile.RegraNegocio
             {
                 // Setting the numeric code also loads the enum mode through
                 // TipoTransacao.CarregarTipoTransacao. Assigning vtipotransacao directly, as
-                // ValoresDefault and CarregarItem do, leaves venumtipotransacao unchanged.
+                // ValoresDefault does, leaves venumtipotransacao unchanged.
                 vtipotransacao = value;
                 TipoTransacao tt = new TipoTransacao();
                 tt.CarregarTipoTransacao(vtipotransacao);
@@ -142,14 +142,16 @@ namespace SFVMobile.RegraNegocio
                     try
                     {
                         // In rounding mode the helper returns both the net price and a corrected
-                        // percentage, and both are stored as they come back. The total is not
-                        // refreshed in this branch.
+                        // percentage, and both are stored as they come back. As in the other
+                        // branch, the total follows the new price unless PrecoTotal is driving.
                         if (varredondadesconto)
                         {
                             Calculos.CalculosValores cc = new SFVMobile.RegraNegocio.Calculos.CalculosValores();
                             cc = SFVMobile.RegraNegocio.Calculos.CalcularPrecoLiquidoComCorrecaoDesconto(vprecobruto, vdescontoporcentagem);
                             vprecodesconto = cc.ValorLiquido;
                             vdescontoporcentagem = cc.Desconto;
+                            if (vfc_origem == enumeradores.OrigemAcao.Desconto)
+                                CalcularTotalItem();
                         }
                         else
                         {
@@ -241,6 +243,11 @@ namespace SFVMobile.RegraNegocio
                         vfc_origem = enumeradores.OrigemAcao.Nulo;
                     }
                 }
+
+                // For a mode that does not add to the total, the origin claimed above is released
+                // here, so later price and percentage changes recalculate again.
+                if (vfc_origem == enumeradores.OrigemAcao.PreçoTotal)
+                    vfc_origem = enumeradores.OrigemAcao.Nulo;
             }
         }
         
@@ -425,9 +432,8 @@ namespace SFVMobile.RegraNegocio
             vidpedido = int.Parse(ds.Tables[0].Rows[0].ItemArray[0].ToString());
             vidproduto = int.Parse(ds.Tables[0].Rows[0].ItemArray[1].ToString());
             vtipopreco = int.Parse(ds.Tables[0].Rows[0].ItemArray[2].ToString());
-            // Direct assignment. The enum mode is not reloaded from this code, so
-            // ModoTipoTransacao keeps its earlier value.
-            vtipotransacao = int.Parse(ds.Tables[0].Rows[0].ItemArray[3].ToString());
+            // Through the setter, so ModoTipoTransacao follows the stored code.
+            TipoTransacao = int.Parse(ds.Tables[0].Rows[0].ItemArray[3].ToString());
             vprecobruto = double.Parse(ds.Tables[0].Rows[0].ItemArray[4].ToString());
             vprecominimo = double.Parse(ds.Tables[0].Rows[0].ItemArray[5].ToString());
             vprecodesconto = double.Parse(ds.Tables[0].Rows[0].ItemArray[6].ToString());
@@ -521,11 +527,12 @@ namespace SFVMobile.RegraNegocio
             return CalcularQuantidadeColetivoEmIndividual(vqtd, QuantidadeIndividual);
         }
         /// <summary>
-        /// Same division as above, with the arguments in the other roles.
+        /// Multiplies the bundles by the units per bundle. For example, 2 bundles with 12 per
+        /// bundle gives 24.
         /// </summary>
         public float CalcularQuantidadeColetivoEmIndividual(float QuantidadeColetiva, float QuantidadeIndividual)
         {
-            return QuantidadeColetiva / QuantidadeIndividual;
+            return QuantidadeColetiva * QuantidadeIndividual;
         }
         public float CalcularDescontoPeloPrecoUnitarioDesconto()
         {
@@ -586,23 +593,25 @@ namespace SFVMobile.RegraNegocio
         }
         public float QuantidadeProdutosPedido()
         {
-            // Passes this item's own ID, not IDPedido, as the order key.
-            return QuantidadeProdutosPedido(vid);
+            return QuantidadeProdutosPedido(vidpedido);
         }
         public float QuantidadeProdutosPedido(int IdPedido)
         {
             DataSet dr = tb.CountQuantidadeProdutosByIdPedido(IdPedido);
-            // Reads the first column of the first row. The count query has to return one row.
-            return float.Parse(dr.Tables[0].Rows[0].ItemArray[0].ToString());
+            // The count query returns one row per distinct product, so the row count is the
+            // number of products; an order with no items gives 0.
+            return dr.Tables[0].Rows.Count;
         }
         public float QuantidadeItensPedido()
         {
-            return QuantidadeItensPedido(vid);
+            return QuantidadeItensPedido(vidpedido);
         }
         public float QuantidadeItensPedido(int IdPedido)
         {
             DataSet dr = tb.CountQuantidadeItensByPedido(IdPedido);
-            return float.Parse(dr.Tables[0].Rows[0].ItemArray[0].ToString());
+            // For an order with no items the sum comes back as NULL, which counts as 0.
+            object soma = dr.Tables[0].Rows[0].ItemArray[0];
+            return soma == DBNull.Value ? 0 : float.Parse(soma.ToString());
         }
         #endregion
 
