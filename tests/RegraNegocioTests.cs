@@ -281,6 +281,29 @@ namespace SFVMobile.Tests
         }
 
         [Fact]
+        public void Pedido_RascunhoComObservacoesEmDuasLinhas_RelidoInteiro()
+        {
+            PedidoTemporario.ApagarArquivo();
+            Pedido p = new Pedido();
+            p.AutoSave = true;
+            p.IDCliente = 1;
+            p.Comprador = "João | compras";
+            p.Observacoes = "Entregar pela manhã\r\nPortão 2, 100% fundos";
+            PedidoTemporario rascunho = new PedidoTemporario();
+            PedidoItens item = new PedidoItens();
+            item.IDProduto = 1;
+            item.Quantidade = 2;
+            Assert.True(rascunho.AdicionarDadosItem(item));
+
+            Pedido lido = rascunho.CarregarDadosPedido();
+            Assert.Equal(1, lido.IDCliente);
+            Assert.Equal(p.Comprador, lido.Comprador);
+            Assert.Equal(p.Observacoes, lido.Observacoes);
+            Assert.Single(rascunho.CarregarDadosItens());
+            PedidoTemporario.ApagarArquivo();
+        }
+
+        [Fact]
         public void Pacote_BaixadoDescomprimidoEImportado()
         {
             using (ZipFile zip = new ZipFile())

@@ -8,8 +8,9 @@ namespace SFVMobile.RegraNegocio
 {
     /// <summary>
     /// Keeps the pending order in pp0.tmp: line 1 holds header field names, line 2 their values,
-    /// each following line one item, all fields separated by '|'. Every change rereads and rewrites
-    /// the whole file.
+    /// each following line one item, all fields separated by '|'. In header values '%', '|' and
+    /// line breaks are written as %25, %7C, %0D and %0A. Every change rereads and rewrites the
+    /// whole file.
     /// </summary>
     public class PedidoTemporario
     {
@@ -137,16 +138,15 @@ namespace SFVMobile.RegraNegocio
                 int IndexCampo = -1;
                 if (da.ColunaCabecalho != string.Empty)
                 {
-                    // This substring test can match part of another name; the exact match below
-                    // decides, and a partial hit with no exact match leaves the file unchanged.
-                    IndexCampo = da.ColunaCabecalho.IndexOf(Campo);
+                    // Whole names only, so a name that is part of another one is still added.
+                    IndexCampo = Array.IndexOf(SepararRegistros(da.ColunaCabecalho), Campo);
                 }
                 if (IndexCampo < 0)
                 {
                     //Nao existe o cabeçalho vai incluir
                     da.ColunaCabecalho = SeparadorDados(da.ColunaCabecalho) + Campo;
                     // Names and values are appended together so their positions stay paired.
-                    da.DadosCabecalho = SeparadorDados(da.DadosCabecalho) + Valor;
+                    da.DadosCabecalho = SeparadorDados(da.DadosCabecalho) + CodificarValor(Valor);
                 }
                 else
                 {
@@ -174,7 +174,7 @@ namespace SFVMobile.RegraNegocio
                             // the same field count.
                             txt = SeparadorDados(txt);
                             if (i == IndexCampo)
-                                txt = txt + Valor;
+                                txt = txt + CodificarValor(Valor);
                             else
                                 txt = txt + i2[i];
                         }
@@ -390,6 +390,25 @@ namespace SFVMobile.RegraNegocio
             return linha.Split(Separador);
         }
 
+        /// <summary>
+        /// Escreve '%', o separador e as quebras de linha de um valor do cabeçalho como %25, %7C,
+        /// %0D e %0A, para que o valor fique inteiro no seu campo da segunda linha
+        /// </summary>
+        private string CodificarValor(string valor)
+        {
+            if (valor == null)
+                return valor;
+            return valor.Replace("%", "%25").Replace("|", "%7C").Replace("\r", "%0D").Replace("\n", "%0A");
+        }
+
+        /// <summary>
+        /// Desfaz CodificarValor
+        /// </summary>
+        private string DecodificarValor(string valor)
+        {
+            return valor.Replace("%0A", "\n").Replace("%0D", "\r").Replace("%7C", "|").Replace("%25", "%");
+        }
+
 
 
         /// <summary>
@@ -434,7 +453,7 @@ namespace SFVMobile.RegraNegocio
                             p.IDCliente = int.Parse(lista2[i]);
                             break;
                         case "comprador":
-                            p.Comprador = lista2[i];
+                            p.Comprador = DecodificarValor(lista2[i]);
                             break;
                         case "id_formapagamento":
                             p.IdFormapagamento = int.Parse(lista2[i]);
@@ -455,7 +474,7 @@ namespace SFVMobile.RegraNegocio
                             p.PorcentagemDesconto = float.Parse(lista2[i]);
                             break;
                         case "obs":
-                            p.Observacoes = lista2[i];
+                            p.Observacoes = DecodificarValor(lista2[i]);
                             break;
                     }
                 }
