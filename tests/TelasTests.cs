@@ -297,6 +297,12 @@ namespace SFVMobile.Tests
             }, Passos(
                 Passo("Pedido", tela => Clicar(tela, 0, 1)),
                 Passo("EditarItemPedido", tela => tela.BeginInvoke(new MethodInvoker(() => Disparar(Controle<LinkLabel>(tela, "QTDlinkLabel"), "Click")))),
+                // Um ponto no lugar da vírgula é recusado (a mensagem sai já ao digitar) e a tela fica aberta.
+                Passo("EscolherQuantidadeProduto", tela => tela.BeginInvoke(new MethodInvoker(() =>
+                {
+                    Digitar(tela, "QTDtextBox", "5.5");
+                    tela.Menu.MenuItems[0].PerformClick();
+                }))),
                 Passo("EscolherQuantidadeProduto", tela =>
                 {
                     Digitar(tela, "QTDtextBox", "5");
@@ -304,15 +310,125 @@ namespace SFVMobile.Tests
                 }),
                 Passo("EditarItemPedido", tela => Clicar(tela, 0)),
                 Passo("Pedido", tela => Clicar(tela, 0, 4)),
-                Passo("FinalizarPedido", tela => Clicar(tela, 0))));
+                // O total digitado por último fica como está.
+                Passo("DescontoFinalizacao", tela =>
+                {
+                    Digitar(tela, "TotaltextBox", "99,2");
+                    Clicar(tela, 0);
+                }),
+                // Sem o prazo de pagamento o pedido não é finalizado; com ele, sim.
+                Passo("FinalizarPedido", tela => Clicar(tela, 0)),
+                Passo("FinalizarPedido", tela =>
+                {
+                    Controle<ComboBox>(tela, "PrazoPagamento_comboBox").SelectedValue = 2;
+                    Clicar(tela, 0);
+                })));
 
-            Assert.Equal(new[] { "Dados Salvos com sucesso." }, mensagens);
+            Assert.Equal(new[] { "Informe a Forma de Pagamento e o Prazo de Pagamento corretos.", "Dados Salvos com sucesso." }, mensagens.Where(m => !m.StartsWith("O Separador Decimal")));
             SFVMobile.RegraNegocio.Pedido pedido = new SFVMobile.RegraNegocio.Pedido();
             pedido.CarregarPedido(id);
             Assert.Equal(new[] { 5f, 2f }, pedido.ItensPedido.Select(i => i.Quantidade));
             Assert.Equal(new[] { 99.5, 15 }, pedido.ItensPedido.Select(i => i.PrecoTotal));
             Assert.Equal(new[] { 1, 1 }, pedido.ItensPedido.Select(i => i.TipoTransacao));
             Assert.Equal(114.5, pedido.ValorBruto);
+            Assert.Equal(99.2, pedido.ValorDesconto);
+            Assert.Equal(2, pedido.PrazoPagamento);
+        }
+
+        /// <summary>
+        /// Num item de um pedido gravado, o tipo de preço mudado traz o preço do produto; um preço
+        /// com desconto inválido é recusado sem pedir a confirmação da venda.
+        /// </summary>
+        [Fact]
+        public void Pedido_ItemEditado_TipoPrecoDoProdutoEPrecoInvalidoRecusado()
+        {
+            int id = RegraNegocioTests.NovoPedido(1);
+            string preco = null;
+            List<string> mensagens = NaTela(() =>
+            {
+                SFVMobile.Mobile5.Pedido p = new SFVMobile.Mobile5.Pedido();
+                p.Id = id;
+                p.IDVendedor = 1;
+                p.ShowDialog();
+            }, Passos(
+                Passo("Pedido", tela => Clicar(tela, 0, 1)),
+                Passo("EditarItemPedido", tela => tela.BeginInvoke(new MethodInvoker(() => Disparar(Controle<LinkLabel>(tela, "TipoPrecolinkLabel"), "Click")))),
+                Passo("EscolherTipoPreco", tela =>
+                {
+                    Controle<ComboBox>(tela, "TipoPreco_comboBox").SelectedValue = 2;
+                    Clicar(tela, 0);
+                }),
+                Passo("EditarItemPedido", tela =>
+                {
+                    preco = Controle<LinkLabel>(tela, "PrecoUnitariolinkLabel").Text;
+                    tela.BeginInvoke(new MethodInvoker(() => Disparar(Controle<LinkLabel>(tela, "PrecoUnitariolinkLabel"), "Click")));
+                }),
+                Passo("EscolherDescontoProduto", tela =>
+                {
+                    Digitar(tela, "PrecoUnitarioDescontotextBox", "abc");
+                    Clicar(tela, 0);
+                }),
+                Passo("EscolherDescontoProduto", tela => Clicar(tela, 1))));
+
+            Assert.Equal("Preço Unitário: R$ 21,50", preco);
+            Assert.Equal("Este produto está em promoção.", mensagens[0]);
+            // O aviso se repete quando o foco volta à caixa; a confirmação da venda não aparece.
+            Assert.All(mensagens.Skip(1), m => Assert.StartsWith("Informe um valor válido.", m));
+        }
+
+        /// <summary>
+        /// Um pedido novo com o cliente já dado, bloqueado mas com pedido permitido no cliente e no
+        /// dispositivo: a tela do pedido abre com esse cliente.
+        /// </summary>
+        [Fact]
+        public void Pedido_NovoComClienteDadoBloqueadoPermitido_Abre()
+        {
+            Dispositivo d = new Dispositivo();
+            d.CarregarDados();
+            d.PedidoClienteBloqueado = true;
+            Assert.True(d.Editar());
+            Clientes c = new Clientes();
+            c.CarregarCliente(1);
+            c.ClienteBloqueado = true;
+            c.BloquearPedido = true;
+            Assert.True(c.Editar());
+
+            string cliente = null;
+            List<string> mensagens = NaTela(() =>
+            {
+                SFVMobile.Mobile5.Pedido p = new SFVMobile.Mobile5.Pedido();
+                p.IDVendedor = 1;
+                p.IDCliente = 1;
+                p.ModoTrabalho = SFVMobile.RegraNegocio.enumeradores.ModoTrabalho.Inserir;
+                p.ShowDialog();
+            }, Passos(Passo("Pedido", tela =>
+            {
+                cliente = Controle<Label>(tela, "ClienteNome_label").Text;
+                tela.DialogResult = DialogResult.Cancel;
+            })));
+            PedidoTemporario.ApagarArquivo();
+
+            Assert.Empty(mensagens);
+            Assert.Equal("Mercado Bom Preço Ltda", cliente);
+        }
+
+        /// <summary>
+        /// Sem preços anteriores do produto para o cliente, Confirmar é recusado.
+        /// </summary>
+        [Fact]
+        public void ListaPrecoAnteriores_SemPrecoConfirmarRecusado()
+        {
+            List<string> mensagens = NaTela(() =>
+            {
+                ListaPrecoAnteriores lista = new ListaPrecoAnteriores();
+                lista.IdCliente = 1;
+                lista.IdProduto = 1;
+                lista.Show();
+                lista.Menu.MenuItems[0].PerformClick();
+                Assert.Equal(DialogResult.None, lista.DialogResult);
+                lista.Close();
+            });
+            Assert.Equal(new[] { "Valor inválido" }, mensagens);
         }
 
         /// <summary>

@@ -193,9 +193,6 @@ namespace SFVMobile.Mobile5
                     CalcularTotal();
                     break;
 			}
-            // Runs after the branch even when the total was the last field edited, so the
-            // percentage box is parsed again and its value applied last.
-            CalcularDesconto();
             MontaTela();
 			DialogResult = DialogResult.OK;
 		}
@@ -362,7 +359,7 @@ namespace SFVMobile.Mobile5
         }
 
         /// <summary>
-        /// Records the last field the user typed in, so Confirmar knows which value to apply first.
+        /// Records the last field the user typed in, so Confirmar knows which value to apply.
         /// </summary>
         private void DescontotextBox_TextChanged(object sender, EventArgs e)
         {

@@ -182,8 +182,8 @@ namespace SFVMobile.Mobile5
         /// </summary>
         RegraNegocio.ItensPedido tmp = new SFVMobile.RegraNegocio.ItensPedido();
         /// <summary>
-        /// Product data loaded on product selection. The price-type and sale-unit steps read their
-        /// prices and collective size from here.
+        /// Product data loaded on product selection, or on load for an edited line. The price-type
+        /// and sale-unit steps read their prices and collective size from here.
         /// </summary>
         RegraNegocio.Produtos prodtmp = new SFVMobile.RegraNegocio.Produtos();
         /// <summary>
@@ -371,7 +371,7 @@ namespace SFVMobile.Mobile5
             if (retorno)
             {
                 // The last argument tells the dialog whether a preset price type is present.
-                retorno = FormEscolherTipoPreco(RegraNegocio.enumeradores.ModoTrabalho.Editar, tmp.TipoPreco, pf.TipoPreco.ToString() != "");
+                retorno = FormEscolherTipoPreco(RegraNegocio.enumeradores.ModoTrabalho.Editar, tmp.TipoPreco, pf.TipoPreco > -1);
                 if (!retorno)
                 {
                     MessageBox.Show("Não foi possível concluir a operação.", "Tipo de Preço", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
@@ -385,7 +385,7 @@ namespace SFVMobile.Mobile5
 
         void AlterarTipoTransacao()
         {
-            bool retorno = FormEscolherTipoTransacao(RegraNegocio.enumeradores.ModoTrabalho.Editar, tmp.IdTipoTransacao, pf.TipoTransacao.ToString() != "");
+            bool retorno = FormEscolherTipoTransacao(RegraNegocio.enumeradores.ModoTrabalho.Editar, tmp.IdTipoTransacao, pf.TipoTransacao > -1);
             if (retorno)
             {
                 // In Edicao mode a Venda line gets no further dialogs from AcaoTipoTransacao.
@@ -1246,13 +1246,22 @@ namespace SFVMobile.Mobile5
 
         void IniciarEdicaoItem()
         {
+            try
+            {
+                // The price-type and sale-unit changes read the product's prices from prodtmp.
+                prodtmp.CarregarDados(tmp.IdProduto);
+            }
+            catch (Exception ex)
+            {
+                Procedimentos.MensagemErro(ex.Message);
+            }
             MontarTelaItem();
         }
 
         /// <summary>
         /// For a new line, the whole chain of choice dialogs runs here, before the form is first
         /// shown. A Cancelar during that chain sets DialogResult from inside Load, so the form
-        /// closes without ever being used. Edit mode only paints the item.
+        /// closes without ever being used. Edit mode loads the product and paints the item.
         /// </summary>
         private void EditarItemPedido_Load(object sender, EventArgs e)
         {

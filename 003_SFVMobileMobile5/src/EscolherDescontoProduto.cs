@@ -165,19 +165,20 @@ namespace SFVMobile.Mobile5
            
 
             // Recalculates from the chosen field first, so a value typed without pressing Calcular
-            // is still used. PrecoTotal and Quantidade fall through with no recalculation.
+            // is still used; a value that fails to parse fails the validation. PrecoTotal and
+            // Quantidade fall through with no recalculation.
             switch (this.vfocar)
             {
                 case enumeradores.Foco.Desconto:
-                    ProcessoDescontoPorcentagem();
+                    resultado = ProcessoDescontoPorcentagem();
                     break;
                 case enumeradores.Foco.PrecoUnitario:
-                    ProcessoPrecoUnitarioDesconto();
+                    resultado = ProcessoPrecoUnitarioDesconto();
                     break;
             }
 
                 // A negative discounted price fails straight away and no confirmation is asked.
-                if (this.pi.PrecoDesconto < 0)
+                if (resultado && this.pi.PrecoDesconto < 0)
                 {
                     resultado = false;
                 }
@@ -275,13 +276,14 @@ namespace SFVMobile.Mobile5
             try
             {
                 // Text that Converter.ExistePontoLugarVirgula flags is not parsed. An error
-                // message is shown and pi.PrecoDesconto keeps its previous value.
+                // message is shown, false is returned and pi.PrecoDesconto keeps its previous value.
                 if (Converter.ExistePontoLugarVirgula(this.PrecoUnitarioDescontotextBox.Text)==false)
                 {
                     this.pi.PrecoDesconto = Convert.ToDouble(this.PrecoUnitarioDescontotextBox.Text);
                 }
                 else
                 {
+                    resultado = false;
                     Procedimentos.MensagemErro(Excecoes.TraducaoMensagem("pontoporvirgula"));
                 }
             }
@@ -346,6 +348,7 @@ namespace SFVMobile.Mobile5
                 }
                 else
                 {
+                    resultado = false;
                     Procedimentos.MensagemErro(Excecoes.TraducaoMensagem("pontoporvirgula"));
                 }
             }
@@ -412,32 +415,34 @@ namespace SFVMobile.Mobile5
 
 
         //PROCESSOS PARA OS BOTOES CALCULAR
-        private void ProcessoDescontoPorcentagem()
+        private bool ProcessoDescontoPorcentagem()
         {
             // On success the whole screen is redrawn, so the unit price and total follow the new
             // percentage.
             if (ObterDescontoPorcentagem())
             {
                 MontarTela();
+                return true;
             }
             else
             {
                 this.DescontoPercentualtextBox.Focus();
-
+                return false;
             }
         }
 
-        private void ProcessoPrecoUnitarioDesconto()
+        private bool ProcessoPrecoUnitarioDesconto()
         {
             // On success the screen is redrawn, so the percentage follows the typed unit price.
             if (ObterPrecoUnitarioDesconto())
             {
                 MontarTela();
+                return true;
             }
             else
             {
                 this.PrecoUnitarioDescontotextBox.Focus();
-
+                return false;
             }
         }
 

@@ -183,13 +183,20 @@ namespace SFVMobile.Mobile5
 
         private void Confirmar()
         {
-            // Only the exact strings "" and "0" are rejected here; "0,0" or "00" pass this check
-            // and are parsed, so a zero quantity can still be accepted.
+            // "" and "0" are rejected here, and below any text that parses to no quantity, such as
+            // "0,0" or "00".
             if ((QTDtextBox.Text != "") && (QTDtextBox.Text != "0"))
             {
                 if (ObterQuantidade())
                 {
-                    this.DialogResult = DialogResult.OK;
+                    if (vqtd > 0)
+                    {
+                        this.DialogResult = DialogResult.OK;
+                    }
+                    else
+                    {
+                        MessageBox.Show("Informe uma quantidade válida para o produto.", "Item Pedido", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                    }
                 }
             }
             else
@@ -239,8 +246,8 @@ namespace SFVMobile.Mobile5
                 else 
                 {
                     // When the text holds a point where a comma is expected, vqtd keeps its
-                    // previous value and retorno stays true, so Confirmar still closes with OK
-                    // using the old quantity.
+                    // previous value and false is returned, so Confirmar does not close.
+                    retorno = false;
                     Procedimentos.MensagemErro(Excecoes.TraducaoMensagem("pontoporvirgula"));
                 }
             }

@@ -276,9 +276,8 @@ namespace SFVMobile.Mobile5
                 being = false;
             }
 
-            // The form is rejected only when both the payment method and the term are 0; if just
-            // one of them is 0 it still passes this check.
-            if (being && FormaPagamento == 0 && PrazoPagamento == 0)
+            // The form is rejected when the payment method or the term is 0.
+            if (being && (FormaPagamento == 0 || PrazoPagamento == 0))
             {
                 messege = "Informe a Forma de Pagamento e o Prazo de Pagamento corretos.";
                 being = false;
@@ -464,6 +463,7 @@ namespace SFVMobile.Mobile5
             {
                 Procedimentos.MensagemErro(Excecoes.TraducaoMensagem(e.Message));
             }
+            oformDescontoFinalizacao.Dispose();
 
             ExibirTotal();
             return ret;

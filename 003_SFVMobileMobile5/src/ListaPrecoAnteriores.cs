@@ -112,9 +112,8 @@ namespace SFVMobile.Mobile5
 		private void Confirmar()
 		{
             this.vpreco = this.ValorEscolhido();
-            // Because ValorEscolhido falls back to 0, a failed read still passes this check and
-            // returns 0 with OK.
-            if (this.vpreco >= 0)
+            // ValorEscolhido falls back to 0, so a failed read or no row is refused here.
+            if (this.vpreco > 0)
             {
 			    DialogResult = DialogResult.OK;
             }

@@ -373,7 +373,7 @@ namespace SFVMobile.Mobile5
 
         private void VerificarPermissao()
         {
-            if (vcfgcli.ClienteBloqueado && !vcfg.PedidoClienteBloqueado)
+            if (vcfgcli.ClienteBloqueado && !(vcfgdsp.PedidoClienteBloqueado && vcfgcli.PedidoClienteBloqueado))
             {
                 MessageBox.Show("Cliente Bloqueado.", "Pedido", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
@@ -1021,19 +1021,18 @@ namespace SFVMobile.Mobile5
         {
             bool Resultado = false;
 
-            // A client is asked for only when none was preset. If IDCliente is already set, this
-            // returns false and the form closes in Pedido_Load.
+            // A client is asked for only when none was preset.
             if (IDCliente == 0)
             {
                 EscolherCliente();
+            }
 
-                // The client picker leaves IDCliente at 0 when cancelled, so 0 here means no order
-                // can start.
-                if (IDCliente != 0)
-                {
-                    CarregarConfiguracaoCliente();
-                    Resultado = true;
-                }
+            // The client picker leaves IDCliente at 0 when cancelled, so 0 here means no order
+            // can start.
+            if (IDCliente != 0)
+            {
+                CarregarConfiguracaoCliente();
+                Resultado = true;
             }
 
             return Resultado;
@@ -1104,8 +1103,9 @@ namespace SFVMobile.Mobile5
                     cPedido.IdFormapagamento = frmfinalizaAcao.FormaPagamento;
                     cPedido.Observacoes = frmfinalizaAcao.Observacao;
                     cPedido.PrazoPagamento = frmfinalizaAcao.PrazoPagamento;
-                    cPedido.ValorDesconto = frmfinalizaAcao.TotalPedido;
+                    // The total goes last, so the percentage does not recompute it.
                     cPedido.PorcentagemDesconto = frmfinalizaAcao.PorcentagemDesconto;
+                    cPedido.ValorDesconto = frmfinalizaAcao.TotalPedido;
                     cPedido.TipoTransacao = frmfinalizaAcao.TipoTransacao;
 
                     frmfinalizaAcao.Close();
