@@ -336,8 +336,9 @@ namespace SFVMobile.Tests
         }
 
         /// <summary>
-        /// Num item de um pedido gravado, o tipo de preço mudado traz o preço do produto; um preço
-        /// com desconto inválido é recusado sem pedir a confirmação da venda.
+        /// Num item de um pedido gravado, com desconto, o tipo de preço mudado traz o preço do
+        /// produto e tira o desconto; um preço com desconto inválido é recusado sem pedir a
+        /// confirmação da venda.
         /// </summary>
         [Fact]
         public void Pedido_ItemEditado_TipoPrecoDoProdutoEPrecoInvalidoRecusado()
@@ -352,6 +353,14 @@ namespace SFVMobile.Tests
                 p.ShowDialog();
             }, Passos(
                 Passo("Pedido", tela => Clicar(tela, 0, 1)),
+                Passo("EditarItemPedido", tela => tela.BeginInvoke(new MethodInvoker(() => Disparar(Controle<LinkLabel>(tela, "PercentualDescontolinkLabel"), "Click")))),
+                Passo("EscolherDescontoProduto", tela =>
+                {
+                    Digitar(tela, "DescontoPercentualtextBox", "10");
+                    Clicar(tela, 0);
+                }),
+                // A caixa de mensagem (sem nome) que pede a confirmação da venda: Sim.
+                Passo("", tela => tela.DialogResult = DialogResult.Yes),
                 Passo("EditarItemPedido", tela => tela.BeginInvoke(new MethodInvoker(() => Disparar(Controle<LinkLabel>(tela, "TipoPrecolinkLabel"), "Click")))),
                 Passo("EscolherTipoPreco", tela =>
                 {
@@ -360,7 +369,7 @@ namespace SFVMobile.Tests
                 }),
                 Passo("EditarItemPedido", tela =>
                 {
-                    preco = Controle<LinkLabel>(tela, "PrecoUnitariolinkLabel").Text;
+                    preco = Controle<LinkLabel>(tela, "PrecoUnitariolinkLabel").Text + " " + Controle<LinkLabel>(tela, "PercentualDescontolinkLabel").Text;
                     tela.BeginInvoke(new MethodInvoker(() => Disparar(Controle<LinkLabel>(tela, "PrecoUnitariolinkLabel"), "Click")));
                 }),
                 Passo("EscolherDescontoProduto", tela =>
@@ -370,7 +379,7 @@ namespace SFVMobile.Tests
                 }),
                 Passo("EscolherDescontoProduto", tela => Clicar(tela, 1))));
 
-            Assert.Equal("Preço Unitário: R$ 21,50", preco);
+            Assert.Equal("Preço Unitário: R$ 21,50 Desconto: 0 %", preco);
             Assert.Equal("Este produto está em promoção.", mensagens[0]);
             // O aviso se repete quando o foco volta à caixa; a confirmação da venda não aparece.
             Assert.All(mensagens.Skip(1), m => Assert.StartsWith("Informe um valor válido.", m));

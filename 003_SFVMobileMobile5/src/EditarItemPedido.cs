@@ -939,6 +939,7 @@ namespace SFVMobile.Mobile5
                     tmp.TipoPrecoDescricao = ctr.Descricao;
                     tmp.PrecoBruto = ctr.Preco;
                     tmp.PrecoDesconto = ctr.Preco;
+                    tmp.DescontoPercentual = 0;
 
                     // The previous-price choice made in this dialog replaces the form's setting
                     // for the rest of the line.
