@@ -106,7 +106,7 @@ namespace SFVMobile.Tests
             Assert.Equal("Administrador", t.Rows[0]["nome"]);
             Assert.NotEqual("1234", u.SelectAll().Tables[0].Rows[0]["senha"]);
             // Uma linha gravada antes do hash, com a senha em texto, ainda entra.
-            Assert.True(new SqlCeDatabase().NonQuery("INSERT INTO usuario (id, usuario, senha) VALUES (2, 'antigo', '5678')"));
+            Assert.True(new SqlCeDatabase().NonQuery("INSERT INTO usuario (id, usuario, senha) VALUES (@p0, @p1, @p2)", 2, "antigo", "5678"));
             Assert.Equal(1, u.SelectByUsuarioSenha("antigo", "5678").Tables[0].Rows.Count);
         }
 
