@@ -571,7 +571,7 @@ namespace SFVMobile.Tests
 
         /// <summary>
         /// O excliente.xml não pode ser gravado (uma pasta com esse nome): a exportação falha, sem
-        /// fazer o pacote. Sem Diretorio, a pasta é a exportar do programa, como em ExportarDados.
+        /// fazer o pacote, e apaga a pasta temporária. Sem Diretorio, a pasta é a exportar do programa, como em ExportarDados.
         /// </summary>
         [Fact]
         public void Exportacao_XmlDeClientesNaoGravado_ProcessarFalha()
@@ -584,7 +584,8 @@ namespace SFVMobile.Tests
             string pasta = Path.Combine(programa, "exportar");
             Directory.CreateDirectory(Path.Combine(pasta, "excliente.xml"));
             Assert.StartsWith("Falha ao gerar o XML.", Assert.Throws<ArgumentException>(() => exp.Processar()).Message);
-            Directory.Delete(pasta, true);
+            // Nada do que foi escrito fica para o pacote seguinte.
+            Assert.False(Directory.Exists(pasta));
         }
     }
 }

@@ -311,8 +311,9 @@ namespace SFVMobile.RegraNegocio
 
         private void ProcessarCliente()
         {
-            // An export failure is reported through the history event and then rethrown, so
-            // Processar stops before building the package and the caller sees the failure.
+            // An export failure is reported through the history event, the partly written files are
+            // deleted, and the failure is rethrown, so Processar stops before building the package
+            // and the caller sees the failure.
             try
             {
                 Cliente();
@@ -322,6 +323,7 @@ namespace SFVMobile.RegraNegocio
             catch (Exception ex)
             {
                 OnHistoricoExportacao(this, new HistoricoSincronizacaoEventArgs("Erro: " + ex.Message));
+                ApagarTemporario();
                 throw;
             }
 
@@ -338,6 +340,7 @@ namespace SFVMobile.RegraNegocio
             catch (Exception ex)
             {
                 OnHistoricoExportacao(this, new HistoricoSincronizacaoEventArgs("Erro: " + ex.Message));
+                ApagarTemporario();
                 throw;
             }
             
