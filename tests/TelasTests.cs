@@ -583,7 +583,7 @@ namespace SFVMobile.Tests
             {
                 FTP ftp = new FTP();
                 ftp.Show();
-                Digitar(ftp, "Servidor_textBox", "10.0.0.9");
+                Digitar(ftp, "Servidor_textBox", "127.0.0.1");
                 Digitar(ftp, "Usuario_textBox", "loja");
                 Digitar(ftp, "Porta_textBox", "21a");
                 ftp.Menu.MenuItems[0].PerformClick();
