@@ -4,7 +4,7 @@
 # pacote_1_1.zip, then runs the program on Mono. The server stops when the program closes.
 set -e
 cd "$(dirname "$0")"
-dotnet build 003_SFVMobileMobile5/003_SFVMobileMobile5.csproj -nologo -v q
+dotnet build SFVMobile.Mobile5/SFVMobile.Mobile5.csproj -nologo -v q
 ftp=$(mktemp -d)
 (cd stubs/pacote && /usr/bin/python3 -c 'import glob, sys, zipfile
 with zipfile.ZipFile(sys.argv[1], "w", zipfile.ZIP_DEFLATED) as z:
