@@ -21,9 +21,9 @@ namespace Quatezo.IO
 		{
 		}
 
-		public DiskFileInfo(System.IO.FileSystemInfo f)
+		public DiskFileInfo(System.IO.FileSystemInfo info)
 		{
-			_info = f;
+			_info = info;
 			_attributes = _info.Attributes;
 			// Only files carry a length; directories keep -1.
 			System.IO.FileInfo fileInfo = _info as System.IO.FileInfo;
@@ -57,14 +57,13 @@ namespace Quatezo.IO
 		{
 			// Path.GetFullPath would throw on invalid characters, so such a path is kept as given.
 			_fullName = path.IndexOfAny(Path.GetInvalidPathChars()) != -1 ? path : Path.GetFullPath(path);
-			string fullPath = path;
 			int separatorIndex;
 			char[] separators = new char[]
 			{
 				'\\',
 				'/'
 			};
-			separatorIndex = fullPath.LastIndexOfAny(separators);
+			separatorIndex = path.LastIndexOfAny(separators);
 			// The name is the text after the last '\' or '/'; "a\b.txt" gives "b.txt".
 			_name = separatorIndex == -1 ? path : path.Substring(separatorIndex + 1);
 			_attributes = attrs;
@@ -134,7 +133,7 @@ namespace Quatezo.IO
 			get {
 				// Anything lacking the Directory flag counts as a file, so IsFile and IsDirectory
 				// are never both true.
-				return (_attributes & FileAttributes.Directory) == (FileAttributes)0;
+				return (_attributes & FileAttributes.Directory) == 0;
 			}
 		}
 
