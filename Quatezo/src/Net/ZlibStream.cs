@@ -35,10 +35,10 @@ namespace Quatezo.Net
 				// so the caller's choice has no effect here.
 				m_Stream = new ZlibOutputStream(stream, false);
 				// ZLIB stream conventions:
-				stream.WriteByte((byte)0x58);
+				stream.WriteByte(0x58);
 				// These two bytes are written straight to the underlying stream, not through the
 				// compressor, so they form a header ahead of the compressed data.
-				stream.WriteByte((byte)0x85);
+				stream.WriteByte(0x85);
 			}
 			else
 			{
