@@ -251,7 +251,7 @@ namespace SFVMobile.CamadaPersistencia
             get { return this.vlimitecompramotivo; }
             set
             {
-                if (value.Length > 536870911)
+                if (value.Length > tabela.PadraoTEXT)
                     throw new ArgumentException("Motivo Bloquear Limite Compra é maior que o tamanho permitido.");
                 else
                     this.vlimitecompramotivo = EscapeString(value);

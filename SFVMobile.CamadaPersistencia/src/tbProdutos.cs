@@ -111,8 +111,9 @@ namespace SFVMobile.CamadaPersistencia
 				return this.vespecificacoes; 
 			} 
 			set {
-				// 536870911 is 2^29 - 1, which means this field has no practical length limit.
-				if (value.Length > 536870911)
+				// PadraoTEXT is 536870911, 2^29 - 1, which means this field has no practical length
+				// limit.
+				if (value.Length > PadraoTEXT)
 				{
 					throw new System.ArgumentException("Especificações maior que o tamanho permitido.");
 				} else {
