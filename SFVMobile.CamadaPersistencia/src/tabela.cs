@@ -126,7 +126,7 @@ namespace SFVMobile.CamadaPersistencia
                             // catch swallows it, and the field is left out.
                             if (i < DsComparacao.Tables[0].Rows[0].ItemArray.Length)
                             {
-                                VlComparacao = ((object[])DsComparacao.Tables[0].Rows[0].ItemArray)[i].ToString();
+                                VlComparacao = DsComparacao.Tables[0].Rows[0].ItemArray[i].ToString();
                                 vDiferencaEncontrada = true;
                                 break;
                             }

@@ -488,7 +488,7 @@ namespace SFVMobile.CamadaPersistencia
                         this.EscapeDecimalSeparator(this.vlimitecompra.ToString()) + ", " +
                         this.vclientebloqueado.ToString() + "," +
                         this.SQLPadraoString(this.vmotivobloquear) + "," +
-                        this.SQLPadraoString(this.vlimitecompramotivo.ToString()) + ", " +
+                        this.SQLPadraoString(this.vlimitecompramotivo) + ", " +
                         this.vvendedor.ToString() + "," +
                         this.SQLPadraoString(this.vtelefone1) + "," +
                         this.SQLPadraoString(this.vtelefone2) + "," +

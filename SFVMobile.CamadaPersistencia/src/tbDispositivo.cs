@@ -506,7 +506,7 @@ namespace SFVMobile.CamadaPersistencia
             get { return vconredeguid; }
             set
             {
-                if (value.ToString().Length <= 255)
+                if (value.Length <= 255)
                     vconredeguid = EscapeString(value);
                 else
                     throw new ArgumentException("Campo GUID Conexão de Rede maior que o tamanho permitido.");
@@ -584,7 +584,7 @@ namespace SFVMobile.CamadaPersistencia
             MontaAtualizaCampoUpdate("idempresa", vidempresa, ds);
             MontaAtualizaCampoUpdate("razaosocial", vrazaosocial, ds);
             MontaAtualizaCampoUpdate("cadcli", vcadcli, ds);
-            MontaAtualizaCampoUpdate("formacadcli", vformacadcli.ToString(), ds);
+            MontaAtualizaCampoUpdate("formacadcli", vformacadcli, ds);
             MontaAtualizaCampoUpdate("codcli_inicio", vcodcli_inicio, ds);
             MontaAtualizaCampoUpdate("codcli_final", vcodcli_final, ds);
             MontaAtualizaCampoUpdate("upcadcli", vupcadcli, ds);
@@ -596,8 +596,8 @@ namespace SFVMobile.CamadaPersistencia
             MontaAtualizaCampoUpdate("descfinalpedido", vdescfinalpedido, ds);
             MontaAtualizaCampoUpdate("uppedido", vuppedido, ds);
             MontaAtualizaCampoUpdate("editpedido", veditpedido, ds);
-            MontaAtualizaCampoUpdate("clicappesq", vclicappesq.ToString(), ds);
-            MontaAtualizaCampoUpdate("pedidocampopesq", vpedidocampopesq.ToString(), ds);
+            MontaAtualizaCampoUpdate("clicappesq", vclicappesq, ds);
+            MontaAtualizaCampoUpdate("pedidocampopesq", vpedidocampopesq, ds);
             MontaAtualizaCampoUpdate("forma_pagamento", vforma_pagamento, ds);
             MontaAtualizaCampoUpdate("codigoresponsavel", vcodigoresponsavel, ds);
             MontaAtualizaCampoUpdate("nomeresponsavel", vnomeresponsavel, ds);
@@ -709,7 +709,7 @@ namespace SFVMobile.CamadaPersistencia
             DataSet ds = Database.Query("SELECT id FROM dispositivo");
             int vretorno = 0;
             if (ds.Tables[0].Rows.Count > 0)
-                vretorno = int.Parse((ds.Tables[0].Rows[0].ItemArray)[0].ToString());
+                vretorno = int.Parse(ds.Tables[0].Rows[0].ItemArray[0].ToString());
             return vretorno;
         }
 
@@ -718,7 +718,7 @@ namespace SFVMobile.CamadaPersistencia
             DataSet ds = Database.Query("SELECT idempresa FROM dispositivo");
             int vretorno = 0;
             if (ds.Tables[0].Rows.Count > 0)
-                vretorno = int.Parse((ds.Tables[0].Rows[0].ItemArray)[0].ToString());
+                vretorno = int.Parse(ds.Tables[0].Rows[0].ItemArray[0].ToString());
             return vretorno;
         }
 

@@ -302,7 +302,7 @@ namespace SFVMobile.CamadaPersistencia
             MontaAtualizaCampoUpdate("valor_bruto", vvalor_bruto, _dados);
             MontaAtualizaCampoUpdate("valor_desconto", vvalor_desconto, _dados);
             MontaAtualizaCampoUpdate("porcentagem_desconto", vporcentagem_desconto, _dados);
-            MontaAtualizaCampoUpdate("status", vstatus.ToString(), _dados);
+            MontaAtualizaCampoUpdate("status", vstatus, _dados);
             MontaAtualizaCampoUpdate("obs", vobs, _dados);
             if (Database.ComandoTexto != "")
             {

@@ -74,7 +74,7 @@ namespace SFVMobile.CamadaPersistencia
             DataSet _dados = SelectByID(vid);
             Database.ComandoTexto = "";
             MontaAtualizaCampoUpdate("descricao", vdescricao, _dados);
-            MontaAtualizaCampoUpdate("tipopreco", vtipopreco.ToString(), _dados);
+            MontaAtualizaCampoUpdate("tipopreco", vtipopreco, _dados);
             // Returns false when nothing changed, as with forma_pagamento.
             if (Database.ComandoTexto != "")
             {

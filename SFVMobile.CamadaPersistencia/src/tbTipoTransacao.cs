@@ -90,7 +90,7 @@ namespace SFVMobile.CamadaPersistencia
             Database.ComandoTexto = "";
             
             MontaAtualizaCampoUpdate("descricao", vdescricao, ds);
-            MontaAtualizaCampoUpdate("tipotransacao", vtipotransacao.ToString(), ds);
+            MontaAtualizaCampoUpdate("tipotransacao", vtipotransacao, ds);
             // The number is passed as text, so the comparison with the stored row uses its string
             // form.
             MontaAtualizaCampoUpdate("idtiposaida", vtiposaida + "", ds);
