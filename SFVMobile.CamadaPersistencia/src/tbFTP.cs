@@ -172,7 +172,7 @@ namespace SFVMobile.CamadaPersistencia
             // and usuario are not compared because they form the key.
             DataSet data = SelectByServidorUsuario(vservidor, vusuario);
             // Returns true when nothing changed and no statement is run.
-            bool func = true;
+            bool retorno = true;
 
             // Clears the text left behind by the SELECT above, because MontaAtualizaCampoUpdate
             // appends to ComandoTexto.
@@ -189,9 +189,9 @@ namespace SFVMobile.CamadaPersistencia
                 // through SQLPadraoString.
                 Database.ComandoTexto = "UPDATE ftp SET " + Database.ComandoTexto + " WHERE (servidor = '" + EscapeSqlLiteral(vservidor) + "') AND (usuario = '" + EscapeSqlLiteral(vusuario) + "')";
                 Database.ModoTransacional = this.ModoTransacional;
-                func = Database.NonQuery();
+                retorno = Database.NonQuery();
             }
-            return func;
+            return retorno;
         }
 
         public bool Delete(string pservidor, string pusuario)

@@ -110,7 +110,7 @@ namespace SFVMobile.CamadaPersistencia
             DataSet data = SelectByID(vcodigo);
             // Unlike tbFTP.Update, this returns false when nothing changed and no statement is
             // run.
-            bool func = false;
+            bool retorno = false;
 
             Database.ComandoTexto = "";
             MontaAtualizaCampoUpdate("uf", vuf, data);
@@ -121,9 +121,9 @@ namespace SFVMobile.CamadaPersistencia
             {
                 Database.ComandoTexto = "UPDATE municipio SET " + Database.ComandoTexto + " WHERE (codigo = " + vcodigo + ")";
                 Database.ModoTransacional = this.ModoTransacional;
-                func = Database.NonQuery();
+                retorno = Database.NonQuery();
             }
-            return func;
+            return retorno;
 
 
         }

@@ -235,7 +235,7 @@ namespace SFVMobile.CamadaPersistencia
         {
             // SelectById returns every column except id, so each field below can be compared.
             DataSet data = SelectById(vid);
-            bool func = false;
+            bool retorno = false;
 
             Database.ComandoTexto = "";
 
@@ -256,9 +256,9 @@ namespace SFVMobile.CamadaPersistencia
             {
                 Database.ComandoTexto = "UPDATE pedido_itens SET " + Database.ComandoTexto + " WHERE (id = " + vid + ")";
                 Database.ModoTransacional = this.ModoTransacional;
-                func = Database.NonQuery();
+                retorno = Database.NonQuery();
             }
-            return func;
+            return retorno;
 
         }
 
