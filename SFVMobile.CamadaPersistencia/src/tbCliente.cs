@@ -251,7 +251,7 @@ namespace SFVMobile.CamadaPersistencia
             get { return this.vlimitecompramotivo; }
             set
             {
-                if (value.Length > 536870911)
+                if (value.Length > tabela.PadraoTEXT)
                     throw new ArgumentException("Motivo Bloquear Limite Compra é maior que o tamanho permitido.");
                 else
                     this.vlimitecompramotivo = EscapeString(value);
@@ -488,7 +488,7 @@ namespace SFVMobile.CamadaPersistencia
                         this.EscapeDecimalSeparator(this.vlimitecompra.ToString()) + ", " +
                         this.vclientebloqueado.ToString() + "," +
                         this.SQLPadraoString(this.vmotivobloquear) + "," +
-                        this.SQLPadraoString(this.vlimitecompramotivo.ToString()) + ", " +
+                        this.SQLPadraoString(this.vlimitecompramotivo) + ", " +
                         this.vvendedor.ToString() + "," +
                         this.SQLPadraoString(this.vtelefone1) + "," +
                         this.SQLPadraoString(this.vtelefone2) + "," +
