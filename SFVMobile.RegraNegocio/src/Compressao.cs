@@ -21,14 +21,12 @@ namespace SFVMobile.RegraNegocio
                         // and other files are ignored. An empty folder still produces an empty
                         // package.
                         string[] arquivos = Directory.GetFiles(Diretorio, "*.xml");
-                        string file;
                         //Percorrendo todos os arquivos da pasta
                         foreach (string item in arquivos)
                         {
-                            file = item;
                             // Every file goes to the archive root, so files with the same name
                             // would collide.
-                            zipFile.AddFile(file, "\\");
+                            zipFile.AddFile(item, "\\");
                         }
                         // The package is written next to the executing assembly, not inside
                         // Diretorio. PathPacote is a name relative to that folder.

@@ -454,12 +454,11 @@ namespace SFVMobile.RegraNegocio
         /// </summary>
         private int BoolToInt(bool valor)
         {
-            bool bool_true = true;
             int resultado = -1;
             switch (valor)
             {
                 case false: resultado = 0; break;
-                case true: if (valor == bool_true) resultado = 1; break;
+                case true: resultado = 1; break;
             }
             return resultado;
         }

@@ -120,7 +120,6 @@ namespace SFVMobile.RegraNegocio
         /// </summary>
         private int BoolToInt(bool valor)
         {
-            bool sim = true;
             int result = -1;
 
             switch (valor)
@@ -129,8 +128,7 @@ namespace SFVMobile.RegraNegocio
                     result = 0;
                     break;
                 case true:
-                    if (valor == sim)
-                        result = 1;
+                    result = 1;
                     break;
             }
             return result;

@@ -131,7 +131,6 @@ namespace SFVMobile.RegraNegocio
                     vfc_origem = enumeradores.OrigemAcao.PreçoUnitário;
                 }
 
-                double valor_anterior = vvalor_desconto;
                 vvalor_desconto = value;
 
                 if (vfc_origem == enumeradores.OrigemAcao.PreçoUnitário)
@@ -166,9 +165,7 @@ namespace SFVMobile.RegraNegocio
                     {
                         if (varredondadesconto)
                         {
-                            Calculos.CalculosValores cv = new Calculos.CalculosValores();
-
-                            cv = Calculos.CalcularPrecoLiquidoComCorrecaoDesconto(vvalor_bruto, vporcentagem_desconto);
+                            Calculos.CalculosValores cv = Calculos.CalcularPrecoLiquidoComCorrecaoDesconto(vvalor_bruto, vporcentagem_desconto);
 
                             vvalor_desconto = cv.ValorLiquido;
                             vporcentagem_desconto = cv.Desconto;

@@ -99,8 +99,6 @@ namespace SFVMobile.RegraNegocio
                 if (vfc_origem == enumeradores.OrigemAcao.Nulo)
                     vfc_origem = enumeradores.OrigemAcao.PreçoUnitário;
 
-                    double vPrecoAntigo = vprecodesconto;
-
                     vprecodesconto = value;
 
                     if (SomaValorTotal(venumtipotransacao))
@@ -109,7 +107,7 @@ namespace SFVMobile.RegraNegocio
                         // the price. Otherwise the percentage would be overwritten while its own
                         // setter is running.
                         if (vfc_origem == enumeradores.OrigemAcao.PreçoUnitário)
-                            vdescontoporcentagem = (float)CalcularDescontoPeloPrecoUnitarioDesconto();
+                            vdescontoporcentagem = CalcularDescontoPeloPrecoUnitarioDesconto();
                         if (vfc_origem == enumeradores.OrigemAcao.PreçoUnitário || vfc_origem == enumeradores.OrigemAcao.Desconto)
                             CalcularTotalItem();
                     }
@@ -146,8 +144,7 @@ namespace SFVMobile.RegraNegocio
                         // branch, the total follows the new price unless PrecoTotal is driving.
                         if (varredondadesconto)
                         {
-                            Calculos.CalculosValores cc = new SFVMobile.RegraNegocio.Calculos.CalculosValores();
-                            cc = SFVMobile.RegraNegocio.Calculos.CalcularPrecoLiquidoComCorrecaoDesconto(vprecobruto, vdescontoporcentagem);
+                            Calculos.CalculosValores cc = SFVMobile.RegraNegocio.Calculos.CalcularPrecoLiquidoComCorrecaoDesconto(vprecobruto, vdescontoporcentagem);
                             vprecodesconto = cc.ValorLiquido;
                             vdescontoporcentagem = cc.Desconto;
                             if (vfc_origem == enumeradores.OrigemAcao.Desconto)

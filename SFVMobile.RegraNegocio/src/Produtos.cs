@@ -233,13 +233,12 @@ namespace SFVMobile.RegraNegocio
         /// </summary>
         private int BoolToInt(bool valor)
         {
-            bool V = true;
             int NumReturn = -1;
 
             switch (valor)
             {
                 case false: NumReturn = 0; break;
-                case true: if (valor == V) NumReturn = 1; break;
+                case true: NumReturn = 1; break;
             }
 
             return NumReturn;

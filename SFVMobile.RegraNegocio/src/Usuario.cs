@@ -118,7 +118,6 @@ namespace SFVMobile.RegraNegocio
 
         private int BoolToInt(bool valor)
         {
-            bool sim = true;
             int result = -1;
 
             switch (valor)
@@ -127,8 +126,7 @@ namespace SFVMobile.RegraNegocio
                     result = 0;
                     break;
                 case true:
-                    if (valor == sim)
-                        result = 1;
+                    result = 1;
                     break;
             }
             return result;
