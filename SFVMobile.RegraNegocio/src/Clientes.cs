@@ -905,7 +905,7 @@ namespace SFVMobile.RegraNegocio
         {
             // Both indexes must be valid positions in their arrays, or an IndexOutOfRangeException
             // is thrown. The field passed on is the display text with spaces, not the enum name.
-            string campo = this.campospesquisa[CampoPesquisa].ToString();
+            string campo = this.campospesquisa[CampoPesquisa];
             string condicao = enumeradores.ClienteCondicoesPesquisa[CondicaoPesquisa];
             string[] fields = { "clientes.codigo", "clientes.nome_rasocial", "clientes.sobrenome_fantasia",
                                 "(municipio.nome+' - '+municipio.uf) AS localizacao" };

@@ -397,19 +397,19 @@ namespace SFVMobile.RegraNegocio
             string sDiretorioCorrente = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             // Packages are looked for in the application folder, not in Diretorio. This assumes
             // the package is saved there by Compressao.
-            Object[] arqs = Directory.GetFiles(sDiretorioCorrente + @"\","pct*.zip");
+            string[] arqs = Directory.GetFiles(sDiretorioCorrente + @"\","pct*.zip");
 
             if (arqs.Length > 0)
             {
                 for (int x = 0; x < arqs.Length; x++)
                 {
-                    if (File.Exists(arqs[x].ToString()))
+                    if (File.Exists(arqs[x]))
                     {
                         try
                         {
                             // A file that cannot be deleted is skipped, so one locked package does
                             // not stop the cleanup of the others.
-                            File.Delete(arqs[x].ToString());
+                            File.Delete(arqs[x]);
                         }
                         catch
                         {

@@ -282,16 +282,16 @@ namespace SFVMobile.RegraNegocio
                                                 p.PedidoAutoIniciarProduto = _childrens.Item(i).InnerText == "1";
                                                 break;
                                             case "codigoresponsavel":
-                                                p.CodigoResponsavel = Int32.Parse(_childrens.Item(i).InnerText.ToString());
+                                                p.CodigoResponsavel = Int32.Parse(_childrens.Item(i).InnerText);
                                                 break;
                                             case "nomeresponsavel":
-                                                p.NomeResponsavel = _childrens.Item(i).InnerText.ToString();
+                                                p.NomeResponsavel = _childrens.Item(i).InnerText;
                                                 break;
                                             case "condpesqcliente":
-                                                p.CondicaoPesquisaCliente = _childrens.Item(i).InnerText.ToString();
+                                                p.CondicaoPesquisaCliente = _childrens.Item(i).InnerText;
                                                 break;
                                             case "condpesqproduto":
-                                                p.CondicaoPesquisaProduto = _childrens.Item(i).InnerText.ToString();
+                                                p.CondicaoPesquisaProduto = _childrens.Item(i).InnerText;
                                                 break;
                                             case "filtragemsimples":
                                                 p.FiltragemSimples = _childrens.Item(i).InnerText == "1";

@@ -155,7 +155,7 @@ namespace SFVMobile.RegraNegocio
                     IndexCampo = -1;
                     for (int i = 0; i < i1.Length; i++)
                     {
-                        if (i1[i].ToString() == Campo)
+                        if (i1[i] == Campo)
                         {
                             IndexCampo = i;
                             break;

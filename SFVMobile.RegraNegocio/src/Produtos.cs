@@ -448,8 +448,8 @@ namespace SFVMobile.RegraNegocio
         /// </summary>
         public DataSet ListagemProdutos(int CampoPesquisa, int CondicaoPesquisa, string Termo)
         {
-            string campo = campospesquisa[CampoPesquisa].ToString();
-            string condicao = enumeradores.ProdutosCondicoesPesquisa[CondicaoPesquisa].ToString();
+            string campo = campospesquisa[CampoPesquisa];
+            string condicao = enumeradores.ProdutosCondicoesPesquisa[CondicaoPesquisa];
 
             // These column names are passed to SelectByParam together with the display labels. The
             // display labels, not these names, select the field.
@@ -502,7 +502,7 @@ namespace SFVMobile.RegraNegocio
         /// </summary>
         public enumeradores.ProdutoCamposPesquisa CampoPesquisaPreferencial(string CampoPesquisaDisplay)
         {
-            enumeradores.ProdutoCamposPesquisa pcpReturn = new enumeradores.ProdutoCamposPesquisa();
+            enumeradores.ProdutoCamposPesquisa pcpReturn = enumeradores.ProdutoCamposPesquisa.Código_interno;
 
             switch (CampoPesquisaDisplay)
             {
