@@ -10,11 +10,11 @@ namespace SFVMobile.RegraNegocio
     /// </summary>
     public class Debugando
     {
-        private string b;
+        private string descricao;
         public string Descricao
         {
-            get { return b; }
-            set { b = value; }
+            get { return descricao; }
+            set { descricao = value; }
         }
 
         /// <summary>

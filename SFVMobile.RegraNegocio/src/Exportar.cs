@@ -146,8 +146,8 @@ namespace SFVMobile.RegraNegocio
         /// </summary>
         private void Cliente()
         {
-            Clientes objv = new Clientes();
-            DataSet ds = objv.ListagemModificados();
+            Clientes objc = new Clientes();
+            DataSet ds = objc.ListagemModificados();
 
 
             if (ds.Tables[0].Rows.Count > 0)
@@ -272,7 +272,7 @@ namespace SFVMobile.RegraNegocio
                             {
                                 if (dsitem.Tables[0].Rows[x].ItemArray[j].ToString() != "")
                                 {
-                                    String valor1 = dsitem.Tables[0].Rows[x].ItemArray[j].ToString();
+                                    String valorItem = dsitem.Tables[0].Rows[x].ItemArray[j].ToString();
 
                                     switch (dsitem.Tables[0].Columns[j].ColumnName)
                                     {
@@ -280,12 +280,12 @@ namespace SFVMobile.RegraNegocio
                                             // The decimal point in the discount is turned into a
                                             // comma, so "12.5" becomes "12,5", matching the
                                             // Brazilian format used for the order dates.
-                                            valor1 = valor1.Replace(".", ",");
+                                            valorItem = valorItem.Replace(".", ",");
                                             break;
                                     }
 
 
-                                    oXML.WriteElementString(dsitem.Tables[0].Columns[j].ColumnName, valor1);
+                                    oXML.WriteElementString(dsitem.Tables[0].Columns[j].ColumnName, valorItem);
                                 }
                             }
                             oXML.WriteEndElement();
@@ -364,12 +364,12 @@ namespace SFVMobile.RegraNegocio
             // Starts from the two fixed steps counted in Processar: the package step and the
             // temporary-file step. Each enabled export adds one, so with both flags set the total
             // is 4, and with neither it is 2.
-            Int32 w = this.vtotalprocesso;
+            Int32 total = this.vtotalprocesso;
             if (this.vflagCliente)
-                w += 1;
+                total += 1;
             if (this.vflagPedidos)
-                w += 1;
-            return w;
+                total += 1;
+            return total;
         }
 
         private void CompactarArquivos()

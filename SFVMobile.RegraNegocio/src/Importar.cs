@@ -152,8 +152,8 @@ namespace SFVMobile.RegraNegocio
 
             if (b == false)
             {
-                int e = 0;
-                string r = "";
+                int idempresa = 0;
+                string razaosocial = "";
 
                 // Company ID and name are taken by position: the first child is the ID and the
                 // second is the name. If the file is missing, they stay 0 and empty.
@@ -167,8 +167,8 @@ namespace SFVMobile.RegraNegocio
 
                     // A non-numeric first child throws here, outside any try block, and the
                     // exception leaves this method.
-                    e = Int32.Parse(_childrens.Item(0).InnerText);
-                    r = _childrens.Item(1).InnerText;
+                    idempresa = Int32.Parse(_childrens.Item(0).InnerText);
+                    razaosocial = _childrens.Item(1).InnerText;
                 }
 
                 if (File.Exists(this.vdiretorio + "\\dispositivo.xml"))
@@ -318,8 +318,8 @@ namespace SFVMobile.RegraNegocio
 
                         try
                         {
-                            p.IDEmpresa = e;
-                            p.RazaoSocial = r;
+                            p.IDEmpresa = idempresa;
+                            p.RazaoSocial = razaosocial;
 
                             // p is newly built here, so the branch depends on what the Dispositivo
                             // constructor leaves in ID. Either way, the ID is forced to this
@@ -752,12 +752,12 @@ namespace SFVMobile.RegraNegocio
                                 p.DataUltimaAtualizacao = DateTime.Now;
                             }
 
-                            Produtos p1 = new Produtos();
-                            p1.CarregarDados(p.CodigoInterno);
+                            Produtos gravado = new Produtos();
+                            gravado.CarregarDados(p.CodigoInterno);
 
                             // Equal or older incoming dates are skipped without an error, and they
                             // do not set b to false.
-                            if (p1.DataUltimaAtualizacao < p.DataUltimaAtualizacao)
+                            if (gravado.DataUltimaAtualizacao < p.DataUltimaAtualizacao)
                                 p.Editar();
                         }
                         else
@@ -1293,15 +1293,15 @@ namespace SFVMobile.RegraNegocio
         /// </summary>
         private int TotalProcesso()
         {
-            int v = 0;
+            int total = 0;
 
-            if (vflagDispositivo) v = v + 1;
-            if (vflagFTP) v = v + 1;
-            if (vflagCliente) v = v + 1;
-            if (vflagProdutos) v = v + 1;
-            if (vflagTipoTransacao) v = v + 1;
+            if (vflagDispositivo) total = total + 1;
+            if (vflagFTP) total = total + 1;
+            if (vflagCliente) total = total + 1;
+            if (vflagProdutos) total = total + 1;
+            if (vflagTipoTransacao) total = total + 1;
 
-            return v;
+            return total;
         }
 
         
@@ -1401,8 +1401,8 @@ namespace SFVMobile.RegraNegocio
         {           
             OnHistoricoImportacao(this, new SFVMobile.RegraNegocio.Eventos.HistoricoSincronizacaoEventArgs("Excluir Pacotes Locais"));
 
-            PacotesAtualizacao p0 = new PacotesAtualizacao();
-            DataSet d = p0.CarregarListaSoProcessado();
+            PacotesAtualizacao pacotes = new PacotesAtualizacao();
+            DataSet d = pacotes.CarregarListaSoProcessado();
 
             string path = pathapp +  "\\";
 

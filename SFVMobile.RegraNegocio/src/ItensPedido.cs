@@ -54,10 +54,10 @@ namespace SFVMobile.RegraNegocio
             {
                 vTipoPreco = value;
 
-                RegraNegocio.TipoPreco tf = new TipoPreco();
-                tf.CarregarTipoPreco(vTipoPreco);
-                vTipoPrecoEnum = tf.Tipo;
-                TipoPrecoDescricao = tf.Descricao;
+                RegraNegocio.TipoPreco tp = new TipoPreco();
+                tp.CarregarTipoPreco(vTipoPreco);
+                vTipoPrecoEnum = tp.Tipo;
+                TipoPrecoDescricao = tp.Descricao;
             }
         }
 

@@ -321,9 +321,9 @@ namespace SFVMobile.RegraNegocio
                 PedidoTemporario pt = new PedidoTemporario();
                 pt.AdicionarDadosPedido(Campo, Valor);
             }
-            catch (Exception p)
+            catch (Exception ex)
             {
-                throw new Exception(p.Message);
+                throw new Exception(ex.Message);
             }
         }
 

@@ -622,32 +622,32 @@ namespace SFVMobile.RegraNegocio
         }
         public enumeradores.GeneroProdutoVenda DisplayGeneroVenda__ToEnumGeneroVenda(string valor)
         {
-            enumeradores.GeneroProdutoVenda x = enumeradores.GeneroProdutoVenda.Individual;
+            enumeradores.GeneroProdutoVenda genero = enumeradores.GeneroProdutoVenda.Individual;
 
             // Comparison ignores case and surrounding spaces. Any text other than "fardo/caixa"
             // maps to Individual.
             if (valor.Trim().ToLower() == "fardo/caixa")
             {
-                x = enumeradores.GeneroProdutoVenda.Coletivo;
+                genero = enumeradores.GeneroProdutoVenda.Coletivo;
             }
 
-            return x;
+            return genero;
         }
         public string EnumGeneroVenda__ToDisplayGeneroVenda(enumeradores.GeneroProdutoVenda valor)
         {
-            string x = "";
+            string display = "";
 
             switch (valor)
             {
                 case enumeradores.GeneroProdutoVenda.Individual:
-                    x = "Unitário";
+                    display = "Unitário";
                     break;
                 case enumeradores.GeneroProdutoVenda.Coletivo:
-                    x = "Fardo/Caixa";
+                    display = "Fardo/Caixa";
                     break;
             }
 
-            return x;
+            return display;
         }
         #endregion
 

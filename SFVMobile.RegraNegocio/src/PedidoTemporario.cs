@@ -24,25 +24,25 @@ namespace SFVMobile.RegraNegocio
         private class DadosArquivo
         {
 
-            private string c;
+            private string vcolunacabecalho;
             public string ColunaCabecalho
             {
-                get { return c; }
-                set { c = value; }
+                get { return vcolunacabecalho; }
+                set { vcolunacabecalho = value; }
             }
 
-            private string d;
+            private string vdadoscabecalho;
             public string DadosCabecalho
             {
-                get { return d; }
-                set { d = value; }
+                get { return vdadoscabecalho; }
+                set { vdadoscabecalho = value; }
             }
 
-            private System.Collections.Generic.List<System.Text.StringBuilder> f;
+            private System.Collections.Generic.List<System.Text.StringBuilder> vdadositens;
             public System.Collections.Generic.List<System.Text.StringBuilder> DadosItens
             {
-                get { return f; }
-                set { f = value; }
+                get { return vdadositens; }
+                set { vdadositens = value; }
             }
 
 
@@ -151,11 +151,11 @@ namespace SFVMobile.RegraNegocio
                 else
                 {
                     //Ja Exite o Cabeçalho, vai Editar o valor
-                    string[] i1 = SepararRegistros(da.ColunaCabecalho);
+                    string[] colunas = SepararRegistros(da.ColunaCabecalho);
                     IndexCampo = -1;
-                    for (int i = 0; i < i1.Length; i++)
+                    for (int i = 0; i < colunas.Length; i++)
                     {
-                        if (i1[i] == Campo)
+                        if (colunas[i] == Campo)
                         {
                             IndexCampo = i;
                             break;
@@ -165,10 +165,10 @@ namespace SFVMobile.RegraNegocio
                     if (IndexCampo >= 0)
                     {
                         //Dividi os Campos de Dados
-                        string[] i2 = SepararRegistros(da.DadosCabecalho);
+                        string[] dados = SepararRegistros(da.DadosCabecalho);
 
                         string txt = string.Empty;
-                        for (int i = 0; i < i2.Length; i++)
+                        for (int i = 0; i < dados.Length; i++)
                         {
                             // Separator before every field but the first rebuilds the line with
                             // the same field count.
@@ -176,7 +176,7 @@ namespace SFVMobile.RegraNegocio
                             if (i == IndexCampo)
                                 txt = txt + CodificarValor(Valor);
                             else
-                                txt = txt + i2[i];
+                                txt = txt + dados[i];
                         }
                         da.DadosCabecalho = txt;
                     }
@@ -352,9 +352,9 @@ namespace SFVMobile.RegraNegocio
                         // when read back.
                         if (line != string.Empty)
                         {
-                            StringBuilder line2 = new StringBuilder();
-                            line2.Append(line);
-                            da.DadosItens.Add(line2);
+                            StringBuilder linhaItem = new StringBuilder();
+                            linhaItem.Append(line);
+                            da.DadosItens.Add(linhaItem);
                         }
                     }
                 }
@@ -442,39 +442,39 @@ namespace SFVMobile.RegraNegocio
             {   
                 DadosArquivo da = LerArquivo(pathfile0); 
 
-                string[] lista1 = SepararRegistros(da.ColunaCabecalho); // Cabeçalho Descrições
-                string[] lista2 = SepararRegistros(da.DadosCabecalho);// Cabeçalho Dados
+                string[] colunas = SepararRegistros(da.ColunaCabecalho); // Cabeçalho Descrições
+                string[] dados = SepararRegistros(da.DadosCabecalho);// Cabeçalho Dados
                 
-                for (int i = 0; i < lista1.Length; i++)
+                for (int i = 0; i < colunas.Length; i++)
                 {
-                    switch (lista1[i].ToLower())
+                    switch (colunas[i].ToLower())
                     {
                         case "id_cliente":
-                            p.IDCliente = int.Parse(lista2[i]);
+                            p.IDCliente = int.Parse(dados[i]);
                             break;
                         case "comprador":
-                            p.Comprador = DecodificarValor(lista2[i]);
+                            p.Comprador = DecodificarValor(dados[i]);
                             break;
                         case "id_formapagamento":
-                            p.IdFormapagamento = int.Parse(lista2[i]);
+                            p.IdFormapagamento = int.Parse(dados[i]);
                             break;
                         case "prazopagamento":
-                            p.PrazoPagamento = int.Parse(lista2[i]);
+                            p.PrazoPagamento = int.Parse(dados[i]);
                             break;
                         case "valor_minimo":
-                            p.ValorMinimo = double.Parse(lista2[i]);
+                            p.ValorMinimo = double.Parse(dados[i]);
                             break;
                         case "valor_bruto":
-                            p.ValorBruto = double.Parse(lista2[i]);
+                            p.ValorBruto = double.Parse(dados[i]);
                             break;
                         case "valor_desconto":
-                            p.ValorDesconto = double.Parse(lista2[i]);
+                            p.ValorDesconto = double.Parse(dados[i]);
                             break;                        
                         case "porcentagem_desconto":
-                            p.PorcentagemDesconto = float.Parse(lista2[i]);
+                            p.PorcentagemDesconto = float.Parse(dados[i]);
                             break;
                         case "obs":
-                            p.Observacoes = DecodificarValor(lista2[i]);
+                            p.Observacoes = DecodificarValor(dados[i]);
                             break;
                     }
                 }
@@ -494,13 +494,13 @@ namespace SFVMobile.RegraNegocio
             {
                 DadosArquivo da = LerArquivo(pathfile0);
 
-                System.Collections.Generic.List<StringBuilder> IT = da.DadosItens;
+                System.Collections.Generic.List<StringBuilder> itens = da.DadosItens;
 
-                for (int i = 0; i < IT.Count; i++)
+                for (int i = 0; i < itens.Count; i++)
                 {
                     ItensPedido ip = new ItensPedido();
 
-                    string[] arrayStr = SepararRegistros(IT[i].ToString());
+                    string[] arrayStr = SepararRegistros(itens[i].ToString());
 
                     ip.ID = int.Parse(arrayStr[0]);
                     ip.IdProduto = int.Parse(arrayStr[1]);

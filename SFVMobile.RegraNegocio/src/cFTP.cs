@@ -92,7 +92,7 @@ namespace SFVMobile.RegraNegocio
         /// Remaining retry budget for a failed download, shared by the recursive retries and reset
         /// to 5 at the start of BaixarPacote and after each file.
         /// </summary>
-        private int bfc = 5;
+        private int vtentativas_restantes = 5;
 
         #region Construtores...
 
@@ -169,7 +169,7 @@ namespace SFVMobile.RegraNegocio
         {
             List<string> resultado = new List<string>();
 
-            bool codico = true;
+            bool conectou = true;
 
             if (!Conectado)
             {
@@ -179,24 +179,24 @@ namespace SFVMobile.RegraNegocio
                 }
                 catch
                 {
-                    codico = false;
+                    conectou = false;
                 }
             }
 
-            if (codico)
+            if (conectou)
             {
-                string[] pct;
+                string[] partes;
                 PacotesAtualizacao pacote;
                 foreach (FtpFileInfo fileInfo in vftp.ListDirectory(this.Diretorio))
                 {
                     if (fileInfo.IsFile)
                     {
-                        pct = fileInfo.Name.Split('_');
-                        if (pct[0]=="pacote")
+                        partes = fileInfo.Name.Split('_');
+                        if (partes[0]=="pacote")
                         {
                             // Split on '_' assumes a second part exists. A file named just
                             // "pacote" would throw an IndexOutOfRangeException here.
-                            if (pct[1].ToLower() == cod_disp.ToString().ToLower())
+                            if (partes[1].ToLower() == cod_disp.ToString().ToLower())
                             {
                                 //PROCESSAR PACOTES...
                                 try
@@ -247,7 +247,7 @@ namespace SFVMobile.RegraNegocio
         {
             bool resultado = true;
             // A download that failed with every retry left the budget at 0.
-            bfc = 5;
+            vtentativas_restantes = 5;
 
             try
             {
@@ -282,7 +282,7 @@ namespace SFVMobile.RegraNegocio
                             throw new ArgumentException(ex.Message);
                         }
                         // Restores the retry budget so each file gets its own 5 retries.
-                        bfc = 5;
+                        vtentativas_restantes = 5;
                     }
                 }
                 else
@@ -296,8 +296,8 @@ namespace SFVMobile.RegraNegocio
 
         /// <summary>
         /// Downloads one file in binary mode from Diretorio. On failure it retries recursively
-        /// while bfc is above 0, so there are at most 6 attempts in all, and only the last error is
-        /// thrown.
+        /// while vtentativas_restantes is above 0, so there are at most 6 attempts in all, and
+        /// only the last error is thrown.
         /// </summary>
         private void procBaixarPacote(string PathOrigem, string PathDestino)
         {
@@ -331,9 +331,9 @@ namespace SFVMobile.RegraNegocio
                     }
                     catch (Exception ex)
                     {
-                        if (bfc > 0)
+                        if (vtentativas_restantes > 0)
                         {
-                            bfc--;
+                            vtentativas_restantes--;
                             procBaixarPacote(PathOrigem, PathDestino);
                         }
                         else
