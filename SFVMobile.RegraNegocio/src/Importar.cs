@@ -1419,9 +1419,9 @@ namespace SFVMobile.RegraNegocio
                         p.CarregarPacote(Int32.Parse(d.Tables[0].Rows[i].ItemArray[0].ToString()));
                         p.MarcarDeletadoLocal();
                     }
-                    catch (Exception exs)
+                    catch (Exception ex)
                     {
-                        this.OnHistoricoImportacao(this, new SFVMobile.RegraNegocio.Eventos.HistoricoSincronizacaoEventArgs("Erro " + exs.Message));
+                        this.OnHistoricoImportacao(this, new SFVMobile.RegraNegocio.Eventos.HistoricoSincronizacaoEventArgs("Erro " + ex.Message));
                     }
                 }
             }
@@ -1434,9 +1434,9 @@ namespace SFVMobile.RegraNegocio
                     Directory.Delete(path + "importar\\");
                 }
             }
-            catch (Exception exs1)
+            catch (Exception ex)
             {
-                this.OnHistoricoImportacao(this, new SFVMobile.RegraNegocio.Eventos.HistoricoSincronizacaoEventArgs(exs1.Message));
+                this.OnHistoricoImportacao(this, new SFVMobile.RegraNegocio.Eventos.HistoricoSincronizacaoEventArgs(ex.Message));
             }
         }
 
