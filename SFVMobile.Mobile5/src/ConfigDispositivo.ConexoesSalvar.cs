@@ -6,7 +6,7 @@ using SFVMobile.RegraNegocio;
 namespace SFVMobile.Mobile5
 {
 	/// <summary>
-	/// The rest of ConfigDispositivo (see ConfigDispositivo_opt.cs): the preferred-connection list
+	/// The rest of ConfigDispositivo (see ConfigDispositivo.Tela.cs): the preferred-connection list
 	/// and the saving of the screen's values.
 	/// </summary>
 	public partial class ConfigDispositivo
