@@ -26,7 +26,7 @@ namespace SFVMobile.Mobile5
         private bool fc_AutoStart = false;
         private cFTP cFTP = new cFTP();
         private DataSet ds = new DataSet();
-        private int t;
+        private int vCodigoDispositivo;
 
         public BaixarPacote()
 		{
@@ -147,8 +147,8 @@ namespace SFVMobile.Mobile5
 
         public int CodigoDispositivo
         {
-            get { return t; }
-            set { t = value; }
+            get { return vCodigoDispositivo; }
+            set { vCodigoDispositivo = value; }
         }
 
         private void Fechar()
@@ -184,7 +184,7 @@ namespace SFVMobile.Mobile5
                         cFTP.NumeroTentativas = int.Parse(ds.Tables[0].Rows[FTPcomboBox.SelectedIndex].ItemArray[4].ToString());
                         cFTP.Diretorio = ds.Tables[0].Rows[FTPcomboBox.SelectedIndex].ItemArray[5].ToString();
 
-                        bool okButton = false;
+                        bool fc = false;
                         do
                         {
                             try
@@ -192,7 +192,7 @@ namespace SFVMobile.Mobile5
                                 Statuslabel.Text = "Baixando Pacote";
                                 Statuslabel.Update();
                                 vBaixado = cFTP.BaixarPacote(CodigoDispositivo);
-                                okButton = true;
+                                fc = true;
                             }
                             catch (Exception erro)
                             {
@@ -201,9 +201,9 @@ namespace SFVMobile.Mobile5
                                 // package is already on the device, the user's answer decides
                                 // vBaixado. Otherwise it keeps its earlier value.
                                 if (cFTP.ExistePacotePadrao()) vBaixado = MessageBox.Show("Existe um pacote de dados no dispositivo. Deseja importá-lo?", "Baixar Pacote", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes; 
-                                okButton = true;
+                                fc = true;
                             }
-                        } while (!okButton);
+                        } while (!fc);
 
                         // Closes after any attempt, successful or not. The caller reads Baixado.
                         if (vAutoClose) Close();                   

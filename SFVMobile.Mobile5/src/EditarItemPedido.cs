@@ -405,11 +405,11 @@ namespace SFVMobile.Mobile5
             {
                 // The previous sale unit is kept so the unit rules are applied only when the
                 // choice really changed. Reapplying would convert the quantity again.
-                SFVMobile.RegraNegocio.enumeradores.GeneroProdutoVenda cupom = tmp.GeneroVenda;
+                SFVMobile.RegraNegocio.enumeradores.GeneroProdutoVenda generoAnterior = tmp.GeneroVenda;
                 retorno = FormGeneroVenda(RegraNegocio.enumeradores.ModoTrabalho.Editar, tmp.GeneroVenda, pf.FlagGeneroVenda);
                 if (retorno)
                 {
-                    retorno = (cupom != tmp.GeneroVenda);
+                    retorno = (generoAnterior != tmp.GeneroVenda);
                     if (retorno)
                     {
                         AcaoGeneroVenda(true);

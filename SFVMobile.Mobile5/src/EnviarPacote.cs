@@ -72,16 +72,16 @@ namespace SFVMobile.Mobile5 {
 		/// the user instead of propagating.
 		/// </summary>
 		private void Iniciar() {
-			GerenciarConexao f2 = null;
+			GerenciarConexao conexao = null;
 			try{
 				// Disabled so that "Iniciar" cannot be started again while an upload is in
 				// progress.
 				menuItem1.Enabled = false;
 
-				f2 = new GerenciarConexao();
+				conexao = new GerenciarConexao();
 				// The modal dialog must close before the upload starts. Update repaints this form
 				// once the dialog is gone.
-				f2.ShowDialog();
+				conexao.ShowDialog();
 				this.Update();
 
 				if(this.FTPcomboBox.SelectedIndex > -1){
@@ -128,7 +128,7 @@ namespace SFVMobile.Mobile5 {
 				Procedimentos.MensagemErro(Excecoes.TraducaoMensagem(e.Message));
 			}
 			finally{
-				if(f2 != null) f2.Dispose();
+				if(conexao != null) conexao.Dispose();
 				menuItem1.Enabled = true;
 			}
 		}

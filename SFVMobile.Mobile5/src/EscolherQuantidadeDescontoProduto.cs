@@ -137,7 +137,7 @@ namespace SFVMobile.Mobile5
 
         private Boolean ValidarValores()
         {
-            bool v = true;
+            bool resultado = true;
 
             // Empty text and the literal "0" are refused here, but other spellings of zero such as
             // "0.0" or "00" still parse and pass this check.
@@ -147,11 +147,11 @@ namespace SFVMobile.Mobile5
                 {
                     this.pi.Quantidade = float.Parse(this.QTDtextBox.Text);
                 }
-                catch { v = false; }
+                catch { resultado = false; }
             }
             else
             {
-                v = false;
+                resultado = false;
                 MessageBox.Show("Informe uma quantidade Válida.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 QTDtextBox.Focus();
             }
@@ -170,14 +170,14 @@ namespace SFVMobile.Mobile5
             }
 
             if (this.pi.PrecoDesconto < 0)
-                v = false;
+                resultado = false;
 
             // The confirmation is asked only when every check above passed; answering No returns
             // false and the form stays open with its values.
-            if (v) v = (MessageBox.Show("O Preço com Desconto é R$ " + String.Format("{0:" + RegraNegocio.Mascaras.Dinheiro + "}", this.pi.PrecoDesconto)
+            if (resultado) resultado = (MessageBox.Show("O Preço com Desconto é R$ " + String.Format("{0:" + RegraNegocio.Mascaras.Dinheiro + "}", this.pi.PrecoDesconto)
                 + ". Confirma Venda?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes);
 
-            return v;
+            return resultado;
         }
 
         private void Confirmar()
@@ -246,7 +246,7 @@ namespace SFVMobile.Mobile5
 
         private Boolean ObterPrecoUnitarioDesconto(bool exibirmensagem)
         {
-            bool v = true;
+            bool resultado = true;
             // An empty box is written back as "0" before parsing, so clearing the field means a
             // discounted price of zero rather than a parse error.
             if (this.PrecoUnitarioDescontotextBox.Text == "") this.PrecoUnitarioDescontotextBox.Text = "0";
@@ -266,13 +266,13 @@ namespace SFVMobile.Mobile5
             }
             catch (Exception ex)
             {
-                v = false;
+                resultado = false;
                 if (exibirmensagem)
                 {
                     MessageBox.Show("Informe um valor válido." + Environment.NewLine + ex.Message, "Pedido", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 }
             }
-            return v;
+            return resultado;
         }
 
         private Boolean ObterPrecoTotalDesconto()
@@ -282,7 +282,7 @@ namespace SFVMobile.Mobile5
 
         private Boolean ObterPrecoTotalDesconto(bool exibirmensagem)
         {
-            bool v = true;
+            bool resultado = true;
             // Same rule as for the unit price: an empty box becomes "0".
             if (this.PrecoTotalDescontotextBox.Text == "") this.PrecoTotalDescontotextBox.Text = "0";
             try
@@ -291,13 +291,13 @@ namespace SFVMobile.Mobile5
             }
             catch (Exception ex)
             {
-                v = false;
+                resultado = false;
                 if (exibirmensagem)
                 {
                     MessageBox.Show("Informe um valor válido." + Environment.NewLine + ex.Message, "Pedido", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 }
             }
-            return v;
+            return resultado;
         }
 
         private Boolean ObterDescontoPorcentagem()
@@ -307,7 +307,7 @@ namespace SFVMobile.Mobile5
 
         private Boolean ObterDescontoPorcentagem(bool exibirmensagem)
         {
-            bool v = true;
+            bool resultado = true;
             // An empty box is written back as "0", so clearing the field means no discount.
             if (this.DescontoPercentualtextBox.Text == "") this.DescontoPercentualtextBox.Text = "0";
             try
@@ -323,13 +323,13 @@ namespace SFVMobile.Mobile5
             }
             catch (Exception ex)
             {
-                v = false;
+                resultado = false;
                 if (exibirmensagem)
                 {
                     MessageBox.Show("Informe um valor válido." + Environment.NewLine + ex.Message, "Pedido", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 }
             }
-            return v;
+            return resultado;
         }
 
         private void MontarSIP()
@@ -359,7 +359,7 @@ namespace SFVMobile.Mobile5
 
         private void CarregarPrecoVendaAnterior()
         {
-            bool v = false;
+            bool habilitar = false;
             // Cleared while the combo is filled, so selection changes raised during loading do not
             // copy a price into the unit price box.
             this.vfcAction = false;
@@ -374,13 +374,13 @@ namespace SFVMobile.Mobile5
                     if (ds.Tables[0].Rows.Count > 0)
                     {
                         CaixaSelecao.CarregarDataTable(ds.Tables[0], "preco_desconto", "preco_desconto", this.PrecoVendaAnteriorcomboBox);
-                        v = true;
+                        habilitar = true;
                     }
                 }
 
                 // The combo stays disabled when display is turned off or no earlier prices come
                 // back, and its EnabledChanged handler hides it as well.
-                this.PrecoVendaAnteriorcomboBox.Enabled = v;
+                this.PrecoVendaAnteriorcomboBox.Enabled = habilitar;
             }
             catch (Exception ex)
             {

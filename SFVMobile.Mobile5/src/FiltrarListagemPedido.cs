@@ -16,39 +16,39 @@ namespace SFVMobile.Mobile5
 	{
 		private System.Windows.Forms.MainMenu mainMenu1;
 
-		private int n;
+		private int vIdVendedor;
 		public int IdVendedor
 		{
-			set	{n = value;}
-			get	{return n;}
+			set	{vIdVendedor = value;}
+			get	{return vIdVendedor;}
 		}
 
-		private int o;
+		private int vIdCliente;
 		public int IdCliente
 		{
-			set	{o = value;}
-			get	{return o;}
+			set	{vIdCliente = value;}
+			get	{return vIdCliente;}
 		}
 
-		private System.DateTime q;
+		private System.DateTime vDataInicial;
 		public System.DateTime DataInicial
 		{
-			set {q = value;}
-			get {return q;}
+			set {vDataInicial = value;}
+			get {return vDataInicial;}
 		}
 
-		private System.DateTime r;
+		private System.DateTime vDataFinal;
 		public System.DateTime DataFinal
 		{
-			set	{r = value;}
-			get	{return r;}
+			set	{vDataFinal = value;}
+			get	{return vDataFinal;}
 		}
 
-		private SFVMobile.RegraNegocio.enumeradores.StatusPedido s;
+		private SFVMobile.RegraNegocio.enumeradores.StatusPedido vStatus;
 		public SFVMobile.RegraNegocio.enumeradores.StatusPedido Status
 		{
-			set	{s = value;}
-			get	{return s;}
+			set	{vStatus = value;}
+			get	{return vStatus;}
 		}
 
 		private bool vCarregarValores = false;

@@ -194,7 +194,7 @@ namespace SFVMobile.Mobile5
 
         private int ValorFormaPagamento()
         {
-            int abc = 0;
+            int valor = 0;
             try
             {
                 if ((dsFormaPagamento != null) && (FormaPagamento_comboBox.Items.Count > 0) && (FormaPagamento_comboBox.SelectedIndex >= 0))
@@ -204,7 +204,7 @@ namespace SFVMobile.Mobile5
                     // as those rows; the first column of the row is read as the id. When nothing
                     // is loaded or selected the result stays 0, and a parse failure shows an error
                     // and also returns 0.
-                    abc = int.Parse(dsFormaPagamento.Tables[0].Rows[FormaPagamento_comboBox.SelectedIndex].ItemArray[0].ToString());
+                    valor = int.Parse(dsFormaPagamento.Tables[0].Rows[FormaPagamento_comboBox.SelectedIndex].ItemArray[0].ToString());
                 }
 
             }
@@ -212,19 +212,19 @@ namespace SFVMobile.Mobile5
             {
                 Procedimentos.MensagemErro(Excecoes.TraducaoMensagem(e.Message));
             }
-            return abc;
+            return valor;
         }
 
         private int ValorPrazoPagamento()
         {
-            int abc = 0;
+            int valor = 0;
             try
             {
                 if ((PrazoPagamento_comboBox.Items.Count > 0) && (PrazoPagamento_comboBox.SelectedIndex >= 0))
                 {
                     // Unlike the payment method, the term is read through SelectedValue, which
                     // CarregarPrazoPagamento binds to the "id" column. No selection gives 0.
-                    abc = int.Parse(PrazoPagamento_comboBox.SelectedValue.ToString());
+                    valor = int.Parse(PrazoPagamento_comboBox.SelectedValue.ToString());
                 }
                 
             }
@@ -232,12 +232,12 @@ namespace SFVMobile.Mobile5
             {
                 Procedimentos.MensagemErro(Excecoes.TraducaoMensagem(e.Message));
             }
-            return abc;
+            return valor;
         }
 
         private int ValorTipoTransacao()
         {
-            int abc = 0;
+            int valor = 0;
             try
             {
                 if ((dsTipoTransacao != null) && (TipoTransacaocomboBox.Items.Count > 0) && (TipoTransacaocomboBox.SelectedIndex >= 0))
@@ -245,7 +245,7 @@ namespace SFVMobile.Mobile5
                     // Same row-index lookup as the payment method: the combo order must match the
                     // rows of dsTipoTransacao, and no selection, no data or a parse failure yields
                     // 0.
-                    abc = int.Parse(dsTipoTransacao.Tables[0].Rows[TipoTransacaocomboBox.SelectedIndex].ItemArray[0].ToString());
+                    valor = int.Parse(dsTipoTransacao.Tables[0].Rows[TipoTransacaocomboBox.SelectedIndex].ItemArray[0].ToString());
                 }
 
             }
@@ -253,14 +253,14 @@ namespace SFVMobile.Mobile5
             {
                 Procedimentos.MensagemErro(Excecoes.TraducaoMensagem(e.Message));
             }
-            return abc;
+            return valor;
         }
 
         private bool ReceberValoresdoForm()
         {
             // - Indica se esta valido ou não
-            bool being = true;
-            string messege = string.Empty;
+            bool valido = true;
+            string mensagem = string.Empty;
 
             // The three ids are written to the public properties before validation, so a failed
             // attempt still leaves them changed on this form.
@@ -270,22 +270,22 @@ namespace SFVMobile.Mobile5
             
             // A transaction type of 0 means none was picked, and it only blocks confirmation when
             // UsarTipoTransacao is set.
-            if (being && vUsarTipoTransacao && TipoTransacao == 0)
+            if (valido && vUsarTipoTransacao && TipoTransacao == 0)
             {
-                messege = "Informe o Tipo de Transação";
-                being = false;
+                mensagem = "Informe o Tipo de Transação";
+                valido = false;
             }
 
             // The form is rejected when the payment method or the term is 0.
-            if (being && (FormaPagamento == 0 || PrazoPagamento == 0))
+            if (valido && (FormaPagamento == 0 || PrazoPagamento == 0))
             {
-                messege = "Informe a Forma de Pagamento e o Prazo de Pagamento corretos.";
-                being = false;
+                mensagem = "Informe a Forma de Pagamento e o Prazo de Pagamento corretos.";
+                valido = false;
             }
             
             // Buyer and notes are copied from the controls only after validation passes, so a
             // rejected attempt keeps their previous values.
-            if (being)
+            if (valido)
             {
                 Comprador = Comprador_textBox.Text;
                 
@@ -293,9 +293,9 @@ namespace SFVMobile.Mobile5
             }
 
             // The message is shown only when a rule failed and set a text.
-            if (!being && !messege.Equals(string.Empty)) MessageBox.Show(messege, "Finalização Pedido", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+            if (!valido && !mensagem.Equals(string.Empty)) MessageBox.Show(mensagem, "Finalização Pedido", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 
-            return being;
+            return valido;
         }
 
         private void Confirmar()

@@ -118,10 +118,10 @@ namespace SFVMobile.Mobile5
         {
             try
             {
-                DataSet obj = regFtp.ListarContas();
+                DataSet ds = regFtp.ListarContas();
                 // Only the first table of the returned DataSet is shown. Visualizar casts
                 // DataSource back to DataTable, so it must stay a DataTable.
-                this.ListagemFTP_dataGrid.DataSource = obj.Tables[0];
+                this.ListagemFTP_dataGrid.DataSource = ds.Tables[0];
             }
             catch (Exception e)
             {
@@ -145,12 +145,12 @@ namespace SFVMobile.Mobile5
 
                 if (index >= 0)
                 {
-                    DataTable obj = (DataTable)this.ListagemFTP_dataGrid.DataSource;
+                    DataTable dt = (DataTable)this.ListagemFTP_dataGrid.DataSource;
                     FTP formFTP = new FTP();
                     // Server and user are read by position from columns 0 and 1. Reordering the
                     // columns returned by ListarContas changes what is passed here.
-                    formFTP.Servidor = ((Object[])obj.Rows[index].ItemArray)[0].ToString();
-                    formFTP.Usuario = ((Object[])obj.Rows[index].ItemArray)[1].ToString();
+                    formFTP.Servidor = ((Object[])dt.Rows[index].ItemArray)[0].ToString();
+                    formFTP.Usuario = ((Object[])dt.Rows[index].ItemArray)[1].ToString();
                     formFTP.Modo = RegraNegocio.enumeradores.ModoTrabalho.Editar;
                     // Show is modeless, so this returns at once.
                     formFTP.Show();

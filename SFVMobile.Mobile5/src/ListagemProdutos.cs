@@ -539,47 +539,47 @@ namespace SFVMobile.Mobile5
 
         private int CodigoProdutoSelecionado()
         {
-            int i = 0;
+            int codigo = 0;
             try
             {
                 // Returns 0 when the cell cannot be read or parsed. Callers treat only values
                 // above 0 as a valid product.
-                i = int.Parse(ValorSelecionadoGenerico(0).ToString());
+                codigo = int.Parse(ValorSelecionadoGenerico(0).ToString());
             }
             catch
             {
                 MessageBox.Show("Item inválido.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
-            return i;
+            return codigo;
         }
 
         private string DescricaoProdutoSelecionado()
         {
-            string i = "";
+            string descricao = "";
             try
             {
-                i = ValorSelecionadoGenerico(2).ToString();
+                descricao = ValorSelecionadoGenerico(2).ToString();
             }
             catch
             {
                 MessageBox.Show("Item inválido.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
-            return i;
+            return descricao;
         }
 
         private double PrecoProdutoSelecionado()
         {
-            double i = 0;
+            double preco = 0;
             try
             {
                 // The price text is parsed with the device's current culture.
-                i = double.Parse(ValorSelecionadoGenerico(3).ToString());
+                preco = double.Parse(ValorSelecionadoGenerico(3).ToString());
             }
             catch
             {
                 MessageBox.Show("Item inválido.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
-            return i;
+            return preco;
         }
 
         private void FinalizacaoPedido()
