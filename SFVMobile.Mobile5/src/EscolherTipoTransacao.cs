@@ -228,9 +228,9 @@ namespace SFVMobile.Mobile5
 					// Rows are read by the combo's index and columns by position: 0 is the numeric
 					// id, 1 the description, 2 the type. A non-numeric id throws, the error is
 					// reported, and the dialog stays open.
-					vid = int.Parse(((DataRow)ds.Tables[0].Rows[TipoTransacao_comboBox.SelectedIndex]).ItemArray[0].ToString());
-					vdescricao = ((DataRow)ds.Tables[0].Rows[TipoTransacao_comboBox.SelectedIndex]).ItemArray[1].ToString();
-					vtipo = ((DataRow)ds.Tables[0].Rows[TipoTransacao_comboBox.SelectedIndex]).ItemArray[2].ToString();
+					vid = int.Parse(ds.Tables[0].Rows[TipoTransacao_comboBox.SelectedIndex].ItemArray[0].ToString());
+					vdescricao = ds.Tables[0].Rows[TipoTransacao_comboBox.SelectedIndex].ItemArray[1].ToString();
+					vtipo = ds.Tables[0].Rows[TipoTransacao_comboBox.SelectedIndex].ItemArray[2].ToString();
 					this.vValorFixado = FixarcheckBox.Checked;
 				
 					this.DialogResult = DialogResult.OK;

@@ -180,7 +180,7 @@ namespace SFVMobile.Mobile5
 
 					// Column 0 of the selected row is parsed back into the status. A SelectedIndex
 					// of -1 throws here, the error is reported, and the dialog stays open.
-					ped.StringToEnum = ((DataRow)((DataTable)this.Status_comboBox.DataSource).Rows[this.Status_comboBox.SelectedIndex]).ItemArray[0].ToString();
+					ped.StringToEnum = ((DataTable)this.Status_comboBox.DataSource).Rows[this.Status_comboBox.SelectedIndex].ItemArray[0].ToString();
 		
 					this.Status = ped.Status;
 

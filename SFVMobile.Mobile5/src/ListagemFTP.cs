@@ -149,8 +149,8 @@ namespace SFVMobile.Mobile5
                     FTP formFTP = new FTP();
                     // Server and user are read by position from columns 0 and 1. Reordering the
                     // columns returned by ListarContas changes what is passed here.
-                    formFTP.Servidor = ((Object[])dt.Rows[index].ItemArray)[0].ToString();
-                    formFTP.Usuario = ((Object[])dt.Rows[index].ItemArray)[1].ToString();
+                    formFTP.Servidor = dt.Rows[index].ItemArray[0].ToString();
+                    formFTP.Usuario = dt.Rows[index].ItemArray[1].ToString();
                     formFTP.Modo = RegraNegocio.enumeradores.ModoTrabalho.Editar;
                     // Show is modeless, so this returns at once.
                     formFTP.Show();
