@@ -92,7 +92,7 @@ namespace SFVMobile.Mobile5
             this.ListagemProdutos_listView.FullRowSelect = true;
             this.ListagemProdutos_listView.Location = new Point(0, 0);
             this.ListagemProdutos_listView.Name = "ListagemProdutos_listView";
-            this.ListagemProdutos_listView.Size = new Size(240, 0x10a);
+            this.ListagemProdutos_listView.Size = new Size(240, 266);
             this.ListagemProdutos_listView.TabIndex = 1;
             this.ListagemProdutos_listView.View = View.Details;
             this.columnHeader1.Text = "Produtos";
@@ -100,7 +100,7 @@ namespace SFVMobile.Mobile5
             base.AutoScaleDimensions = new SizeF(96f, 96f);
             base.AutoScaleMode = AutoScaleMode.Dpi;
             this.AutoScroll = true;
-            base.ClientSize = new Size(240, 0x10a);
+            base.ClientSize = new Size(240, 266);
             base.ControlBox = false;
             base.Controls.Add(this.ListagemProdutos_listView);
             base.Menu = this.mainMenu1;
