@@ -245,8 +245,6 @@ namespace SFVMobile.Mobile5
 		private void Iniciar() 
 		{
 			bool ok = true;
-			string agora = System.DateTime.Now.ToString().Replace("/","").Replace(":","");
-			string carquivopacote = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\pct-"+ vidDisp + "-" + agora + ".zip";
 			// The export folder is named "exportar" and sits in the same directory as the
 			// executing assembly.
 			string cpastaarp = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\exportar";
