@@ -16,8 +16,7 @@ namespace SFVMobile.Mobile5
         }
         public static void ToggleSIP(Panel PainelBase, Panel ObjectHack, InputPanel SIP, bool ForcarComportamento, int ComportamentoForcado)
         {
-            bool resultado = true;
-            bool ec = true;
+            bool aberto = true;
             // The resize behaviour is read from the stored device settings on every call, unless
             // the caller forces it.
             Dispositivo disp = new Dispositivo();
@@ -30,8 +29,8 @@ namespace SFVMobile.Mobile5
             // Only behaviour 1 resizes anything; any other value leaves both panels as they are.
             if (disp.ComportamentoSIP == 1)
             {
-                ec = SIP.Enabled;
-                if (!ec)
+                aberto = SIP.Enabled;
+                if (!aberto)
                 {
                     // Keyboard closed: its height moves from the filler panel back to the base
                     // panel. Opening does the reverse, so the combined height stays constant.
@@ -40,11 +39,8 @@ namespace SFVMobile.Mobile5
                 }
                 else
                 {
-                    if (ec == resultado)
-                    {
-                        PainelBase.Size = new System.Drawing.Size(PainelBase.Size.Width, PainelBase.Size.Height - SIP.Bounds.Height);
-                        ObjectHack.Size = new System.Drawing.Size(ObjectHack.Size.Width, ObjectHack.Size.Height + SIP.Bounds.Height);
-                    }
+                    PainelBase.Size = new System.Drawing.Size(PainelBase.Size.Width, PainelBase.Size.Height - SIP.Bounds.Height);
+                    ObjectHack.Size = new System.Drawing.Size(ObjectHack.Size.Width, ObjectHack.Size.Height + SIP.Bounds.Height);
                 }
             }
         }
